@@ -1,0 +1,427 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace GoHMI_Example_Show2D
+{
+    public partial class GoHMI_Example_Show2D : Form
+    {
+        //For GoHMI
+        private GoHMI.Main goHMI_Main = null;
+
+        //For 2D
+        private GoHMI.GoHMI_Show2D show2D = null;
+
+        //Lock
+        private object initLock = new object();
+
+        public GoHMI_Example_Show2D()
+        {
+            // Must run before the handlers below are attached. The combo box fields stay null
+            // until it creates them.
+            InitializeComponent();
+
+            //Get goHMI_Main
+            //Must be called in the constructor of the main window/form/control
+            goHMI_Main = GoHMI.Main.Instance;
+
+            //Attach the event handler
+            simpleSensorComboBox_Serials.SerialListChanged +=
+                new GoHMI.SimpleSensorComboBox.SerialListChanged_EventHandler(SerialListChangedEventHandler);
+            simpleSensorComboBox_Jobs.CurrJobChanged +=
+                new GoHMI.SimpleSensorComboBox.CurrJobChanged_EventHandler(JobChangedEventHandler);
+            simpleSensorComboBox_Jobs.JobListChanged +=
+                new GoHMI.SimpleSensorComboBox.JobListChanged_EventHandler(JobListChangedEventHandler);
+        }
+
+        /// <summary>
+        /// The 2D view is released before the shared GoHMI.Main instance is disposed.
+        /// </summary>
+        private void GoHMI_Example_Show2D_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            FreeShow2D();
+            goHMI_Main.Dispose();
+        }
+
+        private void SerialListChangedEventHandler(object sender, GoHMI.MySerial_EventArgs e)
+        {
+            // Only events from the serial combo box are handled. An empty or null list is ignored.
+            if (sender == this.simpleSensorComboBox_Serials)
+            {
+                List<int> serialsList = e.GetSerialList();
+                if (serialsList == null)
+                    return;
+
+                int n = serialsList.Count;
+
+                //Get the first serial found.
+                int currSerial = -1;
+                for (int i = 0; i < n; i++)
+                {
+                    if (i == 0) currSerial = serialsList[i];
+                }
+            }
+            return;
+        }
+
+        private void JobListChangedEventHandler(object sender, GoHMI.MyJob_EventArgs e)
+        {
+            // Only events from the job combo box are handled. A null list returns at once.
+            if (sender == this.simpleSensorComboBox_Jobs)
+            {
+                List<string> jobNameList = e.GetJobNameList();
+                if (jobNameList == null)
+                    return;
+
+                int n = jobNameList.Count;
+            }
+
+            return;
+        }
+
+        private void JobChangedEventHandler(object sender, GoHMI.MyJob_EventArgs e)
+        {
+            // Events from other senders are ignored. The unnamed job leaves the view untouched.
+            if (sender == this.simpleSensorComboBox_Jobs)
+            {
+                //Make sure the current job is not the unnamed one which is used immediately after connection.
+                //In that case we just let the 2D display nothing.
+                if (e.JobName != GoHMI.Constants.UnnamedJobName)
+                {
+                    //Get the current configuration for the active job only.
+                    CreateRunStatsFromAllOutputMeasWithAllStats();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Nulling the field makes repeated calls harmless and lets callers test show2D for null.
+        /// </summary>
+        private void FreeShow2D()
+        {
+            if (show2D != null)
+            {
+                show2D.Dispose();
+                show2D = null;
+            }
+        }
+
+        private void CreateRunStatsFromAllOutputMeasWithAllStats()
+        {           
+            // Each rebuild runs under initLock and frees the old view first. Any early return
+            // below then leaves show2D null and the panel empty, never showing a stale job.
+            lock (initLock)
+            {
+                FreeShow2D();               
+
+                GoHMI.Sensor currSensor = this.goHMI_Main.sensor;
+
+                //Get the current running job stuff
+                int sensorSerial = currSensor.Serial;
+                string jobName;
+                bool isIndexed;
+                // A failed job name or config query returns with the view already freed, so
+                // nothing is drawn.
+                bool retSuccess = currSensor.GetCurrentJobName(out jobName, out isIndexed);
+                if (!retSuccess)
+                    return;
+                GoHMI.MyJobData.Job jobToUpdate = null;
+                retSuccess = currSensor.GetCurrentJobConfig(ref jobToUpdate);
+                if (!retSuccess)
+                    return;
+
+                ///Check if we have work to do... if we don't have anything attached to 2D with all stats that we want to use,
+                ///then there is no point in setting this up.
+                bool hasWorkTodo = false;
+                // A pre-scan decides whether anything would be drawn. The view is built only if
+                // some raw data output uses AllStats, or some enabled tool data is profile or
+                // range-image pixel streaming. Otherwise the panel stays empty.
+                for (int sp = 0; sp < jobToUpdate.RawDataCount; sp++)
+                {
+                    GoHMI.MyJobData.RawData spatialData = jobToUpdate.GetRawData(sp);
+                    if (spatialData.OutputEnabled)
+                    {
+                        // OutputSource is an int, so it is compared against the enum value cast to
+                        // int.
+                        if (spatialData.OutputSource == (int)global::GoHMI.Types.StatsType.AllStats)
+                        {
+                            hasWorkTodo = true;
+                            break;
+                        }
+                    }
+                }
+                if (!hasWorkTodo)
+                {
+                    for (int t = 0; t < jobToUpdate.ToolCount; t++)
+                    {
+                        GoHMI.MyJobData.Tool currTool = jobToUpdate.GetTool(t);
+                        //Pixel Streaming...
+                        for (int td = 0; td < currTool.ToolDataCount; td++)
+                        {
+                            GoHMI.MyJobData.ToolData toolData = currTool.GetToolData(td);
+                            if (toolData.ToolDataEnabled && toolData.OutputEnabled)
+                            {
+                                if (toolData.ToolDataType == (int)GoHMI.Types.ToolDataType.ProfilePixelStreaming ||
+                                    toolData.ToolDataType == (int)GoHMI.Types.ToolDataType.RangeImagePixelStreaming)
+                                {
+                                    hasWorkTodo = true;
+                                }
+                            }
+                        }
+                    }
+                }
+
+                if (hasWorkTodo)
+                {
+                    //Define elements to display
+                    GoHMI.MyVisualizerOutput.GraphicalOutputConfig myVisOutputCfg = new GoHMI.MyVisualizerOutput.GraphicalOutputConfig();
+
+                    // The serial is read once at the start. The saved setup belongs to the sensor
+                    // that was current at that moment.
+                    myVisOutputCfg.Serial = sensorSerial;
+
+                    //Want a 2D display.
+                    myVisOutputCfg.VisualizerType = GoHMI.Types.VisType.V2D;
+
+                    //Configure the labelled frame.
+                    //Want labelled frame
+                    myVisOutputCfg.labelledFrame.ShowLabelledFrame = true;
+
+                    //Want a fixed range
+                    myVisOutputCfg.labelledFrame.RangeType = GoHMI.Types.LabelledFrameType.FIXED_RANGE;
+
+                    //Using a fixed range, so set it to the maximum size of the active areas or some other predefined range.
+                    double minX, maxX, minY, maxY, minZ, maxZ;
+                    // When the sensor reports no active area, every axis falls back to -50..50.
+                    // That gives a fixed frame 100 units wide, centred on 0.
+                    if (currSensor.GetActiveAreaOfCurrentJob(out minX, out maxX, out minY, out maxY, out minZ, out maxZ))
+                    {
+                        myVisOutputCfg.labelledFrame.LabelledFrameFixedRangeXMin = minX;
+                        myVisOutputCfg.labelledFrame.LabelledFrameFixedRangeXMax = maxX;
+                        myVisOutputCfg.labelledFrame.LabelledFrameFixedRangeYMin = minY;
+                        myVisOutputCfg.labelledFrame.LabelledFrameFixedRangeYMax = maxY;
+                        myVisOutputCfg.labelledFrame.LabelledFrameFixedRangeZMin = minZ;
+                        myVisOutputCfg.labelledFrame.LabelledFrameFixedRangeZMax = maxZ;
+                    }
+                    else
+                    {
+                        myVisOutputCfg.labelledFrame.LabelledFrameFixedRangeXMin = -50.0;
+                        myVisOutputCfg.labelledFrame.LabelledFrameFixedRangeXMax = 50.0;
+                        myVisOutputCfg.labelledFrame.LabelledFrameFixedRangeYMin = -50.0;
+                        myVisOutputCfg.labelledFrame.LabelledFrameFixedRangeYMax = 50.0;
+                        myVisOutputCfg.labelledFrame.LabelledFrameFixedRangeZMin = -50.0;
+                        myVisOutputCfg.labelledFrame.LabelledFrameFixedRangeZMax = 50.0;
+                    }
+
+                    //Attach elements to this configuration:
+                    //First, the spatial data stats
+                    for (int sp = 0; sp < jobToUpdate.RawDataCount; sp++)
+                    {
+                        GoHMI.MyJobData.RawData spatialData = jobToUpdate.GetRawData(sp);
+                        if (spatialData.OutputEnabled)
+                        {
+                            if (spatialData.OutputSource == (int)global::GoHMI.Types.StatsType.AllStats)
+                            {
+                                // Each raw data source with AllStats output is drawn as red points
+                                // of size 2.
+                                GoHMI.MyVisualizerOutput.ElementProfile2D block = new GoHMI.MyVisualizerOutput.ElementProfile2D();
+                                block.DataSource_RawData = spatialData.DataType;
+                                block.Definition = global::GoHMI.Types.ElementDefinitionMethod.SPACIAL_DATA_FIXED_SIZE_AS_POINTS;
+                                block.Size = 2;
+                                block.MyColor = System.Drawing.Color.Red;
+                                myVisOutputCfg.AttachElement(block);
+                            }
+                        }
+                    }
+
+
+                    //Now the tool stats/measurements
+                    for (int t = 0; t < jobToUpdate.ToolCount; t++)
+                    {
+                        GoHMI.MyJobData.Tool currTool = jobToUpdate.GetTool(t);
+
+                        // Only tools whose source dimension is 2 contribute point, line and circle
+                        // elements.
+                        if (currTool.SourceDim == 2)
+                        {
+                            for (int f = 0; f < currTool.FeatureCount; f++)
+                            {
+                                GoHMI.MyJobData.Feature feat = currTool.GetFeature(f);
+                                //Render point stats when attached
+                                if (feat.FeatEnabled && feat.OutputEnabled) //Should be enabled and have output enabled if we are here
+                                {
+                                    // Feature types other than point, line and circle are skipped
+                                    // without an element.
+                                    if (feat.DataType == (int)GoHMI.Types.FeatType.Point)
+                                    {
+                                        //Setup Closed Point for rendering:
+                                        GoHMI.MyVisualizerOutput.ElementPoint2D block = new GoHMI.MyVisualizerOutput.ElementPoint2D();
+                                        //Get's the name from the tool ID
+                                        block.DataSource_PointFeatureID = feat.ID;
+                                        //Point Block with fixed false size.
+                                        block.Definition = global::GoHMI.Types.ElementDefinitionMethod.POINT_FIXED_SIZE_AS_CROSS;
+                                        block.MyColor = System.Drawing.Color.Blue;
+                                        block.Size = 10;
+                                        myVisOutputCfg.AttachElement(block);
+                                    }
+                                    else if (feat.DataType == (int)GoHMI.Types.FeatType.Line)
+                                    {
+                                        //Setup Closed Line for rendering:
+                                        GoHMI.MyVisualizerOutput.ElementLine2D block = new GoHMI.MyVisualizerOutput.ElementLine2D();
+                                        //Get's the name from the tool ID
+                                        block.DataSource_LineFeatureID = feat.ID;
+                                        //Line Block with fixed false end points.
+                                        block.Definition = global::GoHMI.Types.ElementDefinitionMethod.LINE_FIXED_SIZE_BETWEEN_ENDPOINTS;
+                                        block.MyColor = System.Drawing.Color.Yellow;
+                                        block.Size = 1;
+                                        myVisOutputCfg.AttachElement(block);
+                                    }
+                                    else if (feat.DataType == (int)GoHMI.Types.FeatType.Circle)
+                                    {
+                                        //Setup Closed Circle for rendering:
+                                        GoHMI.MyVisualizerOutput.ElementCircle2D block = new GoHMI.MyVisualizerOutput.ElementCircle2D();
+                                        //Get's the name from the tool ID
+                                        block.DataSource_CircleFeatureID = feat.ID;
+                                        //Circle Block with fixed circle
+                                        block.Definition = global::GoHMI.Types.ElementDefinitionMethod.CIRCLE_FIXED_SIZE_AS_CIRCLE;
+                                        block.MyColor = System.Drawing.Color.Green;
+                                        block.Size = 1;
+                                        myVisOutputCfg.AttachElement(block);
+                                    }
+                                }
+                            }
+
+                            //Handle special case of circle tool:
+                            if (currTool.ToolType == (int)global::GoHMI.Types.ToolType.T_CIRCLE)
+                            {
+                                // A circle tool also gets a resizable circle built from its
+                                // "Center Point" feature and its "Radius" measurement. Both IDs
+                                // start at -1, and only the first enabled, output-enabled match by
+                                // exact name is taken.
+                                int measRadiusID = -1;
+                                int featCenterPointID = -1;
+                                for (int f = 0; f < currTool.FeatureCount; f++)
+                                {
+                                    GoHMI.MyJobData.Feature feat = currTool.GetFeature(f);
+                                    if (feat.FeatEnabled && feat.OutputEnabled)
+                                    {
+                                        // The name test is an exact, case-sensitive string
+                                        // comparison.
+                                        if (feat.FeatName == "Center Point")
+                                        {
+                                            featCenterPointID = feat.ID;
+                                            break;
+                                        }
+                                    }
+                                }
+
+                                for (int m = 0; m < currTool.MeasurementCount; m++)
+                                {
+                                    GoHMI.MyJobData.Measurement meas = currTool.GetMeasurement(m);
+                                    if (meas.MeasEnabled && meas.OutputEnabled)
+                                    {
+                                        if (meas.MeasName == "Radius")
+                                        {
+                                            measRadiusID = meas.ID;
+                                            break;
+                                        }
+                                    }
+                                }
+
+                                // Attached only when both lookups succeeded. This is in addition
+                                // to any elements the feature loop above already added for the
+                                // same tool.
+                                if (measRadiusID > -1 && featCenterPointID > -1)
+                                {
+                                    //Can attach circle
+                                    GoHMI.MyVisualizerOutput.ElementCircle2D block = new GoHMI.MyVisualizerOutput.ElementCircle2D();
+                                    //Circle Block with fixed diameter and resizable by the measurement
+                                    block.Definition = global::GoHMI.Types.ElementDefinitionMethod.CIRCLE_FIXED_SIZE_AS_CIRCLE_WITH_FLEXIBLE_CIRCLE_SIZE;
+                                    block.DataSource_CenterPointFeatureID = featCenterPointID;
+                                    block.DataSource_RadiusMeasID = measRadiusID;
+                                    block.MyColor = System.Drawing.Color.Green;
+                                    block.Size = 1;
+                                    myVisOutputCfg.AttachElement(block);
+                                }
+                            }
+                        }
+
+                        //Last, the pixest streaming stats
+                        for (int td = 0; td < currTool.ToolDataCount; td++)
+                        {
+                            // This loop runs for every tool, whatever its SourceDim. Pixel
+                            // streaming data can appear even when the tool adds no point, line or
+                            // circle elements.
+                            GoHMI.MyJobData.ToolData toolData = currTool.GetToolData(td);
+                            //Pixel Streaming...
+                            if (toolData.ToolDataEnabled && toolData.OutputEnabled)
+                            {
+                                if (toolData.ToolDataType == (int)GoHMI.Types.ToolDataType.ProfilePixelStreaming ||
+                                    toolData.ToolDataType == (int)GoHMI.Types.ToolDataType.RangeImagePixelStreaming)
+                                {
+                                    GoHMI.MyVisualizerOutput.ElementProfile2D block = new GoHMI.MyVisualizerOutput.ElementProfile2D();
+                                    block.DataSource_ToolDataID = toolData.ID;
+                                    block.Definition = global::GoHMI.Types.ElementDefinitionMethod.SPACIAL_TOOLDATA_FIXED_SIZE_AS_POINTS;
+                                    block.Size = 2;
+                                    // Colour depends on the index td, not on how many blocks were
+                                    // attached. Skipped disabled entries still count, so index 0
+                                    // is yellow, 1 green, and 2 onwards cyan.
+                                    if (td == 0)
+                                        block.MyColor = System.Drawing.Color.Yellow;
+                                    else if (td == 1)
+                                        block.MyColor = System.Drawing.Color.Green;
+                                    else
+                                        block.MyColor = System.Drawing.Color.Cyan;
+                                    myVisOutputCfg.AttachElement(block);
+                                }
+                            }
+                        }
+                    }
+
+                    string path = Application.StartupPath + "\\TestTest2D.xml";
+                    // The setup is written before the control is created. The same file beside the
+                    // executable is overwritten on each job change and can be reopened with the
+                    // load button.
+                    myVisOutputCfg.WriteToXMLFile(path);
+
+                    //Load it into the 2D control
+                    show2D = new GoHMI.GoHMI_Show2D(this.panelShow2D, DockStyle.Fill, new System.Drawing.Point(0, 0), myVisOutputCfg);
+                    //Force an auto-scale
+                    show2D.AutoScale(GoHMI.Types.Show2DResetView.RESET_VIEW_X_Y_AND_ZOOM);
+                }
+            }
+        }
+
+        private void BTN_LoadConfig_Click(object sender, EventArgs e)
+        {
+            // The current view is freed before the dialog opens, so cancelling leaves the panel
+            // empty. This path does not take initLock.
+            FreeShow2D();
+
+            openFileDialog1.Title = "Open config file for 2D...";
+            openFileDialog1.Filter = "xml files (*.xml)|*.xml";
+            openFileDialog1.FilterIndex = 1;
+            openFileDialog1.AddExtension = true;
+            openFileDialog1.InitialDirectory = Application.StartupPath + "\\";
+
+            if (openFileDialog1.ShowDialog() == DialogResult.OK)
+            {
+                //Create a 2D control
+                bool retSuccess = goHMI_Main.LoadConfig_Create2DControl(
+                    openFileDialog1.FileName,
+                    this.panelShow2D,
+                    System.Windows.Forms.DockStyle.Fill,
+                    new System.Drawing.Point(0, 0),
+                    out show2D);
+
+                // Loaded setups are scaled with RESET_VIEW_MANUAL. Views built from the job are
+                // scaled with RESET_VIEW_X_Y_AND_ZOOM instead.
+                if (retSuccess)
+                {
+                    //Force an auto-scale
+                    show2D.AutoScale(GoHMI.Types.Show2DResetView.RESET_VIEW_MANUAL);
+                }
+            }
+        }
+    }
+}

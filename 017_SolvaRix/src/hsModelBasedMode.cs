@@ -1,0 +1,8 @@
+namespace SolvaRix
+{
+	public enum hsModelBasedMode
+	{
+		hsAbsolute = 0,
+		hsRelative = 1
+	}
+}

@@ -1,0 +1,8 @@
+namespace SolvaRix
+{
+	public enum hsProcessingFormat
+	{
+		hsProcessingFormatNative = 0,
+		hsProcessingFormatGreyScale = 1
+	}
+}
