@@ -625,7 +625,7 @@ namespace GoHMI
         [DllImport(@"GoVisualizer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "GoVis_Element2D_Image_GetImageSize")]
         public static extern Int32 GoVis_Element2D_Image_GetImageSize(Int32 WindowID, Int32 ElemID, out Int32 SizeX, out Int32 SizeY);
 
-        [DllImport(@"GoVisualizer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "GoVis_Element2D_Add_ImageByte")]
+        [DllImport(@"GoVisualizer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "GoVis_Element2D_Image_GetValue")]
         private static unsafe extern Int32 GoVis_Element2D_Image_GetValueTemp(Int32 WindowID, Int32 ElemID, /*GoRangeProxy*/Byte* pData, out Double ScaleX, out Double ScaleY, out Double ScaleZ, out Double OffsetX, out Double OffsetY, out Double OffsetZ);
         public static unsafe Int32 GoVis_Element2D_Image_GetValue(Int32 WindowID, Int32 ElemID, Byte[] pData, out Double ScaleX, out Double ScaleY, out Double ScaleZ, out Double OffsetX, out Double OffsetY, out Double OffsetZ)
         {

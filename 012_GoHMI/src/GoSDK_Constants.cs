@@ -61,5 +61,26 @@ namespace GoHMI
         public const int GoExposureMode_Single = 0;
         public const int GoExposureMode_Multiple = 1;
         public const int GoExposureMode_Dynamic = 2;
+
+        // sensor family as Sensor sends it (category C 1, B 2, A 3; by their exposure step limits 1, 5, 3)
+        public const int GoSensorFamily_Undefined = 0;
+        public const int GoSensorFamily_Recognition = 1;
+        public const int GoSensorFamily_Measurement = 2;
+        public const int GoSensorFamily_Line = 3;
+
+        // raw data output source (RawData.OutputSource), feature data type (Feature.DataType),
+        // tool data type (ToolData.ToolDataType; MM = point cloud) and tool type (Tool.ToolType) as Sensor sends them
+        public const int GoSourceDataType_RawProfile = 3;
+        public const int GoSourceDataType_RawSurface_Height = 4;
+        public const int GoSourceDataType_RawSurface_Intensity = 7;
+        public const int GoFeatureType_Point = 0;
+        public const int GoFeatureType_Line = 1;
+        public const int GoFeatureType_Circle = 2;
+        public const int GoFeatureType_Plane = 3;
+        public const int GoToolData_Profile = 3;
+        public const int GoToolData_ProfileMM = 4;
+        public const int GoToolData_SurfaceMap = 5;
+        public const int GoToolData_SurfaceMapMM = 6;
+        public const int GoExtToolType_GroovePositioner = 4;
     }
 }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 
-using GoHMI.Types;
+using static GoHMI.Types;
 
 using System.IO;
 using System.Threading; // This contains the Thread class

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using GoHMI.Types;
+using static GoHMI.Types;
 using GoHMI.MyFrameData;
 
 namespace GoHMI

@@ -1,4 +1,4 @@
-using GoHMI.Types;
+using static GoHMI.Types;
 
 namespace GoHMI
 {

@@ -19,7 +19,6 @@ using sdRes = System.Resources;
 using sdRun = System.Runtime.InteropServices;
 using sdThre = System.Threading;
 using sdWf = System.Windows.Forms;
-using sdWfing = System.Windows.Forms.DataVisualization.Charting;
 using sdXml = System.Xml;
 using sysTe = System.Text;
 using sysTim = System.Timers;
@@ -128,14 +127,14 @@ namespace GoHMI {
 
             ClearAll();
 
-            _calcStdDev = (source.CalcWhat & (uint) Constants.CalcWhat.CalcWhatBit_StdDev) != 0;
-            _calcPassCount = (source.CalcWhat & (uint) Constants.CalcWhat.CalcWhatBit_PassCount) != 0;
-            _calcFailCount = (source.CalcWhat & (uint) Constants.CalcWhat.CalcWhatBit_FailCount) != 0;
-            _calcWarnCount = (source.CalcWhat & (uint) Constants.CalcWhat.CalcWhatBit_WarnCount) != 0;
-            _calcInvalidCount = (source.CalcWhat & (uint) Constants.CalcWhat.CalcWhatBit_InvalidCount) != 0;
-            _calcOverflowCount = (source.CalcWhat & (uint) Constants.CalcWhat.CalcWhatBit_OverflowCount) != 0;
+            _calcStdDev = (source.CalcWhat & (uint) Types.StatsCalc.sc_StdDev) != 0;
+            _calcPassCount = (source.CalcWhat & (uint) Types.StatsCalc.sc_Pass) != 0;
+            _calcFailCount = (source.CalcWhat & (uint) Types.StatsCalc.sc_Fail) != 0;
+            _calcWarnCount = (source.CalcWhat & (uint) Types.StatsCalc.sc_Warn) != 0;
+            _calcInvalidCount = (source.CalcWhat & (uint) Types.StatsCalc.sc_Invalid) != 0;
+            _calcOverflowCount = (source.CalcWhat & (uint) Types.StatsCalc.sc_Overflow) != 0;
 
-            _limitsUsed = (source.LimitType != Types.LimitConfig.lc_NotUsed);
+            _limitsUsed = (source.LimitType != Types.LimitConfig.lc_None);
             if (_limitsUsed) {
                 // the case lc_UseOld is treated at previous levels (in StatsValueProcess or in UIHandling, so no further treatment is needed
                 if (source.LimitType == Types.LimitConfig.lc_UserValues) {
@@ -178,7 +177,7 @@ namespace GoHMI {
                     System.Threading.Monitor.Exit(_accessLock);
                 else {
                     result = false;
-                    if ((int) Constants.LogLevel.Error >= (int) Constants.MyLogLevel) {
+                    if ((int) Types.LogLevel.Error >= (int) Constants.MyLogLevel) {
                         Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Error,
                                                                                         System.DateTime.Now,
                                                                                         "StatsCalcItem: UpdateLimits: Timeout on waiting for the lock");
@@ -272,14 +271,14 @@ namespace GoHMI {
         public void SetConfig(StatsConfigItem source, double GocatorMinLimit, double GocatorMaxLimit) {
             ClearAll();
 
-            _calcStdDev = (source.CalcWhat & (uint) Constants.CalcWhat.CalcWhatBit_StdDev) != 0;
-            _calcPassCount = (source.CalcWhat & (uint) Constants.CalcWhat.CalcWhatBit_PassCount) != 0;
-            _calcFailCount = (source.CalcWhat & (uint) Constants.CalcWhat.CalcWhatBit_FailCount) != 0;
-            _calcWarnCount = (source.CalcWhat & (uint) Constants.CalcWhat.CalcWhatBit_WarnCount) != 0;
-            _calcInvalidCount = (source.CalcWhat & (uint) Constants.CalcWhat.CalcWhatBit_InvalidCount) != 0;
-            _calcOverflowCount = (source.CalcWhat & (uint) Constants.CalcWhat.CalcWhatBit_OverflowCount) != 0;
+            _calcStdDev = (source.CalcWhat & (uint) Types.StatsCalc.sc_StdDev) != 0;
+            _calcPassCount = (source.CalcWhat & (uint) Types.StatsCalc.sc_Pass) != 0;
+            _calcFailCount = (source.CalcWhat & (uint) Types.StatsCalc.sc_Fail) != 0;
+            _calcWarnCount = (source.CalcWhat & (uint) Types.StatsCalc.sc_Warn) != 0;
+            _calcInvalidCount = (source.CalcWhat & (uint) Types.StatsCalc.sc_Invalid) != 0;
+            _calcOverflowCount = (source.CalcWhat & (uint) Types.StatsCalc.sc_Overflow) != 0;
 
-            _limitsUsed = (source.LimitType != Types.LimitConfig.lc_NotUsed);
+            _limitsUsed = (source.LimitType != Types.LimitConfig.lc_None);
             if (_limitsUsed) {
                 // the case lc_UseOld is treated at previous levels (in StatsValueProcess or in UIHandling, so no further treatment is needed
                 if (source.LimitType == Types.LimitConfig.lc_UserValues) {
@@ -391,7 +390,7 @@ namespace GoHMI {
                 }
             } catch (Exception ex) {
                 result = false;
-                if ((int) Constants.LogLevel.Error >= (int) Constants.MyLogLevel) {
+                if ((int) Types.LogLevel.Error >= (int) Constants.MyLogLevel) {
                     Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Error,
                                                                                     System.DateTime.Now,
                                                                                     "StatsCalcItem: AttachValues: Exception: " + ex.Message);
@@ -401,7 +400,7 @@ namespace GoHMI {
                     System.Threading.Monitor.Exit(_accessLock);
                 else {
                     result = false;
-                    if ((int) Constants.LogLevel.Error >= (int) Constants.MyLogLevel) {
+                    if ((int) Types.LogLevel.Error >= (int) Constants.MyLogLevel) {
                         Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Error,
                                                                                         System.DateTime.Now,
                                                                                         "StatsCalcItem: AttachValues: Timeout on waiting for the lock");
@@ -481,7 +480,7 @@ namespace GoHMI {
                 }
             } catch (Exception ex) {
                 result = false;
-                if ((int) Constants.LogLevel.Error >= (int) Constants.MyLogLevel) {
+                if ((int) Types.LogLevel.Error >= (int) Constants.MyLogLevel) {
                     Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Error,
                                                                                     System.DateTime.Now,
                                                                                     "StatsCalcItem: Calculate: Exception: " + ex.Message);
@@ -491,7 +490,7 @@ namespace GoHMI {
                     System.Threading.Monitor.Exit(_accessLock);
                 else {
                     result = false;
-                    if ((int) Constants.LogLevel.Error >= (int) Constants.MyLogLevel) {
+                    if ((int) Types.LogLevel.Error >= (int) Constants.MyLogLevel) {
                         Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Error,
                                                                                         System.DateTime.Now,
                                                                                         "StatsCalcItem: Calculate: Timeout on waiting on the lock");
@@ -742,7 +741,7 @@ namespace GoHMI {
                 }
             } catch (Exception ex) {
                 result = false;
-                if ((int) Constants.LogLevel.Error >= (int) Constants.MyLogLevel) {
+                if ((int) Types.LogLevel.Error >= (int) Constants.MyLogLevel) {
                     Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Error,
                                                                                     System.DateTime.Now,
                                                                                     "StatsCalcItem: GetResults: Exception: " + ex.Message);
@@ -752,7 +751,7 @@ namespace GoHMI {
                     System.Threading.Monitor.Exit(_accessLock);
                 else {
                     result = false;
-                    if ((int) Constants.LogLevel.Error >= (int) Constants.MyLogLevel) {
+                    if ((int) Types.LogLevel.Error >= (int) Constants.MyLogLevel) {
                         Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Error,
                                                                                         System.DateTime.Now,
                                                                                         "StatsCalcItem: GetResults: Timeout on waiting on the lock");
@@ -784,7 +783,7 @@ namespace GoHMI {
                 }
             } catch (Exception ex) {
                 result = false;
-                if ((int) Constants.LogLevel.Error >= (int) Constants.MyLogLevel) {
+                if ((int) Types.LogLevel.Error >= (int) Constants.MyLogLevel) {
                     Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Error,
                                                                                     System.DateTime.Now,
                                                                                     "StatsCalcItem: GetCount: Exception: " + ex.Message);
@@ -794,7 +793,7 @@ namespace GoHMI {
                     System.Threading.Monitor.Exit(_accessLock);
                 else {
                     result = false;
-                    if ((int) Constants.LogLevel.Error >= (int) Constants.MyLogLevel) {
+                    if ((int) Types.LogLevel.Error >= (int) Constants.MyLogLevel) {
                         Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Error,
                                                                                         System.DateTime.Now,
                                                                                         "StatsCalcItem: GetCount: Timeout on waiting on the lock");
@@ -828,7 +827,7 @@ namespace GoHMI {
                 }
             } catch (Exception ex) {
                 result = false;
-                if ((int) Constants.LogLevel.Error >= (int) Constants.MyLogLevel) {
+                if ((int) Types.LogLevel.Error >= (int) Constants.MyLogLevel) {
                     Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Error,
                                                                                     System.DateTime.Now,
                                                                                     "StatsCalcItem: GetSingleValues: Exception: " + ex.Message);
@@ -838,7 +837,7 @@ namespace GoHMI {
                     System.Threading.Monitor.Exit(_accessLock);
                 else {
                     result = false;
-                    if ((int) Constants.LogLevel.Error >= (int) Constants.MyLogLevel) {
+                    if ((int) Types.LogLevel.Error >= (int) Constants.MyLogLevel) {
                         Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Error,
                                                                                         System.DateTime.Now,
                                                                                         "StatsCalcItem: GetSingleValues: Timeout on waiting on the lock");
@@ -874,7 +873,7 @@ namespace GoHMI {
                 }
             } catch (Exception ex) {
                 result = false;
-                if ((int) Constants.LogLevel.Error >= (int) Constants.MyLogLevel) {
+                if ((int) Types.LogLevel.Error >= (int) Constants.MyLogLevel) {
                     Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Error,
                                                                                     System.DateTime.Now,
                                                                                     "StatsCalcItem: GetSingleValuesRange: Exception: " + ex.Message);
@@ -884,7 +883,7 @@ namespace GoHMI {
                     System.Threading.Monitor.Exit(_accessLock);
                 else {
                     result = false;
-                    if ((int) Constants.LogLevel.Error >= (int) Constants.MyLogLevel) {
+                    if ((int) Types.LogLevel.Error >= (int) Constants.MyLogLevel) {
                         Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Error,
                                                                                         System.DateTime.Now,
                                                                                         "StatsCalcItem: GetSingleValuesRange: Timeout on waiting on the lock");
@@ -904,7 +903,7 @@ namespace GoHMI {
             // Out-of-range values are rejected here, whereas the constructor clamps them to the
             // nearest bound.
             if (maxValueCount < Constants.Min_MaxValueCount || maxValueCount > Constants.Max_MaxValueCount) {
-                if ((int) Constants.LogLevel.Error >= (int) Constants.MyLogLevel) {
+                if ((int) Types.LogLevel.Error >= (int) Constants.MyLogLevel) {
                     Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Error,
                                                                                     System.DateTime.Now,
                                                                                     "StatsCalcItem: SetMaxValueCount_AndUpdateCalc: new value lies not between "
@@ -956,7 +955,7 @@ namespace GoHMI {
                 }
             } catch (Exception ex) {
                 result = false;
-                if ((int) Constants.LogLevel.Error >= (int) Constants.MyLogLevel) {
+                if ((int) Types.LogLevel.Error >= (int) Constants.MyLogLevel) {
                     Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Error,
                                                                                     System.DateTime.Now,
                                                                                     "StatsCalcItem: SetMaxValueCount_AndUpdateCalc: Exception: " + ex.Message);
@@ -966,7 +965,7 @@ namespace GoHMI {
                     System.Threading.Monitor.Exit(_accessLock);
                 else {
                     result = false;
-                    if ((int) Constants.LogLevel.Error >= (int) Constants.MyLogLevel) {
+                    if ((int) Types.LogLevel.Error >= (int) Constants.MyLogLevel) {
                         Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Error,
                                                                                         System.DateTime.Now,
                                                                                         "StatsCalcItem: SetMaxValueCount_AndUpdateCalc: Timeout on waiting on the lock");

@@ -582,7 +582,7 @@ namespace GoHMI
                     Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Error, DateTime.Now, "StatsConfigItem: ReadXML: Error on reading from \"MaxUserLimit\"");
             }
             tagName = parentName + "UseWarnLimit";
-            success = XMLTools.GetXMLBoolValue(node, tagName, out tempBool);
+            success = success && XMLTools.GetXMLBoolValue(node, tagName, out tempBool);
             if (success)
                 _useWarnLimit = tempBool;
             else

@@ -7,7 +7,7 @@ using System.Xml.XPath;
 //
 //      ElementPolygonPrism3D  )          A height plus multiple points defined by feature points or XYZ measurements
 //      
-namespace DormeBex
+namespace GoHMI
 {
     namespace MyVisualizerOutput
     {

@@ -4,7 +4,7 @@ using System.Xml;
 
 using System.Collections.Generic;
 
-using GoHMI.Types;
+using static GoHMI.Types;
 
 namespace GoHMI.MyVisualizerOutput
 {

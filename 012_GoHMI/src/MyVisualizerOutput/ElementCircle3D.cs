@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Xml;
 
-using static GoHMI.MyVisualizerOutput.Types;
+using static GoHMI.Types;
 
 namespace GoHMI.MyVisualizerOutput
 {

@@ -1,5 +1,5 @@
 using System;
-using GoHMI.Types;
+using static GoHMI.Types;
 using System.Xml;
 using System.Drawing;
 using System.Collections.Generic;

@@ -2,10 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 
-using Types;
-using VelreTo_ToolBox;
+using static GoHMI.Types;
 
-namespace DormeBex.MyVisualizerOutput
+namespace GoHMI.MyVisualizerOutput
 {
     /// <summary>
     /// Sphere element defined one of three ways: by a circle feature, by a center point feature
