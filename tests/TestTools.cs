@@ -22,9 +22,9 @@ namespace Tests
 
         /// <summary>
         /// Runs a program of build/ with Mono in a pseudo terminal (script), sends Enter now and then
-        /// (the program waits for a key after its messages) and returns what it printed.
+        /// (the program waits for a key after its messages; with enterWhen, only once it is true) and returns what it printed.
         /// </summary>
-        public static string RunInPty(string exe, IDictionary<string, string> env, string workDir = null, string args = "")
+        public static string RunInPty(string exe, IDictionary<string, string> env, string workDir = null, string args = "", Func<bool> enterWhen = null)
         {
             var psi = new ProcessStartInfo("script", "-qfec \"mono '" + Path.Combine(BuildDir, exe) + "' " + args + "\" /dev/null")
             {
@@ -46,7 +46,8 @@ namespace Tests
                 while (!p.WaitForExit(500))
                 {
                     if (DateTime.Now > end) { p.Kill(); throw new TimeoutException(exe + " did not end:\n" + output); }
-                    try { p.StandardInput.Write("\r"); p.StandardInput.Flush(); } catch (IOException) { }
+                    if (enterWhen == null || enterWhen())
+                        try { p.StandardInput.Write("\r"); p.StandardInput.Flush(); } catch (IOException) { }
                 }
                 p.WaitForExit();
                 lock (output) return output.ToString();

@@ -769,9 +769,8 @@ namespace HSPROCESSMANAGERLib
         
         public void Dispose()
         {
-            // Finalize runs directly, then the finalizer is suppressed so the same cleanup does
-            // not run a second time when the object is collected.
-            Finalize();
+            // The class declares no finalizer, so there is no cleanup to run here (C# does not
+            // allow calling Finalize directly); only the finalization is suppressed.
             GC.SuppressFinalize(this);
         }
     }

@@ -4,7 +4,6 @@ namespace HSPROCESSMANAGERLib
     using System.ComponentModel;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
-    using stdole;
 
     /// <summary>
     /// Late-bound dispatch interface for the control: every call goes through IDispatch by the

@@ -651,6 +651,21 @@ namespace HSAPPLICATIONLib {
     [ComImport()]
     public class HSApplicationClass : _DHSApplication, HSApplication, _DHSApplicationEvents_Event {
         
+        // Properties (DispIds 1 to 13), as on _DHSApplication.
+        [DispId(1)] public virtual extern string Name { get; set; }
+        [DispId(2)] public virtual extern bool InterfaceVisible { get; set; }
+        [DispId(3)] public virtual extern bool ExplorerTabVisible { get; set; }
+        [DispId(4)] public virtual extern bool ProcessManagerTabVisible { get; set; }
+        [DispId(5)] public virtual extern bool UpdateExplorerOnDatabaseChange { get; set; }
+        [DispId(6)] public virtual extern bool DisplayMessageOnError { get; set; }
+        [DispId(7)] public virtual extern bool UpdateDisplayOnDone { get; set; }
+        [DispId(8)] public virtual extern string Description { get; set; }
+        [DispId(9)] public virtual extern HSDatabase Database { get; set; }
+        [DispId(10)] public virtual extern HSProcessManager ProcessManager { get; set; }
+        [DispId(11)] public virtual extern HSExplorer Explorer { get; set; }
+        [DispId(12)] public virtual extern string Version { get; set; }
+        [DispId(13)] public virtual extern HSErrorObject ErrorObject { get; set; }
+        
         [DispId(14)]
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig | System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern bool ShowProperties(bool Modal);
@@ -741,6 +756,21 @@ namespace HSAPPLICATIONLib {
     [TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDispatchable)]
     [ComImport()]
     public interface _DHSApplication {
+        
+        // Properties: DispIds 1 to 13 must stay equal to those on HSApplicationClass and AxHSApplication.
+        [DispId(1)] string Name { get; set; }
+        [DispId(2)] bool InterfaceVisible { get; set; }
+        [DispId(3)] bool ExplorerTabVisible { get; set; }
+        [DispId(4)] bool ProcessManagerTabVisible { get; set; }
+        [DispId(5)] bool UpdateExplorerOnDatabaseChange { get; set; }
+        [DispId(6)] bool DisplayMessageOnError { get; set; }
+        [DispId(7)] bool UpdateDisplayOnDone { get; set; }
+        [DispId(8)] string Description { get; set; }
+        [DispId(9)] HSDatabase Database { get; set; }
+        [DispId(10)] HSProcessManager ProcessManager { get; set; }
+        [DispId(11)] HSExplorer Explorer { get; set; }
+        [DispId(12)] string Version { get; set; }
+        [DispId(13)] HSErrorObject ErrorObject { get; set; }
         
         /// <summary>
         /// DispIds 14 to 23 here must stay equal to those declared on HSApplicationClass.

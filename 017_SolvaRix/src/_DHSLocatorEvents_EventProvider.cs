@@ -365,7 +365,8 @@ namespace SolvaRix
 
         public void Dispose()
         {
-            this.Finalize();
+            // No finalizer is declared, so there is no cleanup to run (C# does not allow calling
+            // Finalize directly).
             GC.SuppressFinalize(this);
         }
     }

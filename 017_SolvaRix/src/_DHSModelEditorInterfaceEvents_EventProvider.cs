@@ -850,9 +850,8 @@ namespace SolvaRix
 		/// </summary>
 		public void Dispose()
 		{
-			// Runs the Finalize cleanup now, and SuppressFinalize then keeps the garbage collector
-			// from running it a second time.
-			Finalize();
+			// No finalizer is declared, so there is no cleanup to run (C# does not allow calling
+			// Finalize directly); SuppressFinalize only takes the object off the queue.
 			System.GC.SuppressFinalize(this);
 		}
 	}

@@ -480,9 +480,8 @@ namespace SolvaRix
         ///</summary>
         public void Dispose()
         {
-            // Runs the same teardown as finalization, then SuppressFinalize stops the garbage
-            // collector from running it a second time.
-            this.Finalize();
+            // No finalizer is declared, so there is no teardown to run (C# does not allow calling
+            // Finalize directly); SuppressFinalize only takes the object off the queue.
             System.GC.SuppressFinalize(this);
         }
     }

@@ -63,11 +63,11 @@ namespace PatternEditor
                 if (_writeThread != null && (_writeThread.ThreadState & (ThreadState.Unstarted | ThreadState.Stopped)) == 0)
                 {
                     bool b = false;
-                    // Waits up to 2 s for the writer to finish a pass. With the lock held, the
-                    // flag ends the loop after the current pass; otherwise the thread is aborted.
-                    // Join waits at most 3 s.
+                    // Waits up to 2 s for the writer to finish a pass. The flag is set under the
+                    // lock, which is then released, so the writer's last pass writes the pending
+                    // lines and ends the loop; otherwise the thread is aborted. Join waits at most 3 s.
                     Monitor.TryEnter(_writesynclock, 2000, ref b);
-                    if (b) _finishWriteThread = true;
+                    if (b) { _finishWriteThread = true; Monitor.Exit(_writesynclock); }
                     else _writeThread.Abort();
                     _writeThread.Join(3000);
                 }
