@@ -117,9 +117,9 @@ namespace GoHMI
             {
                 // At Logging level every frame is logged twice, once by the thread loop and once
                 // here. e.Data must then be non-null, because GetStamp is called on it.
-                if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Logging)
+                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
                 {
-                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Logging, System.DateTime.Now, "MessageHandler: OnData: Send FrameIndex to ?: " + e.Data.GetStamp().FrameIndex.ToString());
+                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandler: OnData: Send FrameIndex to ?: " + e.Data.GetStamp().FrameIndex.ToString());
                 }
 
                 // Handlers run on the frame thread with _lockOnData held. Any OnOnData_Receive
@@ -462,9 +462,9 @@ namespace GoHMI
         {
             if (_Instance.SensorStateIsChanged_Send != null)
             {
-                if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Info)
+                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Message)
                 {
-                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Info, System.DateTime.Now, "MessageHandler: SendNewSensorState_to_?: New sensor state: " + e.StringParam);
+                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Message, System.DateTime.Now, "MessageHandler: SendNewSensorState_to_?: New sensor state: " + e.StringParam);
                 }
 
                 _Instance.SensorStateIsChanged_Send(sender, e);
@@ -2527,9 +2527,9 @@ namespace GoHMI
 
                             // Entries are written when the configured level is at or below Logging
                             // in the enumeration's numeric order.
-                            if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Logging)
+                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
                             {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Logging, System.DateTime.Now, "MessageHandlerThread: OnMessage: Change serial; New serial: " + _SensorSerial_EventArgs.Serial.ToString());
+                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Change serial; New serial: " + _SensorSerial_EventArgs.Serial.ToString());
                             }
 
                             Instance.OnChangeSelectedSensor_Send(_Sender, _SensorSerial_EventArgs);
@@ -2540,9 +2540,9 @@ namespace GoHMI
                             _Sender = Instance.Queue_SelectedSensorIsChangedSender.Dequeue();
                             _SensorSerial_EventArgs = Instance.Queue_SelectedSensorIsChangedArgs.Dequeue();
 
-                            if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Logging)
+                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
                             {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Logging, System.DateTime.Now, "MessageHandlerThread: OnMessage: Serial is changed; serial: " + _SensorSerial_EventArgs.Serial.ToString());
+                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Serial is changed; serial: " + _SensorSerial_EventArgs.Serial.ToString());
                             }
 
                             Instance.OnSelectedSensorIsChanged_Send(_Sender, _SensorSerial_EventArgs);
@@ -2553,9 +2553,9 @@ namespace GoHMI
                             _Sender = Instance.Queue_SensorListIsChangedSender.Dequeue();
                             _SensorSerial_EventArgs = Instance.Queue_SensorListIsChangedArgs.Dequeue();
 
-                            if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Logging)
+                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
                             {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Logging, System.DateTime.Now, "MessageHandlerThread: OnMessage: Sensor list is changed");
+                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Sensor list is changed");
                             }
 
                             Instance.OnSensorListIsChanged_Send(_Sender, _SensorSerial_EventArgs);
@@ -2568,9 +2568,9 @@ namespace GoHMI
                             _Sender = Instance.Queue_SensorStateIsChangedSender.Dequeue();
                             _SensorParams_EventArgs = Instance.Queue_SensorStateIsChangedArgs.Dequeue();
 
-                            if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Logging)
+                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
                             {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Logging, System.DateTime.Now, "MessageHandlerThread: OnMessage: New sensor state: " + _SensorParams_EventArgs.StringParam);
+                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: New sensor state: " + _SensorParams_EventArgs.StringParam);
                             }
                 
                             Instance.OnSensorStateIsChanged_Send(_Sender, _SensorParams_EventArgs);
@@ -2581,9 +2581,9 @@ namespace GoHMI
                             _Sender = Instance.Queue_ChangeCurrentJobSender.Dequeue();
                             _SensorParams_EventArgs = Instance.Queue_ChangeCurrentJobArgs.Dequeue();
 
-                            if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Logging)
+                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
                             {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Logging, System.DateTime.Now, "MessageHandlerThread: OnMessage: Change job; new job: " + _SensorParams_EventArgs.StringParam);
+                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Change job; new job: " + _SensorParams_EventArgs.StringParam);
                             }
 
                             Instance.OnChangeCurrentJob_Send(_Sender, _SensorParams_EventArgs);
@@ -2594,9 +2594,9 @@ namespace GoHMI
                             _Sender = Instance.Queue_CurrentJobIsChangedSender.Dequeue();
                             _SensorParams_EventArgs = Instance.Queue_CurrentJobIsChangedArgs.Dequeue();
 
-                            if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Logging)
+                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
                             {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Logging, System.DateTime.Now, "MessageHandlerThread: OnMessage: Job is changed; new job: " + _SensorParams_EventArgs.StringParam);
+                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Job is changed; new job: " + _SensorParams_EventArgs.StringParam);
                             }
 
                             Instance.OnCurrentJobIsChanged_Send(_Sender, _SensorParams_EventArgs);
@@ -2607,9 +2607,9 @@ namespace GoHMI
                             _Sender = Instance.Queue_StartSensorSender.Dequeue();
                             _SensorSerial_EventArgs = Instance.Queue_StartSensorArgs.Dequeue();
 
-                            if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Logging)
+                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
                             {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Logging, System.DateTime.Now, "MessageHandlerThread: OnMessage: Start sensor");
+                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Start sensor");
                             }
 
                             Instance.OnStartSensor_Send(_Sender, _SensorSerial_EventArgs);
@@ -2620,9 +2620,9 @@ namespace GoHMI
                             _Sender = Instance.Queue_SensorIsStartedSender.Dequeue();
                             _SensorSerial_EventArgs = Instance.Queue_SensorIsStartedArgs.Dequeue();
 
-                            if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Logging)
+                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
                             {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Logging, System.DateTime.Now, "MessageHandlerThread: OnMessage: Sensor is started");
+                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Sensor is started");
                             }
 
                             Instance.OnSensorIsStarted_Send(_Sender, _SensorSerial_EventArgs);
@@ -2634,9 +2634,9 @@ namespace GoHMI
                             _Sender = Instance.Queue_StopSensorSender.Dequeue();
                             _SensorSerial_EventArgs = Instance.Queue_StopSensorArgs.Dequeue();
 
-                            if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Logging)
+                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
                             {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Logging, System.DateTime.Now, "MessageHandlerThread: OnMessage: Stop sensor");
+                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Stop sensor");
                             }
 
                             Instance.OnStopSensor_Send(_Sender, _SensorSerial_EventArgs);
@@ -2647,9 +2647,9 @@ namespace GoHMI
                             _Sender = Instance.Queue_SensorIsStoppedSender.Dequeue();
                             _SensorSerial_EventArgs = Instance.Queue_SensorIsStoppedArgs.Dequeue();
 
-                            if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Logging)
+                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
                             {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Logging, System.DateTime.Now, "MessageHandlerThread: OnMessage: Sensor is stopped");
+                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Sensor is stopped");
                             }
 
                             Instance.OnSensorIsStopped_Send(_Sender, _SensorSerial_EventArgs);
@@ -2660,9 +2660,9 @@ namespace GoHMI
                             _Sender = Instance.Queue_StartSnapshotSender.Dequeue();
                             _SensorSerial_EventArgs = Instance.Queue_StartSnapshotArgs.Dequeue();
 
-                            if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Logging)
+                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
                             {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Logging, System.DateTime.Now, "MessageHandlerThread: OnMessage: Start snapshot");
+                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Start snapshot");
                             }
 
                             Instance.OnStartSnapshot_Send(_Sender, _SensorSerial_EventArgs);
@@ -2673,9 +2673,9 @@ namespace GoHMI
                             _Sender = Instance.Queue_SnapshotIsFinishedSender.Dequeue();
                             _SensorSerial_EventArgs = Instance.Queue_SnapshotIsFinishedArgs.Dequeue();
 
-                            if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Logging)
+                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
                             {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Logging, System.DateTime.Now, "MessageHandlerThread: OnMessage: Snapshot is finished");
+                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Snapshot is finished");
                             }
 
                             Instance.OnSnapshotIsFinished_Send(_Sender, _SensorSerial_EventArgs);
@@ -2686,9 +2686,9 @@ namespace GoHMI
                             _Sender = Instance.Queue_AlignSender.Dequeue();
                             _SensorSerial_EventArgs = Instance.Queue_AlignArgs.Dequeue();
 
-                            if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Logging)
+                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
                             {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Logging, System.DateTime.Now, "MessageHandlerThread: OnMessage: Start alignment");
+                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Start alignment");
                             }
 
                             Instance.OnAlignmentStart_Send(_Sender, _SensorSerial_EventArgs);
@@ -2699,9 +2699,9 @@ namespace GoHMI
                             _Sender = Instance.Queue_AlignIsFinishedSender.Dequeue();
                             _SensorSerial_EventArgs = Instance.Queue_AlignIsFinishedArgs.Dequeue();
 
-                            if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Logging)
+                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
                             {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Logging, System.DateTime.Now, "MessageHandlerThread: OnMessage: Alignment is finished");
+                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Alignment is finished");
                             }
 
                             Instance.OnAlignmentIsFinished_Send(_Sender, _SensorSerial_EventArgs);
@@ -2712,9 +2712,9 @@ namespace GoHMI
                             _Sender = Instance.Queue_ClearAlignmentSender.Dequeue();
                             _SensorSerial_EventArgs = Instance.Queue_ClearAlignmentArgs.Dequeue();
 
-                            if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Logging)
+                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
                             {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Logging, System.DateTime.Now, "MessageHandlerThread: OnMessage: Clear alignment");
+                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Clear alignment");
                             }
 
                             Instance.OnClearAlignment_Send(_Sender, _SensorSerial_EventArgs);
@@ -2729,9 +2729,9 @@ namespace GoHMI
                             _Sender = Instance.Queue_RequestBoolParamSender.Dequeue();
                             _SensorParams_EventArgs = Instance.Queue_RequestBoolArgs.Dequeue();
 
-                            if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Logging)
+                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
                             {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Logging, System.DateTime.Now, "MessageHandlerThread: OnMessage: Request sensor flag: " + _SensorParams_EventArgs.What.ToString());
+                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Request sensor flag: " + _SensorParams_EventArgs.What.ToString());
                             }
 
                             Instance.OnRequestSensorFlag_Send(_Sender, _SensorParams_EventArgs);
@@ -2742,9 +2742,9 @@ namespace GoHMI
                             _Sender = Instance.Queue_AnswerRequestBoolParamSender.Dequeue();
                             _SensorParams_EventArgs = Instance.Queue_AnswerRequestBoolParamArgs.Dequeue();
 
-                            if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Logging)
+                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
                             {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Logging, System.DateTime.Now, "MessageHandlerThread: OnMessage: Answer to request sensor flag: " + _SensorParams_EventArgs.What.ToString());
+                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Answer to request sensor flag: " + _SensorParams_EventArgs.What.ToString());
                             }
 
                             Instance.OnAnswerRequestedSensorFlag_Send(_Sender, _SensorParams_EventArgs);
@@ -2755,9 +2755,9 @@ namespace GoHMI
                             _Sender = Instance.Queue_RequestSensorListParamSender.Dequeue();
                             _SensorListParams_EventArgs = Instance.Queue_RequestSensorListArgs.Dequeue();
 
-                            if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Logging)
+                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
                             {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Logging, System.DateTime.Now, "MessageHandlerThread: OnMessage: Request sensor list");
+                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Request sensor list");
                             }
 
                             Instance.OnRequestSensorList_Send(_Sender, _SensorListParams_EventArgs);
@@ -2768,9 +2768,9 @@ namespace GoHMI
                             _Sender = Instance.Queue_AnswerRequestSensorListParamSender.Dequeue();
                             _SensorListParams_EventArgs = Instance.Queue_AnswerRequestSensorListArgs.Dequeue();
 
-                            if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Logging)
+                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
                             {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Logging, System.DateTime.Now, "MessageHandlerThread: OnMessage: Answer to request sensor list");
+                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Answer to request sensor list");
                             }
 
                             Instance.OnAnswerRequestedSensorList_Send(_Sender, _SensorListParams_EventArgs);
@@ -2781,9 +2781,9 @@ namespace GoHMI
                             _Sender = Instance.Queue_RequestJobListParamSender.Dequeue();
                             _SensorListParams_EventArgs = Instance.Queue_RequestJobListArgs.Dequeue();
 
-                            if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Logging)
+                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
                             {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Logging, System.DateTime.Now, "MessageHandlerThread: OnMessage: Request job list");
+                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Request job list");
                             }
 
                             Instance.OnRequestJobList_Send(_Sender, _SensorListParams_EventArgs);
@@ -2794,9 +2794,9 @@ namespace GoHMI
                             _Sender = Instance.Queue_AnswerRequestJobListParamSender.Dequeue();
                             _SensorListParams_EventArgs = Instance.Queue_AnswerRequestJobListArgs.Dequeue();
 
-                            if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Logging)
+                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
                             {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Logging, System.DateTime.Now, "MessageHandlerThread: OnMessage: Answer to request job list");
+                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Answer to request job list");
                             }
 
                             Instance.OnAnswerRequestedJobList_Send(_Sender, _SensorListParams_EventArgs);
@@ -2807,9 +2807,9 @@ namespace GoHMI
                             _Sender = Instance.Queue_RequestSensorTypeParamSender.Dequeue();
                             _SensorParams_EventArgs = Instance.Queue_RequestSensorTypeArgs.Dequeue();
 
-                            if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Logging)
+                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
                             {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Logging, System.DateTime.Now, "MessageHandlerThread: OnMessage: Request sensor type");
+                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Request sensor type");
                             }
 
                             Instance.OnRequestSensorType_Send(_Sender, _SensorParams_EventArgs);
@@ -2820,9 +2820,9 @@ namespace GoHMI
                             _Sender = Instance.Queue_AnswerRequestSensorTypeParamSender.Dequeue();
                             _SensorParams_EventArgs = Instance.Queue_AnswerRequestSensorTypeArgs.Dequeue();
 
-                            if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Logging)
+                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
                             {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Logging, System.DateTime.Now, "MessageHandlerThread: OnMessage: Answer to request sensor type");
+                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Answer to request sensor type");
                             }
                             
                             Instance.OnAnswerRequestSensorType_Send(_Sender, _SensorParams_EventArgs);
@@ -2833,9 +2833,9 @@ namespace GoHMI
                             _Sender = Instance.Queue_RequestSensorExposureParamSender.Dequeue();
                             _SensorParams_EventArgs = Instance.Queue_RequestSensorExposureArgs.Dequeue();
 
-                            if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Logging)
+                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
                             {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Logging, System.DateTime.Now, "MessageHandlerThread: OnMessage: Request sensor exposure");
+                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Request sensor exposure");
                             }
                             
                             Instance.OnRequestSensorExposure_Send(_Sender, _SensorParams_EventArgs);
@@ -2848,9 +2848,9 @@ namespace GoHMI
                             _Sender = Instance.Queue_GetSensorExposureParamSender.Dequeue();
                             _SensorExposure_EventArgs = Instance.Queue_GetSensorExposureArgs.Dequeue();
 
-                            if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Logging)
+                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
                             {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Logging, System.DateTime.Now, "MessageHandlerThread: OnMessage: Answer to request sensor exposure");
+                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Answer to request sensor exposure");
                             }
 
                             Instance.OnGetSensorExposure_Send(_Sender, _SensorExposure_EventArgs);
@@ -2861,9 +2861,9 @@ namespace GoHMI
                             _Sender = Instance.Queue_SetSensorExposureParamSender.Dequeue();
                             _SensorExposure_EventArgs = Instance.Queue_SetSensorExposureArgs.Dequeue();
 
-                            if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Logging)
+                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
                             {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Logging, System.DateTime.Now, "MessageHandlerThread: OnMessage: Set sensor exposure");
+                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Set sensor exposure");
                             }
 
                             Instance.OnSetSensorExposure_Send(_Sender, _SensorExposure_EventArgs);
@@ -2874,9 +2874,9 @@ namespace GoHMI
                             _Sender = Instance.Queue_RequestSensorActiveAreaParamSender.Dequeue();
                             _SensorParams_EventArgs = Instance.Queue_RequestSensorActiveAreaArgs.Dequeue();
 
-                            if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Logging)
+                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
                             {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Logging, System.DateTime.Now, "MessageHandlerThread: OnMessage: Request sensor active area");
+                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Request sensor active area");
                             }
 
                             Instance.OnRequestSensorActiveArea_Send(_Sender, _SensorParams_EventArgs);
@@ -2887,9 +2887,9 @@ namespace GoHMI
                             _Sender = Instance.Queue_AnswerRequestSensorActiveAreaParamSender.Dequeue();
                             _DoubleList_EventArgs = Instance.Queue_AnswerRequestSensorActiveAreaArgs.Dequeue();
 
-                            if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Logging)
+                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
                             {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Logging, System.DateTime.Now, "MessageHandlerThread: OnMessage: Answer to request sensor active area");
+                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Answer to request sensor active area");
                             }
 
                             Instance.OnGetSensorActiveArea_Send(_Sender, _DoubleList_EventArgs);
@@ -2900,9 +2900,9 @@ namespace GoHMI
                             _Sender = Instance.Queue_RequestSensorDecisionLimitsParamSender.Dequeue();
                             _SensorParams_EventArgs = Instance.Queue_RequestSensorDecisionLimitsArgs.Dequeue();
 
-                            if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Logging)
+                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
                             {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Logging, System.DateTime.Now, "MessageHandlerThread: OnMessage: Request sensor decision limits to a measurement");
+                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Request sensor decision limits to a measurement");
                             }
 
                             Instance.OnRequestSensorDecisionLimits_Send(_Sender, _SensorParams_EventArgs);
@@ -2913,9 +2913,9 @@ namespace GoHMI
                             _Sender = Instance.Queue_AnswerRequestSensorDecisionLimitsParamSender.Dequeue();
                             _SensorParams_EventArgs = Instance.Queue_AnswerRequestSensorDecisionLimitsArgs.Dequeue();
 
-                            if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Logging)
+                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
                             {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Logging, System.DateTime.Now, "MessageHandlerThread: OnMessage: Answer to request sensor decision limits to a measurement");
+                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Answer to request sensor decision limits to a measurement");
                             }
 
                             Instance.OnAnswerRequestSensorDecisionLimits_Send(_Sender, _SensorParams_EventArgs);
@@ -2926,9 +2926,9 @@ namespace GoHMI
                             _Sender = Instance.Queue_RequestSensorSerialParamSender.Dequeue();
                             _SensorParams_EventArgs = Instance.Queue_RequestSensorSerialArgs.Dequeue();
 
-                            if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Logging)
+                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
                             {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Logging, System.DateTime.Now, "MessageHandlerThread: OnMessage: Request sensor serial");
+                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Request sensor serial");
                             }
 
                             Instance.OnRequestSensorSerial_Send(_Sender, _SensorParams_EventArgs);
@@ -2939,9 +2939,9 @@ namespace GoHMI
                             _Sender = Instance.Queue_AnswerRequestSensorSerialParamSender.Dequeue();
                             _SensorParams_EventArgs = Instance.Queue_AnswerRequestSensorSerialArgs.Dequeue();
 
-                            if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Logging)
+                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
                             {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Logging, System.DateTime.Now, "MessageHandlerThread: OnMessage: Answer to request sensor serial");
+                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Answer to request sensor serial");
                             }
 
                             Instance.OnAnswerRequestSensorSerial_Send(_Sender, _SensorParams_EventArgs);
@@ -2952,9 +2952,9 @@ namespace GoHMI
                             _Sender = Instance.Queue_RequestSensorJobNameParamSender.Dequeue();
                             _SensorParams_EventArgs = Instance.Queue_RequestSensorJobNameArgs.Dequeue();
 
-                            if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Logging)
+                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
                             {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Logging, System.DateTime.Now, "MessageHandlerThread: OnMessage: Request sensor job name");
+                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Request sensor job name");
                             }
 
                             Instance.OnRequestSensorJobName_Send(_Sender, _SensorParams_EventArgs);
@@ -2965,9 +2965,9 @@ namespace GoHMI
                             _Sender = Instance.Queue_AnswerRequestSensorJobNameParamSender.Dequeue();
                             _SensorParams_EventArgs = Instance.Queue_AnswerRequestSensorJobNameArgs.Dequeue();
 
-                            if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Logging)
+                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
                             {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Logging, System.DateTime.Now, "MessageHandlerThread: OnMessage: Answer to request sensor job name");
+                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Answer to request sensor job name");
                             }
 
                             Instance.OnAnswerRequestSensorJobName_Send(_Sender, _SensorParams_EventArgs);
@@ -2978,9 +2978,9 @@ namespace GoHMI
                             _Sender = Instance.Queue_RequestSensorStateParamSender.Dequeue();
                             _SensorParams_EventArgs = Instance.Queue_RequestSensorStateArgs.Dequeue();
 
-                            if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Logging)
+                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
                             {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Logging, System.DateTime.Now, "MessageHandlerThread: OnMessage: Request sensor state");
+                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Request sensor state");
                             }
 
                             Instance.OnRequestSensorState_Send(_Sender, _SensorParams_EventArgs);
@@ -2991,9 +2991,9 @@ namespace GoHMI
                             _Sender = Instance.Queue_AnswerRequestSensorStateParamSender.Dequeue();
                             _SensorParams_EventArgs = Instance.Queue_AnswerRequestSensorStateArgs.Dequeue();
 
-                            if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Logging)
+                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
                             {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Logging, System.DateTime.Now, "MessageHandlerThread: OnMessage: Answer to request sensor state");
+                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Answer to request sensor state");
                             }
 
                             Instance.OnAnswerRequestSensorState_Send(_Sender, _SensorParams_EventArgs);
@@ -3012,9 +3012,9 @@ namespace GoHMI
                             // through and are neither logged nor delivered.
                             if (Instance.Queue_SendLastValuesParamSender.Count == 0)
                             {
-                                if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Logging)
+                                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
                                 {
-                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Logging, System.DateTime.Now, "MessageHandlerThread: OnMessage: Send last values");
+                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Send last values");
                                 }
 
                                 Instance.OnSendLastValue_Send(_Sender, _LastValue_EventArgs);
@@ -3033,7 +3033,7 @@ namespace GoHMI
             } 
             catch (Exception e)
             {
-                if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Error)
+                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Error)
                 {
                     Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Error, System.DateTime.Now, "MessageHandlerThread: OnMessage: Exception: " + e.Message + " || " + e.ToString());
                 }
@@ -3077,11 +3077,11 @@ namespace GoHMI
                             _Sender = Instance.Queue_OnDataSender.Dequeue();
                             _FrameData_EventArgs = Instance.Queue_OnDataArgs.Dequeue();
 
-                            if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Logging)
+                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
                             {
                                 // Logged before OnOnData_Send logs the same frame again. Data must
                                 // be non-null at this level.
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Logging, System.DateTime.Now, "MessageHandlerThread: OnData: Send FrameIndex: " + _FrameData_EventArgs.Data.GetStamp().FrameIndex.ToString());
+                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnData: Send FrameIndex: " + _FrameData_EventArgs.Data.GetStamp().FrameIndex.ToString());
                             }
                 
                             Instance.OnOnData_Send(_Sender, _FrameData_EventArgs);
@@ -3096,7 +3096,7 @@ namespace GoHMI
             } 
             catch (Exception e)
             {
-                if ((int)Constants.MyLogLevel <= (int)Constants.LogLevel.Error)
+                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Error)
                 {
                     Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Error, System.DateTime.Now, "MessageHandlerThread: OnData: Exception: " + e.Message + " || " + e.ToString());
                 }

@@ -54,53 +54,53 @@ namespace GoHMI
                 _labelType = value;
                 switch (_labelType)
                 {
-                    case Types.StatsLabelType.Average:
+                    case Types.StatsLabelType.slt_Average:
                         labelName.Text = "Average Meas-ID " + _measID.ToString() + ":";
                         labelValue.ForeColor = SystemColors.ControlText;
                         break;
-                    case Types.StatsLabelType.Minimum:
+                    case Types.StatsLabelType.slt_Minimum:
                         labelName.Text = "Minimum Meas-ID " + _measID.ToString() + ":";
                         labelValue.ForeColor = SystemColors.ControlText;
 
                         break;
-                    case Types.StatsLabelType.Maximum:
+                    case Types.StatsLabelType.slt_Maximum:
                         labelName.Text = "Maximum Meas-ID " + _measID.ToString() + ":";
                         labelValue.ForeColor = SystemColors.ControlText;
 
                         break;
-                    case Types.StatsLabelType.Range:
+                    case Types.StatsLabelType.slt_Range:
                         labelName.Text = "Range Meas-ID " + _measID.ToString() + ":";
                         labelValue.ForeColor = SystemColors.ControlText;
 
                         break;
-                    case Types.StatsLabelType.Std_Dev:
+                    case Types.StatsLabelType.slt_StdDev:
                         labelName.Text = "Std Dev Meas-ID " + _measID.ToString() + ":";
                         labelValue.ForeColor = SystemColors.ControlText;
 
                         break;
                     // The total count is not tied to a measurement, so its description leaves out
                     // the ID.
-                    case Types.StatsLabelType.Total_Counter:
+                    case Types.StatsLabelType.slt_TotalCount:
                         labelName.Text = "Total value count:";
                         labelValue.ForeColor = SystemColors.ControlText;
 
                         break;
-                    case Types.StatsLabelType.Pass_Counter:
+                    case Types.StatsLabelType.slt_PassCount:
                         labelName.Text = "Pass count Meas-ID " + _measID.ToString() + ":";
                         labelValue.ForeColor = SystemColors.ControlText;
 
                         break;
-                    case Types.StatsLabelType.Fail_Counter:
+                    case Types.StatsLabelType.slt_FailCount:
                         labelName.Text = "Fail count Meas-ID " + _measID.ToString() + ":";
                         labelValue.ForeColor = SystemColors.ControlText;
 
                         break;
-                    case Types.StatsLabelType.Invalid_Counter:
+                    case Types.StatsLabelType.slt_InvalidCount:
                         labelName.Text = "Invalid count Meas-ID " + _measID.ToString() + ":";
                         labelValue.ForeColor = SystemColors.ControlText;
 
                         break;
-                    case Types.StatsLabelType.Overflow_Counter:
+                    case Types.StatsLabelType.slt_OverflowCount:
                         labelName.Text = "Overflow count Meas-ID " + _measID.ToString() + ":";
                         labelValue.ForeColor = SystemColors.ControlText;
 
@@ -130,51 +130,51 @@ namespace GoHMI
                 // Rebuilds the description with the new ID, using the same texts as StatType.
                 switch (_labelType)
                 {
-                    case Types.StatsLabelType.Average:
+                    case Types.StatsLabelType.slt_Average:
                         labelName.Text = "Average Meas-ID " + _measID.ToString() + ":";
                         labelValue.ForeColor = SystemColors.ControlText;
                         break;
-                    case Types.StatsLabelType.Minimum:
+                    case Types.StatsLabelType.slt_Minimum:
                         labelName.Text = "Minimum Meas-ID " + _measID.ToString() + ":";
                         labelValue.ForeColor = SystemColors.ControlText;
 
                         break;
-                    case Types.StatsLabelType.Maximum:
+                    case Types.StatsLabelType.slt_Maximum:
                         labelName.Text = "Maximum Meas-ID " + _measID.ToString() + ":";
                         labelValue.ForeColor = SystemColors.ControlText;
 
                         break;
-                    case Types.StatsLabelType.Range:
+                    case Types.StatsLabelType.slt_Range:
                         labelName.Text = "Range Meas-ID " + _measID.ToString() + ":";
                         labelValue.ForeColor = SystemColors.ControlText;
 
                         break;
-                    case Types.StatsLabelType.Std_Dev:
+                    case Types.StatsLabelType.slt_StdDev:
                         labelName.Text = "Std Dev Meas-ID " + _measID.ToString() + ":";
                         labelValue.ForeColor = SystemColors.ControlText;
 
                         break;
-                    case Types.StatsLabelType.Total_Counter:
+                    case Types.StatsLabelType.slt_TotalCount:
                         labelName.Text = "Total value count:";
                         labelValue.ForeColor = SystemColors.ControlText;
 
                         break;
-                    case Types.StatsLabelType.Pass_Counter:
+                    case Types.StatsLabelType.slt_PassCount:
                         labelName.Text = "Pass count Meas-ID " + _measID.ToString() + ":";
                         labelValue.ForeColor = SystemColors.ControlText;
 
                         break;
-                    case Types.StatsLabelType.Fail_Counter:
+                    case Types.StatsLabelType.slt_FailCount:
                         labelName.Text = "Fail count Meas-ID " + _measID.ToString() + ":";
                         labelValue.ForeColor = SystemColors.ControlText;
 
                         break;
-                    case Types.StatsLabelType.Invalid_Counter:
+                    case Types.StatsLabelType.slt_InvalidCount:
                         labelName.Text = "Invalid count Meas-ID " + _measID.ToString() + ":";
                         labelValue.ForeColor = SystemColors.ControlText;
 
                         break;
-                    case Types.StatsLabelType.Overflow_Counter:
+                    case Types.StatsLabelType.slt_OverflowCount:
                         labelName.Text = "Overflow count Meas-ID " + _measID.ToString() + ":";
                         labelValue.ForeColor = SystemColors.ControlText;
 
@@ -323,22 +323,22 @@ namespace GoHMI
                         _lastValue = value;
                         switch (_labelType)
                         {
-                            case Types.StatsLabelType.Average:
-                            case Types.StatsLabelType.Minimum:
-                            case Types.StatsLabelType.Maximum:
-                            case Types.StatsLabelType.Range:
-                            case Types.StatsLabelType.Std_Dev:
+                            case Types.StatsLabelType.slt_Average:
+                            case Types.StatsLabelType.slt_Minimum:
+                            case Types.StatsLabelType.slt_Maximum:
+                            case Types.StatsLabelType.slt_Range:
+                            case Types.StatsLabelType.slt_StdDev:
                                 {
                                     // Statistics get three decimals, e.g. 12.34567 becomes
                                     // "12.346", with the current culture's decimal separator.
                                     labelValue.Text = _lastValue.ToString("F3");
                                     break;
                                 }
-                            case Types.StatsLabelType.Total_Counter:
-                            case Types.StatsLabelType.Pass_Counter:
-                            case Types.StatsLabelType.Fail_Counter:
-                            case Types.StatsLabelType.Invalid_Counter:
-                            case Types.StatsLabelType.Overflow_Counter:
+                            case Types.StatsLabelType.slt_TotalCount:
+                            case Types.StatsLabelType.slt_PassCount:
+                            case Types.StatsLabelType.slt_FailCount:
+                            case Types.StatsLabelType.slt_InvalidCount:
+                            case Types.StatsLabelType.slt_OverflowCount:
                                 {
                                     // Counters are shown without decimals, e.g. 41.0 becomes "41".
                                     labelValue.Text = _lastValue.ToString("F0");
@@ -362,20 +362,20 @@ namespace GoHMI
                 _lastValue = value;
                 switch (_labelType)
                 {
-                    case Types.StatsLabelType.Average:
-                    case Types.StatsLabelType.Minimum:
-                    case Types.StatsLabelType.Maximum:
-                    case Types.StatsLabelType.Range:
-                    case Types.StatsLabelType.Std_Dev:
+                    case Types.StatsLabelType.slt_Average:
+                    case Types.StatsLabelType.slt_Minimum:
+                    case Types.StatsLabelType.slt_Maximum:
+                    case Types.StatsLabelType.slt_Range:
+                    case Types.StatsLabelType.slt_StdDev:
                         {
                             labelValue.Text = _lastValue.ToString("F3");
                             break;
                         }
-                    case Types.StatsLabelType.Total_Counter:
-                    case Types.StatsLabelType.Pass_Counter:
-                    case Types.StatsLabelType.Fail_Counter:
-                    case Types.StatsLabelType.Invalid_Counter:
-                    case Types.StatsLabelType.Overflow_Counter:
+                    case Types.StatsLabelType.slt_TotalCount:
+                    case Types.StatsLabelType.slt_PassCount:
+                    case Types.StatsLabelType.slt_FailCount:
+                    case Types.StatsLabelType.slt_InvalidCount:
+                    case Types.StatsLabelType.slt_OverflowCount:
                         {
                             labelValue.Text = _lastValue.ToString("F0");
                             break;

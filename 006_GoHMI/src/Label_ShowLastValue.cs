@@ -76,13 +76,13 @@ namespace GoHMI
                 _labelType = value;
                 switch (_labelType)
                 {
-                    case Types.LabelType.FrameIndex:
+                    case Types.LabelType.lt_FrameIndex:
                         labelName.Text = "Frame index:";
                         // Frame indices are never colored. For MeasValue the color is not set
                         // here; it follows the next message or UseLimitsForColoringValue.
                         labelValue.ForeColor = SystemColors.ControlText;
                         break;
-                    case Types.LabelType.MeasValue:
+                    case Types.LabelType.lt_Measurement:
                         labelName.Text = "Measurement-ID " + _measID.ToString()+ ":";
                         break;
                 }
@@ -105,7 +105,7 @@ namespace GoHMI
                 _measID = value;
                 // The ID only matters for MeasValue labels. For FrameIndex it is stored and the
                 // description is left alone.
-                if(_labelType == Types.LabelType.MeasValue)
+                if(_labelType == Types.LabelType.lt_Measurement)
                 {
                     labelName.Text = "Measurement-ID " + _measID.ToString() + ":"; if (newID)
                     {
@@ -312,12 +312,12 @@ namespace GoHMI
                         _lastFrameIndex = data.LastFrameIndex;
                         switch (_labelType)
                         {
-                            case Types.LabelType.FrameIndex:
+                            case Types.LabelType.lt_FrameIndex:
                                 {
                                     this.labelValue.Text = _lastFrameIndex.ToString();
                                     break;
                                 }
-                            case Types.LabelType.MeasValue:
+                            case Types.LabelType.lt_Measurement:
                                 {
                                     
                                     // MeasIDs, LastValues, LastDecisionCodes and LastDecisions are
@@ -390,12 +390,12 @@ namespace GoHMI
                 _lastFrameIndex = data.LastFrameIndex;
                 switch(_labelType)
                 {
-                    case Types.LabelType.FrameIndex:
+                    case Types.LabelType.lt_FrameIndex:
                         {
                             this.labelValue.Text = _lastFrameIndex.ToString();
                             break;
                         }
-                    case Types.LabelType.MeasValue:
+                    case Types.LabelType.lt_Measurement:
                         {
                             int index = data.MeasIDs.IndexOf(_measID);
                             if (index < 0)
@@ -463,7 +463,7 @@ namespace GoHMI
             {
                 lock (_syncLock)
                 {
-                    if (_labelType == Types.LabelType.FrameIndex)
+                    if (_labelType == Types.LabelType.lt_FrameIndex)
                     {
                         return false;
                     }
@@ -477,7 +477,7 @@ namespace GoHMI
             }
             else
             {
-                if(_labelType == Types.LabelType.FrameIndex)
+                if(_labelType == Types.LabelType.lt_FrameIndex)
                 {
                     return false;
                 }

@@ -4,8 +4,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using GoHMI.MessageHandler;
-using GoHMI.Types;
+using static GoHMI.MessageHandler;
+using static GoHMI.Types;
 
 
 namespace GoHMI
@@ -26,7 +26,7 @@ namespace GoHMI
         /// The setter only updates the label. Changing the type after construction does not request
         /// a new list, because Init has already run with the old type.
         /// </summary>
-        private SimpleSensorComboBoxType _type = SimpleSensorComboBoxType.SensorComboBox;
+        private SimpleSensorComboBoxType _type = SimpleSensorComboBoxType.ssc_Sensors;
         [Category("Data")]
         [Description("What is shown")]
         public SimpleSensorComboBoxType Type 
@@ -37,10 +37,10 @@ namespace GoHMI
                 _type = value;
                 switch (_type)
                 {
-                    case SimpleSensorComboBoxType.SensorComboBox:
+                    case SimpleSensorComboBoxType.ssc_Sensors:
                         labelWhat.Text = "Sensors:";
                         break;
-                    case SimpleSensorComboBoxType.JobComboBox:
+                    case SimpleSensorComboBoxType.ssc_Jobs:
                         labelWhat.Text = "Jobs:";
                         break;
                     default:
@@ -71,11 +71,11 @@ namespace GoHMI
             {
                 switch (_type)
                 {
-                    case SimpleSensorComboBoxType.SensorComboBox:
+                    case SimpleSensorComboBoxType.ssc_Sensors:
                         if (Serials != null)
                             return Serials.Count;
                         break;
-                    case SimpleSensorComboBoxType.JobComboBox:
+                    case SimpleSensorComboBoxType.ssc_Jobs:
                         if (Jobs != null)
                             return Jobs.Count;
                         break;
@@ -90,7 +90,7 @@ namespace GoHMI
         #endregion
         #region VARIABLES        
 
-        private MessageHandler.MessageHandler _messageHandler = MessageHandler.MessageHandler.Instance;
+        private MessageHandler _messageHandler = MessageHandler.Instance;
 
         private ChangeSelectedSensor_EventHandler _changeSensor = null;
         private ChangeCurrentJob_EventHandler _changeJob= null;
@@ -200,17 +200,17 @@ namespace GoHMI
              
             switch (_type)
             {
-                case SimpleSensorComboBoxType.SensorComboBox:
+                case SimpleSensorComboBoxType.ssc_Sensors:
                     labelWhat.Text = "Sensors:";
                     // The combo stays disabled until the first list answer sets IsInit.
                     comboBoxList.Enabled = false;
                     // _lastSerial is still 0 here, so the first request carries serial 0.
-                    _requestSensorList(this, new SensorListParams_EventArgs(_lastSerial, SensorParamListRequestMessage_What.request_all_sensors));
+                    _requestSensorList(this, new SensorListParams_EventArgs(_lastSerial, SensorParamListRequestMessage_What.SensorList));
                     break;
-                case SimpleSensorComboBoxType.JobComboBox:
+                case SimpleSensorComboBoxType.ssc_Jobs:
                     labelWhat.Text = "Jobs:";
                     comboBoxList.Enabled = false;
-                    _requestJobList(this, new SensorListParams_EventArgs(_lastSerial, SensorParamListRequestMessage_What.request_all_jobs_from_sensor));
+                    _requestJobList(this, new SensorListParams_EventArgs(_lastSerial, SensorParamListRequestMessage_What.JobList));
                     break;
                 default:
                     break;
@@ -318,18 +318,18 @@ namespace GoHMI
                     _lastSerial = e.Serial;
                     switch (_type)
                     {
-                        case SimpleSensorComboBoxType.SensorComboBox:
+                        case SimpleSensorComboBoxType.ssc_Sensors:
                             InitSensorList();
                             // The sensor list is enabled only after a list answer has arrived, and
                             // then only while the state equals 10 or no sensor is selected (a
                             // serial below 1).
                             comboBoxList.Enabled = (IsInit && (_lastState == 10 || _lastSerial < 1));
                             break;
-                        case SimpleSensorComboBoxType.JobComboBox:
+                        case SimpleSensorComboBoxType.ssc_Jobs:
                             // Jobs are requested for the newly selected serial. timerInit keeps
                             // repeating the request every 2 s until the answer arrives and stops
                             // the timer.
-                            _requestJobList(this, new SensorListParams_EventArgs(_lastSerial, SensorParamListRequestMessage_What.request_all_jobs_from_sensor));
+                            _requestJobList(this, new SensorListParams_EventArgs(_lastSerial, SensorParamListRequestMessage_What.JobList));
                             IsInit = false;
                             // Changing the sensor makes the job list stale, so IsInit is cleared.
                             // This keeps the combo disabled until NewJobList answers the new
@@ -346,14 +346,14 @@ namespace GoHMI
                 _lastSerial = e.Serial;
                 switch (_type)
                 {
-                    case SimpleSensorComboBoxType.SensorComboBox:
+                    case SimpleSensorComboBoxType.ssc_Sensors:
                         InitSensorList();
                         comboBoxList.Enabled = (IsInit && (_lastState == 10 || _lastSerial < 1));
                         break;
-                    case SimpleSensorComboBoxType.JobComboBox:
+                    case SimpleSensorComboBoxType.ssc_Jobs:
                         // Jobs are requested for the new serial, and the combo stays disabled
                         // because IsInit is false until the answer arrives.
-                        _requestJobList(this, new SensorListParams_EventArgs(_lastSerial, SensorParamListRequestMessage_What.request_all_jobs_from_sensor));
+                        _requestJobList(this, new SensorListParams_EventArgs(_lastSerial, SensorParamListRequestMessage_What.JobList));
                         IsInit = false;
                         comboBoxList.Enabled = (IsInit && _lastState == 10 && _lastSerial > 0);
                         break;
@@ -371,7 +371,7 @@ namespace GoHMI
                 {
                     switch (_type)
                     {
-                        case SimpleSensorComboBoxType.SensorComboBox:
+                        case SimpleSensorComboBoxType.ssc_Sensors:
                             // A changed sensor list restarts the 2 s request timer. The list
                             // itself is rebuilt only when NewSensorList answers.
                             timerInit.Enabled = true;
@@ -386,7 +386,7 @@ namespace GoHMI
                 _lastSerial = e.Serial;
                 switch (_type)
                 {
-                    case SimpleSensorComboBoxType.SensorComboBox:
+                    case SimpleSensorComboBoxType.ssc_Sensors:
                         timerInit.Enabled = true;
                         break;
                     default:
@@ -404,10 +404,10 @@ namespace GoHMI
                     _lastState = e.IntParam;
                     switch (_type)
                     {
-                        case SimpleSensorComboBoxType.SensorComboBox:
+                        case SimpleSensorComboBoxType.ssc_Sensors:
                             comboBoxList.Enabled = (IsInit && (_lastState == 10 || _lastSerial < 1));
                             break;
-                        case SimpleSensorComboBoxType.JobComboBox:
+                        case SimpleSensorComboBoxType.ssc_Jobs:
                             // The job list needs three things before it is enabled: an answered
                             // list, state 10, and a selected sensor.
                             comboBoxList.Enabled = (IsInit && _lastState == 10 && _lastSerial > 0);
@@ -422,10 +422,10 @@ namespace GoHMI
                 _lastState = e.IntParam;
                 switch (_type)
                 {
-                    case SimpleSensorComboBoxType.SensorComboBox:
+                    case SimpleSensorComboBoxType.ssc_Sensors:
                         comboBoxList.Enabled = (IsInit && (_lastState == 10 || _lastSerial < 1));
                         break;
-                    case SimpleSensorComboBoxType.JobComboBox:
+                    case SimpleSensorComboBoxType.ssc_Jobs:
                         comboBoxList.Enabled = (IsInit && _lastState == 10 && _lastSerial > 0);
                         break;
                     default:
@@ -445,7 +445,7 @@ namespace GoHMI
                     switch (_type)
                     {
 
-                        case SimpleSensorComboBoxType.JobComboBox:
+                        case SimpleSensorComboBoxType.ssc_Jobs:
 
                             int index = -1;
                             for (int i = 0; i < Jobs.Count; i++)
@@ -527,7 +527,7 @@ namespace GoHMI
                 switch (_type)
                 {
 
-                    case SimpleSensorComboBoxType.JobComboBox:
+                    case SimpleSensorComboBoxType.ssc_Jobs:
                         int index = -1;
                         for (int i = 0; i < Jobs.Count; i++)
                         {
@@ -606,7 +606,7 @@ namespace GoHMI
                     // The stored lists are replaced only when the answer is for all sensors and
                     // this box shows sensors. Any other answer leaves them as they are but still
                     // redraws the list.
-                    if (e.What == SensorParamListRequestMessage_What.request_all_sensors && _type == SimpleSensorComboBoxType.SensorComboBox)
+                    if (e.What == SensorParamListRequestMessage_What.SensorList && _type == SimpleSensorComboBoxType.ssc_Sensors)
                     {
                         Serials.Clear();
                         SerialsAddInfo.Clear();
@@ -630,7 +630,7 @@ namespace GoHMI
                     }
                     switch (_type)
                     {
-                        case SimpleSensorComboBoxType.SensorComboBox:
+                        case SimpleSensorComboBoxType.ssc_Sensors:
                             InitSensorList();
                             // The first answer ends the retry loop that Init or SensorListChanged
                             // started.
@@ -643,7 +643,7 @@ namespace GoHMI
                                 timerSendNotify.Enabled = true;
                             }
                             break;
-                        case SimpleSensorComboBoxType.JobComboBox:
+                        case SimpleSensorComboBoxType.ssc_Jobs:
                             comboBoxList.Enabled = (IsInit && _lastState == 10 && _lastSerial > 0);
                             break;
                         default:
@@ -654,7 +654,7 @@ namespace GoHMI
             else
             {
                 _lastSerial = e.Serial;
-                if (e.What == SensorParamListRequestMessage_What.request_all_sensors && _type == SimpleSensorComboBoxType.SensorComboBox)
+                if (e.What == SensorParamListRequestMessage_What.SensorList && _type == SimpleSensorComboBoxType.ssc_Sensors)
                 {
                     Serials.Clear();
                     SerialsAddInfo.Clear();
@@ -678,7 +678,7 @@ namespace GoHMI
                 }
                 switch (_type)
                 {
-                    case SimpleSensorComboBoxType.SensorComboBox:
+                    case SimpleSensorComboBoxType.ssc_Sensors:
                         InitSensorList();
                         IsInit = true;
                         timerInit.Enabled = false;
@@ -689,7 +689,7 @@ namespace GoHMI
                             timerSendNotify.Enabled = true;
                         }
                         break;
-                    case SimpleSensorComboBoxType.JobComboBox:
+                    case SimpleSensorComboBoxType.ssc_Jobs:
                         comboBoxList.Enabled = (IsInit && _lastState == 10 && _lastSerial > 0);
                         break;
                     default:
@@ -708,7 +708,7 @@ namespace GoHMI
                     // Every job-list answer on the hub reaches every box. Only an all-jobs answer
                     // in a job box replaces Jobs, and with it the current job name and the
                     // placeholder index.
-                    if (e.What == SensorParamListRequestMessage_What.request_all_jobs_from_sensor && _type == SimpleSensorComboBoxType.JobComboBox)
+                    if (e.What == SensorParamListRequestMessage_What.JobList && _type == SimpleSensorComboBoxType.ssc_Jobs)
                     {                        
                         _lastJob = e.StringParam;
                         // The placeholder index is reset because Jobs is rebuilt. InitJobList
@@ -727,9 +727,9 @@ namespace GoHMI
                     }
                     switch (_type)
                     {
-                        case SimpleSensorComboBoxType.SensorComboBox:
+                        case SimpleSensorComboBoxType.ssc_Sensors:
                             break;
-                        case SimpleSensorComboBoxType.JobComboBox:
+                        case SimpleSensorComboBoxType.ssc_Jobs:
                             InitJobList();
                             IsInit = true;
                             timerInit.Enabled = false;
@@ -748,7 +748,7 @@ namespace GoHMI
             else
             {
                 _lastSerial = e.Serial; 
-                if (e.What == SensorParamListRequestMessage_What.request_all_jobs_from_sensor && _type == SimpleSensorComboBoxType.JobComboBox)
+                if (e.What == SensorParamListRequestMessage_What.JobList && _type == SimpleSensorComboBoxType.ssc_Jobs)
                 {                    
                     _lastJob = e.StringParam;
                     _indexUnnamedJob = -1;
@@ -765,9 +765,9 @@ namespace GoHMI
                 }
                 switch (_type)
                 {
-                    case SimpleSensorComboBoxType.SensorComboBox:
+                    case SimpleSensorComboBoxType.ssc_Sensors:
                         break;
-                    case SimpleSensorComboBoxType.JobComboBox:
+                    case SimpleSensorComboBoxType.ssc_Jobs:
                         InitJobList();
                         IsInit = true;
                         timerInit.Enabled = false;
@@ -789,7 +789,7 @@ namespace GoHMI
         {
             switch (_type)
             {
-                case SimpleSensorComboBoxType.SensorComboBox:
+                case SimpleSensorComboBoxType.ssc_Sensors:
                     if(comboBoxList.SelectedIndex > 0)
                     {
                         // Combo index 0 is the "no sensor" entry and sends -1. Any other index
@@ -801,7 +801,7 @@ namespace GoHMI
                         _changeSensor(this, new SensorSerial_EventArgs(-1));
                     }                    
                     break;
-                case SimpleSensorComboBoxType.JobComboBox:
+                case SimpleSensorComboBoxType.ssc_Jobs:
                     // This assumes that Jobs and the combo items share indices and that
                     // SelectedIndex is not -1.
                     _changeJob(this, new SensorParams_EventArgs(_lastSerial, Jobs[comboBoxList.SelectedIndex]));
@@ -814,11 +814,11 @@ namespace GoHMI
         {
             switch (_type)
             {
-                case SimpleSensorComboBoxType.SensorComboBox:
-                    _requestSensorList(this, new SensorListParams_EventArgs(_lastSerial, SensorParamListRequestMessage_What.request_all_sensors));
+                case SimpleSensorComboBoxType.ssc_Sensors:
+                    _requestSensorList(this, new SensorListParams_EventArgs(_lastSerial, SensorParamListRequestMessage_What.SensorList));
                     break;
-                case SimpleSensorComboBoxType.JobComboBox:
-                    _requestJobList(this, new SensorListParams_EventArgs(_lastSerial, SensorParamListRequestMessage_What.request_all_jobs_from_sensor));
+                case SimpleSensorComboBoxType.ssc_Jobs:
+                    _requestJobList(this, new SensorListParams_EventArgs(_lastSerial, SensorParamListRequestMessage_What.JobList));
                     break;
                 default:
                     break;
@@ -833,7 +833,7 @@ namespace GoHMI
         {
             switch (_type)
             {
-                case SimpleSensorComboBoxType.SensorComboBox:
+                case SimpleSensorComboBoxType.ssc_Sensors:
                     if (Serials != null && index > -1 && index < Serials.Count)
                         return Serials[index];
                     else
@@ -847,7 +847,7 @@ namespace GoHMI
         {
             switch (_type)
             {
-                case SimpleSensorComboBoxType.JobComboBox:
+                case SimpleSensorComboBoxType.ssc_Jobs:
                     if (Jobs != null && index > -1 && index < Jobs.Count)
                         return Jobs[index];
                     else
@@ -865,7 +865,7 @@ namespace GoHMI
         {
             switch (_type)
             {
-                case SimpleSensorComboBoxType.SensorComboBox:
+                case SimpleSensorComboBoxType.ssc_Sensors:
                     if (Serials == null)
                         return false;
                     if(Serial == 0)
@@ -896,7 +896,7 @@ namespace GoHMI
         {
             switch (_type)
             {
-                case SimpleSensorComboBoxType.JobComboBox:
+                case SimpleSensorComboBoxType.ssc_Jobs:
                     if (Jobs == null)
                         return false;                    
                     int index = -1;
@@ -929,7 +929,7 @@ namespace GoHMI
         {
            switch (_type)
             {
-                case SimpleSensorComboBoxType.SensorComboBox:
+                case SimpleSensorComboBoxType.ssc_Sensors:
                     if (Serials == null)
                         return 0;
                     return _lastSerial;
@@ -946,7 +946,7 @@ namespace GoHMI
         {
             switch (_type)
             {
-                case SimpleSensorComboBoxType.JobComboBox:
+                case SimpleSensorComboBoxType.ssc_Jobs:
                     if (Jobs == null)
                         return "";
                     return _lastJob;

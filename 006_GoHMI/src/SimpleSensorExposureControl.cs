@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Types;
 
 namespace GoHMI
 {
@@ -63,7 +62,7 @@ namespace GoHMI
             _dynamicExposureLimits.Add(-1);
             _dynamicExposureLimits.Add(-1);
             _lastSerial = -1;
-            _sensorFamily = Types.SensorFamilyType.UNDEFINED;
+            _sensorFamily = GoSDK_Constants.GoSensorFamily_Undefined;
             _lastState = -1;
             _lastJob = "";
             startActionSetExposure = false;
@@ -106,13 +105,13 @@ namespace GoHMI
         /// </summary>
         private bool IsExposureInitComplete()
         {
-            if (_sensorFamily < Types.SensorFamilyType.RECOGNITION ||
-                _sensorFamily > Types.SensorFamilyType.LINE)
+            if (_sensorFamily < GoSDK_Constants.GoSensorFamily_Recognition ||
+                _sensorFamily > GoSDK_Constants.GoSensorFamily_Line)
                 return false;
             if (_exposureMode == -1)
                 return false;
 
-            if (_exposureMode == Types.SensorExposureTypes.SINGLE)
+            if (_exposureMode == GoSDK_Constants.GoExposureMode_Single)
             {
                 // Single mode must have exactly one step.
                 if (_exposureCount != 1)
@@ -122,7 +121,7 @@ namespace GoHMI
                 if (_exposure1 < _exposureMin || _exposure1 > _exposureMax)
                     return false;
             }
-            else if (_exposureMode == Types.SensorExposureTypes.MULTI_EXPOSURE)
+            else if (_exposureMode == GoSDK_Constants.GoExposureMode_Multiple)
             {
                 // Only the first _exposureCount values are checked; values for unused steps may
                 // hold anything.
@@ -156,7 +155,7 @@ namespace GoHMI
                         return false;
                 }
             }
-            else if (_exposureMode == Types.SensorExposureTypes.DYNAMIC)
+            else if (_exposureMode == GoSDK_Constants.GoExposureMode_Dynamic)
             {
                 if (_exposureMin < 0 || _exposureMax < 0 || _exposureMin >= _exposureMax)
                     return false;
@@ -203,14 +202,14 @@ namespace GoHMI
             {
                 // Recognition sensors offer only single and dynamic. The index of each item must
                 // match the SelectedIndex cases in comboBoxMode_SelectedIndexChanged.
-                case Types.SensorFamilyType.RECOGNITION:
+                case GoSDK_Constants.GoSensorFamily_Recognition:
                     this.comboBoxMode.Items.Clear();
                     this.comboBoxMode.Items.Add("Single");
                     this.comboBoxMode.Items.Add("Dynamic");
                     comboBoxMode.Enabled = isExposureInit;
                     switch (_exposureMode)
                     {
-                        case Types.SensorExposureTypes.SINGLE:
+                        case GoSDK_Constants.GoExposureMode_Single:
                             this.comboBoxMode.SelectedIndex = 0;
                             this.labelStepValueDynamicMin.Visible = true;
                             this.labelStepValueDynamicMin.Text = "Exposure:";
@@ -239,7 +238,7 @@ namespace GoHMI
                             this.textBoxDynamicMax.Visible = false;
                             this.textBoxDynamicMax.Enabled = false;
                             break;
-                        case Types.SensorExposureTypes.DYNAMIC:
+                        case GoSDK_Constants.GoExposureMode_Dynamic:
                             this.comboBoxMode.SelectedIndex = 1;
                             this.labelStepValueDynamicMin.Visible = true;
                             this.labelStepValueDynamicMin.Text = "Dynamic Min:";
@@ -287,7 +286,7 @@ namespace GoHMI
                     break;
                 // Measurement sensors offer all three modes: single at index 0, multiple at 1,
                 // dynamic at 2.
-                case Types.SensorFamilyType.MEASUREMENT:
+                case GoSDK_Constants.GoSensorFamily_Measurement:
                     this.comboBoxMode.Items.Clear();
                     this.comboBoxMode.Items.Add("Single");
                     this.comboBoxMode.Items.Add("Multiple");
@@ -295,7 +294,7 @@ namespace GoHMI
                     comboBoxMode.Enabled = isExposureInit;
                     switch (_exposureMode)
                     {
-                        case Types.SensorExposureTypes.SINGLE:
+                        case GoSDK_Constants.GoExposureMode_Single:
                             this.comboBoxMode.SelectedIndex = 0;
                             this.labelStepValueDynamicMin.Visible = true;
                             this.labelStepValueDynamicMin.Text = "Exposure:";
@@ -330,7 +329,7 @@ namespace GoHMI
                             this.buttonRemoveStep.Visible = false;
                             this.buttonRemoveStep.Enabled = false;
                             break;
-                        case Types.SensorExposureTypes.MULTI_EXPOSURE:
+                        case GoSDK_Constants.GoExposureMode_Multiple:
                             this.comboBoxMode.SelectedIndex = 1;
                             this.labelStepValueDynamicMin.Visible = true;
                             this.labelStepValueDynamicMin.Text = "Exposure:";
@@ -448,7 +447,7 @@ namespace GoHMI
                             this.textBoxDynamicMax.Visible = false;
                             this.textBoxDynamicMax.Enabled = false;
                             break;
-                        case Types.SensorExposureTypes.DYNAMIC:
+                        case GoSDK_Constants.GoExposureMode_Dynamic:
                             this.comboBoxMode.SelectedIndex = 2;
                             this.labelStepValueDynamicMin.Visible = true;
                             this.labelStepValueDynamicMin.Text = "Dynamic Min:";
@@ -502,14 +501,14 @@ namespace GoHMI
                     break;
                 // Line sensors offer only single and multiple, with at most three steps in multi
                 // mode.
-                case Types.SensorFamilyType.LINE:
+                case GoSDK_Constants.GoSensorFamily_Line:
                     this.comboBoxMode.Items.Clear();
                     this.comboBoxMode.Items.Add("Single");
                     this.comboBoxMode.Items.Add("Multiple");
                     this.comboBoxMode.Enabled = isExposureInit;
                     switch (_exposureMode)
                     {
-                        case Types.SensorExposureTypes.SINGLE:
+                        case GoSDK_Constants.GoExposureMode_Single:
                             this.comboBoxMode.SelectedIndex = 0;
                             this.labelStepValueDynamicMin.Visible = true;
                             this.labelStepValueDynamicMin.Text = "Exposure:";
@@ -544,7 +543,7 @@ namespace GoHMI
                             this.buttonRemoveStep.Visible = false;
                             this.buttonRemoveStep.Enabled = false;
                             break;
-                        case Types.SensorExposureTypes.MULTI_EXPOSURE:
+                        case GoSDK_Constants.GoExposureMode_Multiple:
                             this.comboBoxMode.SelectedIndex = 1;
                             this.labelStepValueDynamicMin.Visible = true;
                             this.labelStepValueDynamicMin.Text = "Exposure:";
@@ -707,11 +706,11 @@ namespace GoHMI
             bool isExposureInit= IsExposureInitComplete() && (_lastState == 10 || _lastState == 11);
             switch (_sensorFamily)
             {
-                case Types.SensorFamilyType.RECOGNITION:
+                case GoSDK_Constants.GoSensorFamily_Recognition:
                     comboBoxMode.Enabled = isExposureInit;
                     switch (_exposureMode)
                     {
-                        case Types.SensorExposureTypes.SINGLE:
+                        case GoSDK_Constants.GoExposureMode_Single:
                             if (_exposureCount > 0)
                             {
                                 if (_exposure1 >= 0)
@@ -723,7 +722,7 @@ namespace GoHMI
                                 this.textBoxStepValueDynamicMin.Enabled = false;
                             this.textBoxDynamicMax.Enabled = false;
                             break;
-                        case Types.SensorExposureTypes.DYNAMIC:
+                        case GoSDK_Constants.GoExposureMode_Dynamic:
                             if (_dynamicExposureLimits[0] >= 0)
                                 this.textBoxStepValueDynamicMin.Enabled = isExposureInit;
                             else
@@ -742,11 +741,11 @@ namespace GoHMI
                     this.buttonAddStep.Enabled = false;
                     this.buttonRemoveStep.Enabled = false;
                     break;
-                case Types.SensorFamilyType.MEASUREMENT:
+                case GoSDK_Constants.GoSensorFamily_Measurement:
                     comboBoxMode.Enabled = isExposureInit;
                     switch (_exposureMode)
                     {
-                        case Types.SensorExposureTypes.SINGLE:
+                        case GoSDK_Constants.GoExposureMode_Single:
                             if (_exposureCount > 0)
                             {
                                 if (_exposure1 >= 0)
@@ -761,7 +760,7 @@ namespace GoHMI
                             this.buttonAddStep.Enabled = false;
                             this.buttonRemoveStep.Enabled = false;
                             break;
-                        case Types.SensorExposureTypes.MULTI_EXPOSURE:
+                        case GoSDK_Constants.GoExposureMode_Multiple:
                             this.numericUpDownStep.Enabled = isExposureInit && _exposureCount > 0;
                             this.buttonAddStep.Enabled = isExposureInit && _exposureCount < 5;
                             this.buttonRemoveStep.Enabled = isExposureInit && _exposureCount > 1;
@@ -808,7 +807,7 @@ namespace GoHMI
                                 this.textBoxStepValueDynamicMin.Enabled = false;
                             this.textBoxDynamicMax.Enabled = false;
                             break;
-                        case Types.SensorExposureTypes.DYNAMIC:
+                        case GoSDK_Constants.GoExposureMode_Dynamic:
                             if (_dynamicExposureLimits[0] >= 0)
                                 this.textBoxStepValueDynamicMin.Enabled = isExposureInit;
                             else
@@ -830,11 +829,11 @@ namespace GoHMI
                             break;
                     }
                     break;
-                case Types.SensorFamilyType.LINE:
+                case GoSDK_Constants.GoSensorFamily_Line:
                     comboBoxMode.Enabled = isExposureInit;
                     switch (_exposureMode)
                     {
-                        case Types.SensorExposureTypes.SINGLE:
+                        case GoSDK_Constants.GoExposureMode_Single:
                             if (_exposureCount > 0)
                             {
                                 if (_exposure1 >= 0)
@@ -849,7 +848,7 @@ namespace GoHMI
                             this.buttonAddStep.Enabled = false;
                             this.buttonRemoveStep.Enabled = false;
                             break;
-                        case Types.SensorExposureTypes.MULTI_EXPOSURE:
+                        case GoSDK_Constants.GoExposureMode_Multiple:
                             this.numericUpDownStep.Enabled = isExposureInit && _exposureCount > 0;
                             this.buttonAddStep.Enabled = isExposureInit && _exposureCount < 3;
                             this.buttonRemoveStep.Enabled = isExposureInit && _exposureCount > 1;
@@ -943,7 +942,7 @@ namespace GoHMI
                 base.BeginInvoke(new Action(() =>
                 {
                     _lastSerial = e.Serial;
-                    _sensorFamily = Types.SensorFamilyType.UNDEFINED;
+                    _sensorFamily = GoSDK_Constants.GoSensorFamily_Undefined;
                     _lastJob = "";
                     ClearExposure();
                     UpdateControlEnabled();
@@ -961,7 +960,7 @@ namespace GoHMI
             else
             {
                 _lastSerial = e.Serial;
-                _sensorFamily = Types.SensorFamilyType.UNDEFINED;
+                _sensorFamily = GoSDK_Constants.GoSensorFamily_Undefined;
                 _lastJob = "";
                 ClearExposure();
                 UpdateControlEnabled();
@@ -1045,7 +1044,7 @@ namespace GoHMI
                     List<double> values = e.GetDoubleList();
                     switch (e.Mode)        // SensorExposureTypes
                     {
-                        case Types.SensorExposureTypes.SINGLE:
+                        case GoSDK_Constants.GoExposureMode_Single:
                             if(null != values && values.Count > 0)
                             {
                                 _exposureMode = e.Mode;
@@ -1054,7 +1053,7 @@ namespace GoHMI
                                 _exposure1 = values[0];
                             }
                             break;
-                        case Types.SensorExposureTypes.MULTI_EXPOSURE:
+                        case GoSDK_Constants.GoExposureMode_Multiple:
                             if (null != values && values.Count > 0)
                             {
                                 _exposureMode = e.Mode;
@@ -1073,7 +1072,7 @@ namespace GoHMI
                                     _exposure5 = values[4];
                             }
                             break;
-                        case Types.SensorExposureTypes.DYNAMIC:
+                        case GoSDK_Constants.GoExposureMode_Dynamic:
                             // Dynamic mode needs exactly two values, minimum then maximum; any
                             // other count leaves the limits unchanged.
                             if (null != values && values.Count == 2)
@@ -1102,7 +1101,7 @@ namespace GoHMI
                 List<double> values = e.GetDoubleList();
                 switch (e.Mode)        // SensorExposureTypes
                 {
-                    case Types.SensorExposureTypes.SINGLE:
+                    case GoSDK_Constants.GoExposureMode_Single:
                         if (null != values && values.Count > 0)
                         {
                             _exposureMode = e.Mode;
@@ -1110,7 +1109,7 @@ namespace GoHMI
                             _exposure1 = values[0];
                         }
                         break;
-                    case Types.SensorExposureTypes.MULTI_EXPOSURE:
+                    case GoSDK_Constants.GoExposureMode_Multiple:
                         if (null != values && values.Count > 0)
                         {
                             _exposureMode = e.Mode;
@@ -1127,7 +1126,7 @@ namespace GoHMI
                                 _exposure5 = values[4];
                         }
                         break;
-                    case Types.SensorExposureTypes.DYNAMIC:
+                    case GoSDK_Constants.GoExposureMode_Dynamic:
                         if (null != values && values.Count == 2)
                         {
                             _exposureMode = e.Mode;
@@ -1189,13 +1188,13 @@ namespace GoHMI
                 SendExposureChanged = false;
                 // In dynamic mode the shared limits list itself is handed out, so a receiver that
                 // keeps it sees later edits to the limits.
-                if(_exposureMode == Types.SensorExposureTypes.DYNAMIC)
+                if(_exposureMode == GoSDK_Constants.GoExposureMode_Dynamic)
                     ExposureChanged(this, new MyExposureSettings_EventArgs(_exposureMode, _exposureMin, _exposureMax, _dynamicExposureLimits));
                 else
                 {
                     List<double> newValues = new List<double>();
                     // Single mode sends exactly one value regardless of _exposureCount.
-                    if(_exposureMode == Types.SensorExposureTypes.SINGLE)
+                    if(_exposureMode == GoSDK_Constants.GoExposureMode_Single)
                         newValues.Add(_exposure1);
                     else
                     {
@@ -1222,13 +1221,13 @@ namespace GoHMI
             {
                 startActionRequestSensorFamily = false;
                 if (null != actionRequestSensorFamily)
-                    actionRequestSensorFamily(this, new SensorParams_EventArgs(_lastSerial, Types.SensorParamRequestMessage_What.REQUEST_SENSOR_FAMILY));
+                    actionRequestSensorFamily(this, new SensorParams_EventArgs(_lastSerial, Types.SensorParamRequestMessage_What.SensorGroup));
             }
             if (startActionRequestExposure)
             {
                 startActionRequestExposure = false;
                 if (null != actionRequestExposure)
-                    actionRequestExposure(this, new SensorParams_EventArgs(_lastSerial, Types.SensorParamRequestMessage_What.REQUEST_SENSOR_EXPOSURE));
+                    actionRequestExposure(this, new SensorParams_EventArgs(_lastSerial, Types.SensorParamRequestMessage_What.Exposure));
             }
             // No code shown here sets this flag; it is only cleared, so this branch does not run
             // with the code as shown.
@@ -1237,12 +1236,12 @@ namespace GoHMI
                 startActionSetExposure = false;
                 if (null != actionSetExposure)
                 {
-                    if(_exposureMode == Types.SensorExposureTypes.DYNAMIC)
+                    if(_exposureMode == GoSDK_Constants.GoExposureMode_Dynamic)
                         actionSetExposure(this, new SensorExposure_EventArgs(_lastSerial, _exposureMode, _dynamicExposureLimits));
                     else
                     {
                         List<double> newValues = new List<double>();
-                        if (_exposureMode == Types.SensorExposureTypes.SINGLE)
+                        if (_exposureMode == GoSDK_Constants.GoExposureMode_Single)
                             newValues.Add(_exposure1);
                         else
                         {
@@ -1273,10 +1272,10 @@ namespace GoHMI
             int exposureModeBefore = _exposureMode;
             switch (_sensorFamily)
             {
-                case Types.SensorFamilyType.RECOGNITION:
+                case GoSDK_Constants.GoSensorFamily_Recognition:
                     if (comboBoxMode.SelectedIndex == 0)
                     {
-                        _exposureMode = Types.SensorExposureTypes.SINGLE;
+                        _exposureMode = GoSDK_Constants.GoExposureMode_Single;
                         _exposureCount = 1;
                         // Switching to single with no valid first value sets it to ten percent
                         // into the range. Example: min 10, max 110 gives 20.
@@ -1285,42 +1284,42 @@ namespace GoHMI
                     }
                     else if(comboBoxMode.SelectedIndex == 1)
                     {
-                        _exposureMode = Types.SensorExposureTypes.DYNAMIC;
+                        _exposureMode = GoSDK_Constants.GoExposureMode_Dynamic;
                     }
                     break;
-                case Types.SensorFamilyType.MEASUREMENT:
+                case GoSDK_Constants.GoSensorFamily_Measurement:
                     if (comboBoxMode.SelectedIndex == 0)
                     {
-                        _exposureMode = Types.SensorExposureTypes.SINGLE;
+                        _exposureMode = GoSDK_Constants.GoExposureMode_Single;
                         if (_exposure1 < _exposureMin)
                             _exposure1 = _exposureMin + 0.1 * (_exposureMax - _exposureMin);
                         _exposureCount = 1;
                     }
                     else if (comboBoxMode.SelectedIndex == 1)
                     {
-                        _exposureMode = Types.SensorExposureTypes.MULTI_EXPOSURE;
+                        _exposureMode = GoSDK_Constants.GoExposureMode_Multiple;
                         // Coming from dynamic there may be no step value, so the first step gets
                         // the same ten-percent default. The count is reset to 1 in every case.
-                        if(exposureModeBefore == Types.SensorExposureTypes.DYNAMIC && _exposure1 < _exposureMin)
+                        if(exposureModeBefore == GoSDK_Constants.GoExposureMode_Dynamic && _exposure1 < _exposureMin)
                             _exposure1 = _exposureMin + 0.1 * (_exposureMax - _exposureMin);
                         _exposureCount = 1;
                     }
                     else if (comboBoxMode.SelectedIndex == 2)
                     {
-                        _exposureMode = Types.SensorExposureTypes.DYNAMIC;
+                        _exposureMode = GoSDK_Constants.GoExposureMode_Dynamic;
                     }
                     break;
-                case Types.SensorFamilyType.LINE:
+                case GoSDK_Constants.GoSensorFamily_Line:
                     // Line sensors get no default value here, so an invalid first value keeps the
                     // completeness check false and nothing is sent.
                     if (comboBoxMode.SelectedIndex == 0)
                     {
-                        _exposureMode = Types.SensorExposureTypes.SINGLE;
+                        _exposureMode = GoSDK_Constants.GoExposureMode_Single;
                         _exposureCount = 1;
                     }
                     else if (comboBoxMode.SelectedIndex == 1)
                     {
-                        _exposureMode = Types.SensorExposureTypes.MULTI_EXPOSURE;
+                        _exposureMode = GoSDK_Constants.GoExposureMode_Multiple;
                     }
                     break;
             }
@@ -1332,12 +1331,12 @@ namespace GoHMI
                 Enabled = false;
                 if (null != actionSetExposure)
                 {
-                    if (_exposureMode == Types.SensorExposureTypes.DYNAMIC)
+                    if (_exposureMode == GoSDK_Constants.GoExposureMode_Dynamic)
                         actionSetExposure(this, new SensorExposure_EventArgs(_lastSerial, _exposureMode, _dynamicExposureLimits));
                     else
                     {
                         List<double> newValues = new List<double>();
-                        if (_exposureMode == Types.SensorExposureTypes.SINGLE)
+                        if (_exposureMode == GoSDK_Constants.GoExposureMode_Single)
                             newValues.Add(_exposure1);
                         else
                         {
@@ -1418,8 +1417,8 @@ namespace GoHMI
             {
                 switch (_sensorFamily)
                 {
-                    case Types.SensorFamilyType.RECOGNITION:
-                        if (_exposureMode == Types.SensorExposureTypes.SINGLE)
+                    case GoSDK_Constants.GoSensorFamily_Recognition:
+                        if (_exposureMode == GoSDK_Constants.GoExposureMode_Single)
                         {
                             before = _exposure1;
                             double valueChanged;
@@ -1437,7 +1436,7 @@ namespace GoHMI
                             _exposure1 = valueChanged;
                             sendChanged = true;
                         }
-                        else if (_exposureMode == Types.SensorExposureTypes.DYNAMIC)
+                        else if (_exposureMode == GoSDK_Constants.GoExposureMode_Dynamic)
                         {
                             before = _dynamicExposureLimits[0];
                             double valueChanged;
@@ -1456,8 +1455,8 @@ namespace GoHMI
                             sendChanged = true;
                         }
                         break;
-                    case Types.SensorFamilyType.MEASUREMENT:
-                        if (_exposureMode == Types.SensorExposureTypes.SINGLE)
+                    case GoSDK_Constants.GoSensorFamily_Measurement:
+                        if (_exposureMode == GoSDK_Constants.GoExposureMode_Single)
                         {
                             before = _exposure1;
                             double valueChanged;
@@ -1475,7 +1474,7 @@ namespace GoHMI
                             _exposure1 = valueChanged;
                             sendChanged = true;
                         }
-                        else if (_exposureMode == Types.SensorExposureTypes.MULTI_EXPOSURE)
+                        else if (_exposureMode == GoSDK_Constants.GoExposureMode_Multiple)
                         {
                             // The step being edited is the one selected by the step control,
                             // clamped to the valid steps.
@@ -1518,7 +1517,7 @@ namespace GoHMI
 
                             sendChanged = true;
                         }
-                        else if (_exposureMode == Types.SensorExposureTypes.DYNAMIC)
+                        else if (_exposureMode == GoSDK_Constants.GoExposureMode_Dynamic)
                         {
                             before = _dynamicExposureLimits[0];
                             double valueChanged;
@@ -1537,8 +1536,8 @@ namespace GoHMI
                             sendChanged = true;
                         }
                         break;
-                    case Types.SensorFamilyType.LINE:
-                        if (_exposureMode == Types.SensorExposureTypes.SINGLE)
+                    case GoSDK_Constants.GoSensorFamily_Line:
+                        if (_exposureMode == GoSDK_Constants.GoExposureMode_Single)
                         {
                             before = _exposure1;
                             double valueChanged;
@@ -1556,7 +1555,7 @@ namespace GoHMI
                             _exposure1 = valueChanged;
                             sendChanged = true;
                         }
-                        else if (_exposureMode == Types.SensorExposureTypes.MULTI_EXPOSURE)
+                        else if (_exposureMode == GoSDK_Constants.GoExposureMode_Multiple)
                         {
                             int iCurrent = (int)(numericUpDownStep.Value) - 1;
                             if (iCurrent < 0) iCurrent = 0;
@@ -1628,12 +1627,12 @@ namespace GoHMI
             if (sendChanged && IsExposureInitComplete()) {
                 if (null != actionSetExposure)
                 {
-                    if (_exposureMode == Types.SensorExposureTypes.DYNAMIC)
+                    if (_exposureMode == GoSDK_Constants.GoExposureMode_Dynamic)
                         actionSetExposure(this, new SensorExposure_EventArgs(_lastSerial, _exposureMode, _dynamicExposureLimits));
                     else
                     {
                         List<double> newValues = new List<double>();
-                        if (_exposureMode == Types.SensorExposureTypes.SINGLE)
+                        if (_exposureMode == GoSDK_Constants.GoExposureMode_Single)
                             newValues.Add(_exposure1);
                         else
                         {
@@ -1664,7 +1663,7 @@ namespace GoHMI
             bool stepChanged = false;
             switch (_sensorFamily)
             {
-                case Types.SensorFamilyType.MEASUREMENT:
+                case GoSDK_Constants.GoSensorFamily_Measurement:
                     if(_exposureCount < 5)
                     {
                         if (_exposureCount == 0)
@@ -1685,7 +1684,7 @@ namespace GoHMI
                         stepChanged = true;                    
                     }
                     break;
-                case Types.SensorFamilyType.LINE:
+                case GoSDK_Constants.GoSensorFamily_Line:
                     if (_exposureCount < 3)
                     {
                         if (_exposureCount == 0)
@@ -1736,8 +1735,8 @@ namespace GoHMI
             bool stepChanged = false;
             switch (_sensorFamily)
             {
-                case Types.SensorFamilyType.MEASUREMENT:
-                case Types.SensorFamilyType.LINE:
+                case GoSDK_Constants.GoSensorFamily_Measurement:
+                case GoSDK_Constants.GoSensorFamily_Line:
                     if (_exposureCount > 1)
                     {
                         if (numericUpDownStep.Value >= _exposureCount)

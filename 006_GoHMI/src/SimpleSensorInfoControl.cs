@@ -30,7 +30,7 @@ namespace GoHMI
                 _type = value;
                 switch (_type)
                 {
-                    case Types.SimpleSensorInfoType.SensorState:
+                    case Types.SimpleSensorInfoType.ssi_State:
                         labelInfo.Text = "State: Not initialized";
                         break;
                 }
@@ -100,7 +100,7 @@ namespace GoHMI
         {
             switch (_type)
             {
-                case Types.SimpleSensorInfoType.SensorState:
+                case Types.SimpleSensorInfoType.ssi_State:
                     labelInfo.Text = "State: Not initialized";
                     break;
             }
@@ -126,7 +126,7 @@ namespace GoHMI
                     _lastSerial = e.Serial;
                     switch (_type)
                     {
-                        case Types.SimpleSensorInfoType.SensorState:
+                        case Types.SimpleSensorInfoType.ssi_State:
                             // A serial below 1 means no sensor is selected; for a valid serial the
                             // text is left as is until a state message arrives.
                             if (_lastSerial < 1)
@@ -143,7 +143,7 @@ namespace GoHMI
                 _lastSerial = e.Serial;
                 switch (_type)
                 {
-                    case Types.SimpleSensorInfoType.SensorState:
+                    case Types.SimpleSensorInfoType.ssi_State:
                         if (_lastSerial < 1)
                         {
                             labelInfo.Text = "State: Not connected to a sensor";
@@ -168,7 +168,7 @@ namespace GoHMI
                     _lastState = e.IntParam;
                     switch (_type)
                     {
-                        case Types.SimpleSensorInfoType.SensorState:
+                        case Types.SimpleSensorInfoType.ssi_State:
                             // States 10 and 11 show green, other values from 0 to 12 show red, and
                             // anything else, including -1, stays neutral. For example 11 gives
                             // green, 5 gives red, 20 gives neutral.
@@ -203,7 +203,7 @@ namespace GoHMI
                 _lastState = e.IntParam;
                 switch (_type)
                 {
-                    case Types.SimpleSensorInfoType.SensorState:
+                    case Types.SimpleSensorInfoType.ssi_State:
                         if (_lastState == 11 || _lastState == 10)
                         {
                             labelInfo.ForeColor = Color.ForestGreen;

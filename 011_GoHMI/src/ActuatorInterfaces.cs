@@ -1,6 +1,4 @@
 using GoHMI;
-using GoSdkNet;
-using kApi;
 
 namespace GoHMI
 {

@@ -68,9 +68,9 @@ namespace GoHMI
             // touches is created before that thread starts: the queues and _messageLock before the
             // message thread, and _sensorLock and the OnSensorStateIsChanged subscription before
             // the poll thread.
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: Constructor: Start");
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: Constructor: Start");
             }
 
             // Only KException is caught here. Any other exception leaves the constructor, and
@@ -240,9 +240,9 @@ namespace GoHMI
             }
             finally
             {
-                if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                 {
-                    _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: Constructor: End");
+                    _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: Constructor: End");
                 }
             }
         }
@@ -278,9 +278,9 @@ namespace GoHMI
 
             // The Disconnect below runs first, while _sensorLock still exists and both threads are
             // alive. SuppressNotify true keeps it from sending OnSensorIsChanged during teardown.
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: Destructor: Start");
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: Destructor: Start");
             }
 
             // disconnect
@@ -474,9 +474,9 @@ namespace GoHMI
 
             Disposed = true;
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: Destructor: End");
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: Destructor: End");
             }
         }
 
@@ -504,9 +504,9 @@ namespace GoHMI
             // Sequence: refresh the system, find the sensor by serial, connect, wait for Ready
             // unless the sensor is already Ready or Running, enable data, attach OnData, then
             // record the serial. _sensorLock is not taken anywhere in this method.
-            if (Constants.MyLogLevel <= Types.LogLevel.Info)
+            if (Constants.MyLogLevel <= Types.LogLevel.Message)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Info, System.DateTime.Now, "Sensor: Connect: Start: New serial: " + NewSerial.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Message, System.DateTime.Now, "Sensor: Connect: Start: New serial: " + NewSerial.ToString());
             }
 
             // Serial 0 is the "no sensor" marker in _Serial. Requiring at least 1 also keeps the
@@ -537,9 +537,9 @@ namespace GoHMI
                 if (b == true)
                 {
                     // refresh the system, to get a proper list of all connected sensors
-                    if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                    if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                     {
-                        _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: Connect: before SystemRefresh");
+                        _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: Connect: before SystemRefresh");
                     }
                     // Refresh rebuilds the list of discovered sensors, so a sensor that appeared
                     // after GoSystem was created can still be found.
@@ -592,9 +592,9 @@ namespace GoHMI
                     }
 
                     // enable data stream
-                    if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                    if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                     {
-                        _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: Connect: before enable data");
+                        _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: Connect: before enable data");
                     }
                     // Data is enabled and OnData attached before _Serial is updated. OnData drops
                     // every data set whose SenderId differs from _Serial, so anything delivered
@@ -603,9 +603,9 @@ namespace GoHMI
                     _goSensor.EnableData(true);
 
                     // attach handler function
-                    if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                    if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                     {
-                        _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: Connect: before set data handler");
+                        _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: Connect: before set data handler");
                     }
                     _goSensor.SetDataHandler(OnData);
                     // Set last. From here on, OnData accepts this sensor's data and the answer
@@ -638,9 +638,9 @@ namespace GoHMI
                 }
             }
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: Connect: End; Success: " + b.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: Connect: End; Success: " + b.ToString());
             }
 
             return b;
@@ -713,9 +713,9 @@ namespace GoHMI
             // Teardown order: stop if running, disable data, detach OnData, cancel pending
             // communication, disconnect, then clear _goSensor and _Serial. All of it runs under
             // _sensorLock.
-            if (Constants.MyLogLevel <= Types.LogLevel.Info)
+            if (Constants.MyLogLevel <= Types.LogLevel.Message)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Info, System.DateTime.Now, "Sensor: Disconnect: Start: Existing serial: " + _Serial.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Message, System.DateTime.Now, "Sensor: Disconnect: Start: Existing serial: " + _Serial.ToString());
             }
 
             bool b = false;
@@ -731,9 +731,9 @@ namespace GoHMI
                     if (lck == true)
                     {
                         // disable the data stream
-                        if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                        if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                         {
-                            _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: Disconnect: before stopping sensor");
+                            _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: Disconnect: before stopping sensor");
                         }
                         // Stop is sent only in the Running state. In any other state the teardown
                         // goes straight on to disabling data.
@@ -742,33 +742,33 @@ namespace GoHMI
                             _goSensor.Stop();
                         }
 
-                        if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                        if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                         {
-                            _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: Disconnect: before disable data");
+                            _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: Disconnect: before disable data");
                         }
                         _goSensor.EnableData(false);
 
                         // remove the reference to the data handler
-                        if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                        if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                         {
-                            _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: Disconnect: before set data handler to null");
+                            _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: Disconnect: before set data handler to null");
                         }
                         // The handler is detached and communication cancelled before Disconnect,
                         // so no further data sets reach OnData through this sensor object.
                         _goSensor.SetDataHandler(null);
 
                         // cancel communication
-                        if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                        if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                         {
-                            _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: Disconnect: before cancel communication");
+                            _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: Disconnect: before cancel communication");
                         }
                         _goSensor.Cancel();
 
 
                         // now disconnect
-                        if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                        if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                         {
-                            _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: Disconnect: before disconnect");
+                            _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: Disconnect: before disconnect");
                         }
                         _goSensor.Disconnect();
 
@@ -791,9 +791,9 @@ namespace GoHMI
                 }
                 else
                 {
-                    if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                    if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                     {
-                        _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: Disconnect: no sensor is in use");
+                        _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: Disconnect: no sensor is in use");
                     }
                     b = true;  // successful anyway!
                 }
@@ -830,9 +830,9 @@ namespace GoHMI
                 }
             }
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: Disconnect: End: Success: " + b.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: Disconnect: End: Success: " + b.ToString());
             }
 
             return b;
@@ -855,9 +855,9 @@ namespace GoHMI
             BuddySerial = null;
             BuddyState = null;
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: BuddyCheck: Start");
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: BuddyCheck: Start");
             }
 
             bool b = false;
@@ -880,9 +880,9 @@ namespace GoHMI
                     BuddyCount = (int)_goSensor.BuddiesCount();
                     if (BuddyCount > 0)
                     {
-                        if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                        if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                         {
-                            _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: BuddyCheck: Buddy count: " + BuddyCount.ToString());
+                            _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: BuddyCheck: Buddy count: " + BuddyCount.ToString());
                         }
 
                         BuddySerial = new int[BuddyCount];
@@ -896,9 +896,9 @@ namespace GoHMI
                         BuddySerial[i] = (int)aBudd.Id;
                         BuddyState[i] = aBudd.BuddyableStatus;
 
-                        if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                        if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                         {
-                            _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: BuddyCheck: " + (i + 1).ToString() + ". Buddy serial: " + aBudd.Id + "   State: " + aBudd.BuddyableStatus.ToString());
+                            _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: BuddyCheck: " + (i + 1).ToString() + ". Buddy serial: " + aBudd.Id + "   State: " + aBudd.BuddyableStatus.ToString());
                         }
                     }
 
@@ -941,9 +941,9 @@ namespace GoHMI
                 }
             }
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: BuddyCheck: End; Success: " + b.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: BuddyCheck: End; Success: " + b.ToString());
             }
 
             return b;
@@ -960,9 +960,9 @@ namespace GoHMI
             // Aligned stays false unless AlignmentState reads Aligned under the lock.
             Aligned = false;
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: IsAligned: Start");
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: IsAligned: Start");
             }
 
             string sMessage = "";
@@ -985,9 +985,9 @@ namespace GoHMI
 
                     Aligned = (_goSensor.AlignmentState == GoAlignmentState.Aligned);
 
-                    if (Constants.MyLogLevel <= Types.LogLevel.Info)
+                    if (Constants.MyLogLevel <= Types.LogLevel.Message)
                     {
-                        _generalLog.AddMessageToLogView(Types.LogLevel.Info, System.DateTime.Now, "Sensor: IsAligned: Aligned: " + Aligned.ToString());
+                        _generalLog.AddMessageToLogView(Types.LogLevel.Message, System.DateTime.Now, "Sensor: IsAligned: Aligned: " + Aligned.ToString());
                     }
 
                     b = true;
@@ -1035,14 +1035,14 @@ namespace GoHMI
                 // exception text.
                 OnAnswerRequestedBoolParameter(this, new MessageHandler_Data.SensorParams_EventArgs(
                                                 _Serial,
-                                                Types.SensorParamRequestMessage_What.Request_IsAligned,
+                                                Types.SensorParamRequestMessage_What.Aligned,
                                                 Aligned,
                                                 sMessage));
             }
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: IsAligned: End; Success: " + b.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: IsAligned: End; Success: " + b.ToString());
             }
 
             return b;
@@ -1057,9 +1057,9 @@ namespace GoHMI
             // This method only starts the alignment. Success is reported later, when OnData
             // receives the Alignment message and raises OnAlignmentIsFinished and the IsAligned
             // answer. This method raises OnAlignmentIsFinished itself only on failure.
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: ExecuteAlignment: Start");
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: ExecuteAlignment: Start");
             }
 
             bool b = false;
@@ -1151,9 +1151,9 @@ namespace GoHMI
                 }
             }
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: ExecuteAlignment: End; Success: " + b.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: ExecuteAlignment: End; Success: " + b.ToString());
             }
         }
 
@@ -1166,9 +1166,9 @@ namespace GoHMI
             // On success the IsAligned answer is sent from inside the lock, with the state read
             // after the clear. On failure it is sent after the lock, with false and the exception
             // text. Either way there is exactly one answer per call.
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: ClearAlignment: Start");
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: ClearAlignment: Start");
             }
 
             string sMessage = "";
@@ -1182,9 +1182,9 @@ namespace GoHMI
                 {
                     if (_goSensor == null)
                     {
-                        if (Constants.MyLogLevel <= Types.LogLevel.Warnings)
+                        if (Constants.MyLogLevel <= Types.LogLevel.Warning)
                         {
-                            _generalLog.AddMessageToLogView(Types.LogLevel.Warnings, System.DateTime.Now, "Sensor: ClearAlignment: no sensor is specified");
+                            _generalLog.AddMessageToLogView(Types.LogLevel.Warning, System.DateTime.Now, "Sensor: ClearAlignment: no sensor is specified");
                         }
                         throw new Exception("No sensor is in use!");
                     }
@@ -1200,7 +1200,7 @@ namespace GoHMI
                     {
                         this.OnAnswerRequestedBoolParameter(this, new MessageHandler_Data.SensorParams_EventArgs(
                                                                         this._Serial,
-                                                                        Types.SensorParamRequestMessage_What.Request_IsAligned,
+                                                                        Types.SensorParamRequestMessage_What.Aligned,
                                                                         aligned,
                                                                         ""));
                     }
@@ -1250,15 +1250,15 @@ namespace GoHMI
                 {
                     this.OnAnswerRequestedBoolParameter(this, new MessageHandler_Data.SensorParams_EventArgs(
                                                                         this._Serial,
-                                                                        Types.SensorParamRequestMessage_What.Request_IsAligned,
+                                                                        Types.SensorParamRequestMessage_What.Aligned,
                                                                         false,
                                                                         sMessage));
                 }
             }
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: ClearAlignment: End; Success: " + b.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: ClearAlignment: End; Success: " + b.ToString());
             }
         }
 
@@ -1269,11 +1269,11 @@ namespace GoHMI
         /// <param name="what">Specifies the flag value that will be requested.</param>
         private void RequestFlag(Types.SensorParamRequestMessage_What what)
         {
-            // Only Request_IsAligned is answered. Any other value still takes the lock, logs
+            // Only Aligned is answered. Any other value still takes the lock, logs
             // success and sends nothing.
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: RequestFlag: Start, Flag: " + what.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: RequestFlag: Start, Flag: " + what.ToString());
             }
 
             string sMessage = "";
@@ -1288,20 +1288,20 @@ namespace GoHMI
                 {
                     if (_goSensor == null)
                     {
-                        if (Constants.MyLogLevel <= Types.LogLevel.Warnings)
+                        if (Constants.MyLogLevel <= Types.LogLevel.Warning)
                         {
-                            _generalLog.AddMessageToLogView(Types.LogLevel.Warnings, System.DateTime.Now, "Sensor: RequestFlag: no sensor is specified");
+                            _generalLog.AddMessageToLogView(Types.LogLevel.Warning, System.DateTime.Now, "Sensor: RequestFlag: no sensor is specified");
                         }
                         throw new Exception("No sensor is in use!");
                     }
 
                     switch (what)
                     {
-                        case Types.SensorParamRequestMessage_What.Request_IsAligned:
+                        case Types.SensorParamRequestMessage_What.Aligned:
                             b = (_goSensor.AlignmentState == GoAlignmentState.Aligned);
-                            if (Constants.MyLogLevel <= Types.LogLevel.Info)
+                            if (Constants.MyLogLevel <= Types.LogLevel.Message)
                             {
-                                _generalLog.AddMessageToLogView(Types.LogLevel.Info, System.DateTime.Now, "Sensor: RequestFlag: Aligned: " + b.ToString());
+                                _generalLog.AddMessageToLogView(Types.LogLevel.Message, System.DateTime.Now, "Sensor: RequestFlag: Aligned: " + b.ToString());
                             }
                             break;
 
@@ -1348,21 +1348,21 @@ namespace GoHMI
             }
 
             // focus message  
-            if (what == Types.SensorParamRequestMessage_What.Request_IsAligned)
+            if (what == Types.SensorParamRequestMessage_What.Aligned)
             {
                 if (OnAnswerRequestedBoolParameter != null)
                 {
                     OnAnswerRequestedBoolParameter(this, new MessageHandler_Data.SensorParams_EventArgs(
                                                     this._Serial,
-                                                    Types.SensorParamRequestMessage_What.Request_IsAligned,
+                                                    Types.SensorParamRequestMessage_What.Aligned,
                                                     b,
                                                     sMessage));
                 }
             }
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: RequestFlag: End; Success: " + bSuccess.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: RequestFlag: End; Success: " + bSuccess.ToString());
             }
         }
 
@@ -1375,9 +1375,9 @@ namespace GoHMI
             // Sensor type codes sent to clients: category C is 1, B is 2, A is 3. Any other
             // family, a missing sensor, a lock timeout or an exception leaves 0, with the error
             // text in sMessage. The answer goes out on every path.
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: RequestSensorFamily: Start");
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: RequestSensorFamily: Start");
             }
 
             string sMessage = "";
@@ -1392,9 +1392,9 @@ namespace GoHMI
                 {
                     if (_goSensor == null)
                     {
-                        if (Constants.MyLogLevel <= Types.LogLevel.Warnings)
+                        if (Constants.MyLogLevel <= Types.LogLevel.Warning)
                         {
-                            _generalLog.AddMessageToLogView(Types.LogLevel.Warnings, System.DateTime.Now, "Sensor: RequestSensorFamily: no sensor is specified");
+                            _generalLog.AddMessageToLogView(Types.LogLevel.Warning, System.DateTime.Now, "Sensor: RequestSensorFamily: no sensor is specified");
                         }
                         throw new Exception("No sensor is in use!");
                     }
@@ -1421,9 +1421,9 @@ namespace GoHMI
                         throw new Exception("Unknown sensor family!");
                     }
 
-                    if (Constants.MyLogLevel <= Types.LogLevel.Info)
+                    if (Constants.MyLogLevel <= Types.LogLevel.Message)
                     {
-                        _generalLog.AddMessageToLogView(Types.LogLevel.Info, System.DateTime.Now, "Sensor: RequestSensorFamily: SensorFamily: " + f.ToString());
+                        _generalLog.AddMessageToLogView(Types.LogLevel.Message, System.DateTime.Now, "Sensor: RequestSensorFamily: SensorFamily: " + f.ToString());
                     }
 
                     b = true;
@@ -1468,14 +1468,14 @@ namespace GoHMI
             {
                 OnAnswerRequestSensorType(this, new MessageHandler_Data.SensorParams_EventArgs(
                                                     this._Serial,
-                                                    Types.SensorParamRequestMessage_What.Request_GetSensorType,
+                                                    Types.SensorParamRequestMessage_What.SensorGroup,
                                                     sensorType,
                                                     sMessage));
             }
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: RequestSensorFamily: End; Success: " + b.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: RequestSensorFamily: End; Success: " + b.ToString());
             }
         }
 
@@ -1488,9 +1488,9 @@ namespace GoHMI
             // The sensor itself is not queried. The lock only ensures _Serial is read together
             // with a non-null _goSensor. 0 is sent for no sensor, a timeout or an error. This
             // answer uses the constructor without message text.
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: RequestSensorSerial: Start");
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: RequestSensorSerial: Start");
             }
 
             int serial = 0;
@@ -1504,18 +1504,18 @@ namespace GoHMI
                 {
                     if (_goSensor == null)
                     {
-                        if (Constants.MyLogLevel <= Types.LogLevel.Warnings)
+                        if (Constants.MyLogLevel <= Types.LogLevel.Warning)
                         {
-                            _generalLog.AddMessageToLogView(Types.LogLevel.Warnings, System.DateTime.Now, "Sensor: RequestSensorSerial: no sensor is specified");
+                            _generalLog.AddMessageToLogView(Types.LogLevel.Warning, System.DateTime.Now, "Sensor: RequestSensorSerial: no sensor is specified");
                         }
                         throw new Exception("No sensor is in use!");
                     }
 
                     serial = _Serial;
                     
-                    if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                    if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                     {
-                        _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: RequestSensorSerial: Serial: " + serial.ToString());
+                        _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: RequestSensorSerial: Serial: " + serial.ToString());
                     }
 
                     b = true;
@@ -1560,12 +1560,12 @@ namespace GoHMI
             {
                 OnAnswerRequestSensorSerial(this, new MessageHandler_Data.SensorParams_EventArgs(
                                                     serial,
-                                                    Types.SensorParamRequestMessage_What.Request_GetSensorCurrentSerial));
+                                                    Types.SensorParamRequestMessage_What.CurrSerial));
             }
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: RequestSensorSerial: End; Success: " + b.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: RequestSensorSerial: End; Success: " + b.ToString());
             }
         }
 
@@ -1577,9 +1577,9 @@ namespace GoHMI
         {
             // The changed flag from LoadedJob is read but not sent. The answer carries only the
             // name, which is empty on any failure.
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: RequestSensorCurrJobName: Start");
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: RequestSensorCurrJobName: Start");
             }
 
             string sJobName = "";
@@ -1593,18 +1593,18 @@ namespace GoHMI
                 {
                     if (_goSensor == null)
                     {
-                        if (Constants.MyLogLevel <= Types.LogLevel.Warnings)
+                        if (Constants.MyLogLevel <= Types.LogLevel.Warning)
                         {
-                            _generalLog.AddMessageToLogView(Types.LogLevel.Warnings, System.DateTime.Now, "Sensor: RequestSensorCurrJobName: no sensor is specified");
+                            _generalLog.AddMessageToLogView(Types.LogLevel.Warning, System.DateTime.Now, "Sensor: RequestSensorCurrJobName: no sensor is specified");
                         }
                         throw new Exception("No sensor is in use!");
                     }
 
                     bool s = false;
                     _goSensor.LoadedJob(ref sJobName, ref s);
-                    if (Constants.MyLogLevel <= Types.LogLevel.Info)
+                    if (Constants.MyLogLevel <= Types.LogLevel.Message)
                     {
-                        _generalLog.AddMessageToLogView(Types.LogLevel.Info, System.DateTime.Now, "Sensor: RequestSensorCurrJobName: JobName: " + sJobName);
+                        _generalLog.AddMessageToLogView(Types.LogLevel.Message, System.DateTime.Now, "Sensor: RequestSensorCurrJobName: JobName: " + sJobName);
                     }
 
                     b = true;
@@ -1649,13 +1649,13 @@ namespace GoHMI
             {
                 OnAnswerRequestSensorJobName(this, new MessageHandler_Data.SensorParams_EventArgs(
                                                     this._Serial,
-                                                    Types.SensorParamRequestMessage_What.Request_GetSensorCurrentJobName,
+                                                    Types.SensorParamRequestMessage_What.CurrJobName,
                                                     sJobName));
             }
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: RequestSensorCurrJobName: End; Success: " + b.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: RequestSensorCurrJobName: End; Success: " + b.ToString());
             }
         }
 
@@ -1668,9 +1668,9 @@ namespace GoHMI
             // State codes sent: a GoState value on success. -1 for no sensor, a lock timeout or
             // any exception other than KException. -1000 for a KException. The poll thread also
             // uses -1 for no sensor and -1000 for a failed state read.
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: RequestSensorState: Start");
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: RequestSensorState: Start");
             }
 
             int state = -1;
@@ -1684,18 +1684,18 @@ namespace GoHMI
                 {
                     if (_goSensor == null)
                     {
-                        if (Constants.MyLogLevel <= Types.LogLevel.Warnings)
+                        if (Constants.MyLogLevel <= Types.LogLevel.Warning)
                         {
-                            _generalLog.AddMessageToLogView(Types.LogLevel.Warnings, System.DateTime.Now, "Sensor: RequestSensorState: no sensor is specified");
+                            _generalLog.AddMessageToLogView(Types.LogLevel.Warning, System.DateTime.Now, "Sensor: RequestSensorState: no sensor is specified");
                         }
                         state = -1;
                         throw new Exception("No sensor is in use!");
                     }
 
                     state = (int)_goSensor.State;
-                    if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                    if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                     {
-                        _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: RequestSensorState: State: " + state.ToString());
+                        _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: RequestSensorState: State: " + state.ToString());
                     }
 
                     b = true;
@@ -1739,13 +1739,13 @@ namespace GoHMI
             {
                 OnAnswerRequestSensorState(this, new MessageHandler_Data.SensorParams_EventArgs(
                                                     this._Serial,
-                                                    Types.SensorParamRequestMessage_What.Request_GetSensorCurrentState,
+                                                    Types.SensorParamRequestMessage_What.CurrSensorState,
                                                     state));
             }
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: RequestSensorState: End; Success: " + b.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: RequestSensorState: End; Success: " + b.ToString());
             }
         }
 
@@ -1760,9 +1760,9 @@ namespace GoHMI
             // limit min and limit max stay -1 when they were not read. On failure the list is null
             // and sMessage holds the error. Whatever mode and limit values were read before the
             // error are still sent.
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: RequestSensorExposure: Start");
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: RequestSensorExposure: Start");
             }
 
             string sMessage = "";
@@ -1780,9 +1780,9 @@ namespace GoHMI
                 {
                     if (_goSensor == null)
                     {
-                        if (Constants.MyLogLevel <= Types.LogLevel.Warnings)
+                        if (Constants.MyLogLevel <= Types.LogLevel.Warning)
                         {
-                            _generalLog.AddMessageToLogView(Types.LogLevel.Warnings, System.DateTime.Now, "Sensor: RequestSensorExposure: no sensor is specified");
+                            _generalLog.AddMessageToLogView(Types.LogLevel.Warning, System.DateTime.Now, "Sensor: RequestSensorExposure: no sensor is specified");
                         }
                         throw new Exception("No sensor is in use!");
                     }
@@ -1828,7 +1828,7 @@ namespace GoHMI
                             throw new Exception("Unknown exposure mode!");
                     }
 
-                    if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                    if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                     {
                         string s = "Sensor: RequestSensorExposure: Mode: " + exposureMode.ToString() + "   MinLimit: " + exposureMin.ToString("F1") + "   MaxLimit: " + exposureMax.ToString("F1");
                         // exposure is non-null here, because every case that reaches this line has
@@ -1837,7 +1837,7 @@ namespace GoHMI
                         {
                             s = s + "   " + (i + 1).ToString() + ".value: " + exposure[i].ToString("F1");
                         }
-                        _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, s);
+                        _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, s);
                     }
 
                     b = true;
@@ -1902,9 +1902,9 @@ namespace GoHMI
                 }
             }
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: RequestSensorExposure: End; Success: " + b.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: RequestSensorExposure: End; Success: " + b.ToString());
             }
         }
 
@@ -1921,9 +1921,9 @@ namespace GoHMI
             // values must not be null. Count and range must fit the mode. The only reply is the
             // RequestSensorExposure call after the lock is released, so clients always see the
             // settings the sensor holds after the attempt.
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: SetSensorExposure: Start; mode: " + exposureMode.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: SetSensorExposure: Start; mode: " + exposureMode.ToString());
             }
 
             bool b = false;
@@ -1936,9 +1936,9 @@ namespace GoHMI
                 {
                     if (_goSensor == null)
                     {
-                        if (Constants.MyLogLevel <= Types.LogLevel.Warnings)
+                        if (Constants.MyLogLevel <= Types.LogLevel.Warning)
                         {
-                            _generalLog.AddMessageToLogView(Types.LogLevel.Warnings, System.DateTime.Now, "Sensor: SetSensorExposure: no sensor is specified");
+                            _generalLog.AddMessageToLogView(Types.LogLevel.Warning, System.DateTime.Now, "Sensor: SetSensorExposure: no sensor is specified");
                         }
                         throw new Exception("No sensor is in use!");
                     }
@@ -2167,9 +2167,9 @@ namespace GoHMI
             RequestSensorExposure();
 
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: SetSensorExposure: End; Success: " + b.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: SetSensorExposure: End; Success: " + b.ToString());
             }
         }
 
@@ -2184,9 +2184,9 @@ namespace GoHMI
             // same order: 6/7 for X, 8/9 for width, up to 16/17 for height. Receivers index by
             // position, so the order of the reads below must not change. On any failure the list
             // is sent as null.
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: RequestSensorActiveArea: Start");
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: RequestSensorActiveArea: Start");
             }
 
             List<double> values = null;
@@ -2200,9 +2200,9 @@ namespace GoHMI
                 {
                     if (_goSensor == null)
                     {
-                        if (Constants.MyLogLevel <= Types.LogLevel.Warnings)
+                        if (Constants.MyLogLevel <= Types.LogLevel.Warning)
                         {
-                            _generalLog.AddMessageToLogView(Types.LogLevel.Warnings, System.DateTime.Now, "Sensor: RequestSensorActiveArea: no sensor is specified");
+                            _generalLog.AddMessageToLogView(Types.LogLevel.Warning, System.DateTime.Now, "Sensor: RequestSensorActiveArea: no sensor is specified");
                         }
                         throw new Exception("No sensor is in use!");
                     }
@@ -2247,7 +2247,7 @@ namespace GoHMI
                     val = gosetup.GetActiveAreaHeightLimitMax(GoRole.Main);
                     values.Add(val);
 
-                    if (Constants.MyLogLevel <= Types.LogLevel.Info)
+                    if (Constants.MyLogLevel <= Types.LogLevel.Message)
                     {
                         string s = "Sensor: RequestSensorActiveArea:\n     X0: " + values[0].ToString("F1") + "   X0_Min: " + values[6].ToString("F1") + "   X0_Max: " + values[7].ToString("F1")
                                     + "\n     XSize: " + values[1].ToString("F1") + "   XSize_Min: " + values[8].ToString("F1") + "   XSize_Max: " + values[9].ToString("F1")
@@ -2255,7 +2255,7 @@ namespace GoHMI
                                     + "\n     YSize: " + values[3].ToString("F1") + "   YSize_Min: " + values[12].ToString("F1") + "   YSize_Max: " + values[13].ToString("F1")
                                     + "\n     Z0: " + values[4].ToString("F1") + "   Z0_Min: " + values[14].ToString("F1") + "   Z0_Max: " + values[15].ToString("F1")
                                     + "\n     ZSize: " + values[5].ToString("F1") + "   ZSize_Min: " + values[16].ToString("F1") + "   ZSize_Max: " + values[17].ToString("F1");
-                        _generalLog.AddMessageToLogView(Types.LogLevel.Info, System.DateTime.Now, s);
+                        _generalLog.AddMessageToLogView(Types.LogLevel.Message, System.DateTime.Now, s);
                     }
 
                     b = true;
@@ -2312,9 +2312,9 @@ namespace GoHMI
                 }
             }
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: RequestSensorActiveArea: End; Success: " + b.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: RequestSensorActiveArea: End; Success: " + b.ToString());
             }
         }
 
@@ -2328,9 +2328,9 @@ namespace GoHMI
             // A failed request is sent with min 1.0 and max -1.0, a pair whose min lies above its
             // max, together with the error text. A successful one sends the measurement's own
             // limits with an empty text.
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: RequestSensorDecisionLimits: Start; Meas-ID: " + MeasID.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: RequestSensorDecisionLimits: Start; Meas-ID: " + MeasID.ToString());
             }
 
             string sError = "";
@@ -2346,9 +2346,9 @@ namespace GoHMI
                 {
                     if (_goSensor == null)
                     {
-                        if (Constants.MyLogLevel <= Types.LogLevel.Warnings)
+                        if (Constants.MyLogLevel <= Types.LogLevel.Warning)
                         {
-                            _generalLog.AddMessageToLogView(Types.LogLevel.Warnings, System.DateTime.Now, "Sensor: RequestSensorDecisionLimits: no sensor is specified");
+                            _generalLog.AddMessageToLogView(Types.LogLevel.Warning, System.DateTime.Now, "Sensor: RequestSensorDecisionLimits: no sensor is specified");
                         }
                         throw new Exception("No sensor is in use!");
                     }
@@ -2379,10 +2379,10 @@ namespace GoHMI
                     dMin = mea.DecisionMin;
                     dMax = mea.DecisionMax;
 
-                    if (Constants.MyLogLevel <= Types.LogLevel.Info)
+                    if (Constants.MyLogLevel <= Types.LogLevel.Message)
                     {
                         string sDecision = "Sensor: RequestSensorDecisionLimits: Min: " + dMin.ToString("F1") + "   Max: " + dMax.ToString("F1");
-                        _generalLog.AddMessageToLogView(Types.LogLevel.Info, System.DateTime.Now, sDecision);
+                        _generalLog.AddMessageToLogView(Types.LogLevel.Message, System.DateTime.Now, sDecision);
                     }
 
                     b = true;
@@ -2429,7 +2429,7 @@ namespace GoHMI
                 {
                     OnAnswerRequestSensorDecisionLimits(this, new MessageHandler_Data.SensorParams_EventArgs(
                                                                this.Serial,
-                                                               Types.SensorParamRequestMessage_What.Request_GetSensorDecisionLimits,
+                                                               Types.SensorParamRequestMessage_What.DecisionLimits,
                                                                MeasID,
                                                                dMin,
                                                                dMax,
@@ -2439,7 +2439,7 @@ namespace GoHMI
                 {
                     OnAnswerRequestSensorDecisionLimits(this, new MessageHandler_Data.SensorParams_EventArgs(
                                                                this.Serial,
-                                                               Types.SensorParamRequestMessage_What.Request_GetSensorDecisionLimits,
+                                                               Types.SensorParamRequestMessage_What.DecisionLimits,
                                                                MeasID,
                                                                1.0,
                                                                -1.0,
@@ -2447,9 +2447,9 @@ namespace GoHMI
                 }
             }
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: RequestSensorDecisionLimits: End; Success: " + b.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: RequestSensorDecisionLimits: End; Success: " + b.ToString());
             }
         }
 
@@ -2463,9 +2463,9 @@ namespace GoHMI
             // Monitor is reentrant, so their own TryEnter succeeds at once. On success the answer
             // is sent from inside the lock with the list. On any failure it is sent afterwards
             // with a null list and whatever name was read.
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: RequestJobList: Start");
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: RequestJobList: Start");
             }
 
             string sCurrentJobName = "";
@@ -2479,9 +2479,9 @@ namespace GoHMI
                 {
                     if (_goSensor == null)
                     {
-                        if (Constants.MyLogLevel <= Types.LogLevel.Warnings)
+                        if (Constants.MyLogLevel <= Types.LogLevel.Warning)
                         {
-                            _generalLog.AddMessageToLogView(Types.LogLevel.Warnings, System.DateTime.Now, "Sensor: RequestJobList: no sensor is specified");
+                            _generalLog.AddMessageToLogView(Types.LogLevel.Warning, System.DateTime.Now, "Sensor: RequestJobList: no sensor is specified");
                         }
                         throw new Exception("No sensor is in use!");
                     }
@@ -2500,7 +2500,7 @@ namespace GoHMI
                         if (OnAnswerRequestedJobList != null)
                         {
                             OnAnswerRequestedJobList(this, new MessageHandler_Data.SensorListParams_EventArgs(
-                                                               Types.SensorParamListRequestMessage_What.Request_JobListAndJobName,
+                                                               Types.SensorParamListRequestMessage_What.JobList,
                                                                this._Serial,
                                                                sCurrentJobName,
                                                                Joblist));
@@ -2546,16 +2546,16 @@ namespace GoHMI
                 if (OnAnswerRequestedJobList != null)
                 {
                     OnAnswerRequestedJobList(this, new MessageHandler_Data.SensorListParams_EventArgs(
-                                                       Types.SensorParamListRequestMessage_What.Request_JobListAndJobName,
+                                                       Types.SensorParamListRequestMessage_What.JobList,
                                                        this._Serial,
                                                        sCurrentJobName,
                                                        null));
                 }
             }
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: RequestJobList: End; Success: " + b.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: RequestJobList: End; Success: " + b.ToString());
             }
         }
 
@@ -2571,9 +2571,9 @@ namespace GoHMI
             CurrentJobName = "";
             Changed = false;
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: GetCurrentJobName: Start");
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: GetCurrentJobName: Start");
             }
 
             bool b = false;
@@ -2628,9 +2628,9 @@ namespace GoHMI
 
             if (b == true)
             {
-                if (Constants.MyLogLevel <= Types.LogLevel.Info)
+                if (Constants.MyLogLevel <= Types.LogLevel.Message)
                 {
-                    _generalLog.AddMessageToLogView(Types.LogLevel.Info, System.DateTime.Now, "Sensor: GetCurrentJobName: End" +
+                    _generalLog.AddMessageToLogView(Types.LogLevel.Message, System.DateTime.Now, "Sensor: GetCurrentJobName: End" +
                         ": Jobname: " + CurrentJobName + "  Changed: " + Changed.ToString());
                 }
             }
@@ -2664,9 +2664,9 @@ namespace GoHMI
                 JobList.Clear();
             }
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: GetJobList: Start");
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: GetJobList: Start");
             }
 
             bool b = false;
@@ -2693,9 +2693,9 @@ namespace GoHMI
                     {
                         string j = Constants.UnnamedJobName;
                         JobList.Add(j);
-                        if (Constants.MyLogLevel <= Types.LogLevel.Info)
+                        if (Constants.MyLogLevel <= Types.LogLevel.Message)
                         {
-                            _generalLog.AddMessageToLogView(Types.LogLevel.Info, System.DateTime.Now, "Sensor: GetJobList: " + JobList.Count.ToString() + ". Jobname: " + "Unnamed");
+                            _generalLog.AddMessageToLogView(Types.LogLevel.Message, System.DateTime.Now, "Sensor: GetJobList: " + JobList.Count.ToString() + ". Jobname: " + "Unnamed");
                         }
                     }
 
@@ -2709,9 +2709,9 @@ namespace GoHMI
                         if (sJobName != "_live.job")
                         {
                             JobList.Add(sJobName);
-                            if (Constants.MyLogLevel <= Types.LogLevel.Info)
+                            if (Constants.MyLogLevel <= Types.LogLevel.Message)
                             {
-                                _generalLog.AddMessageToLogView(Types.LogLevel.Info, System.DateTime.Now, "Sensor: GetJobList: " + JobList.Count.ToString() + ". Jobname: " + sJobName);
+                                _generalLog.AddMessageToLogView(Types.LogLevel.Message, System.DateTime.Now, "Sensor: GetJobList: " + JobList.Count.ToString() + ". Jobname: " + sJobName);
                             }
                         }
                     }
@@ -2753,9 +2753,9 @@ namespace GoHMI
                 }
             }
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: GetJobList: End; Success: " + b.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: GetJobList: End; Success: " + b.ToString());
             }
 
             return b;
@@ -2772,9 +2772,9 @@ namespace GoHMI
             // Loading a job means copying its file over _live.job. If the job is already loaded,
             // nothing is copied, but OnCurrentJobIsChanged is still raised. That event is invoked
             // from inside the lock, without a null check.
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: SetCurrentJobName: Start; job name: " + currentJobName);
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: SetCurrentJobName: Start; job name: " + currentJobName);
             }
 
             // Refused before any lock is taken. This path returns false and raises no event.
@@ -2818,9 +2818,9 @@ namespace GoHMI
                         }
                         _goSensor.CopyFile(currentJobName, "_live.job");
                     }
-                    if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                    if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                     {
-                        _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: Send Current Job Changed Notify: JobName: " + currentJobName);
+                        _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: Send Current Job Changed Notify: JobName: " + currentJobName);
                     }
                     OnCurrentJobIsChanged(this, new MessageHandler_Data.SensorParams_EventArgs(this.Serial, currentJobName));
 
@@ -2861,9 +2861,9 @@ namespace GoHMI
 
             if (b == true)
             {
-                if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                 {
-                    _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: SetCurrentJobName: End");
+                    _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: SetCurrentJobName: End");
                 }
             }
             else
@@ -2892,9 +2892,9 @@ namespace GoHMI
             // All six outputs are 0 on failure.
             XMin = XMax = YMin = YMax = ZMin = ZMax = 0;
             
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: WorkSpaceCurrentJob: Start");
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: WorkSpaceCurrentJob: Start");
             }
 
             bool b = false;
@@ -2958,9 +2958,9 @@ namespace GoHMI
 
             if (b == true)
             {
-                if (Constants.MyLogLevel <= Types.LogLevel.Info)
+                if (Constants.MyLogLevel <= Types.LogLevel.Message)
                 {
-                    _generalLog.AddMessageToLogView(Types.LogLevel.Info, System.DateTime.Now, "Sensor: WorkSpaceCurrentJob: End" +
+                    _generalLog.AddMessageToLogView(Types.LogLevel.Message, System.DateTime.Now, "Sensor: WorkSpaceCurrentJob: End" +
                         ";  XMin: " + XMin.ToString() + "  XMax: " + XMax.ToString()
                         + "  YMin: " + YMin.ToString() + "  YMax: " + YMax.ToString()
                         + "  ZMin: " + ZMin.ToString() + "  ZMax: " + ZMax.ToString());
@@ -3049,9 +3049,9 @@ namespace GoHMI
         {
             // GetState takes and releases _sensorLock on its own. The lock is then taken again
             // below, so the state check and the Start call happen in two separate lock holds.
-            if (Constants.MyLogLevel <= Types.LogLevel.Info)
+            if (Constants.MyLogLevel <= Types.LogLevel.Message)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Info, System.DateTime.Now, "Sensor: StartSensor: Start");
+                _generalLog.AddMessageToLogView(Types.LogLevel.Message, System.DateTime.Now, "Sensor: StartSensor: Start");
             }
 
             bool b = false;
@@ -3065,9 +3065,9 @@ namespace GoHMI
                 GoState gs = new GoState();
                 b = this.GetState(ref gs);
 
-                if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                 {
-                    _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: StartSensor: State: " + gs.ToString());
+                    _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: StartSensor: State: " + gs.ToString());
                 }
 
                 if (b == true)
@@ -3081,9 +3081,9 @@ namespace GoHMI
                         {
                             if (_goSensor == null)
                             {
-                                if (Constants.MyLogLevel <= Types.LogLevel.Warnings)
+                                if (Constants.MyLogLevel <= Types.LogLevel.Warning)
                                 {
-                                    _generalLog.AddMessageToLogView(Types.LogLevel.Warnings, System.DateTime.Now, "Sensor: StartSensor: no sensor is in use");
+                                    _generalLog.AddMessageToLogView(Types.LogLevel.Warning, System.DateTime.Now, "Sensor: StartSensor: no sensor is in use");
                                 }
                                 throw new Exception("No sensor is in use!");
                             }
@@ -3104,9 +3104,9 @@ namespace GoHMI
 
                             // raise event for sensor state change
                             this.OnSensorIsStarted(this, new MessageHandler_Data.SensorSerial_EventArgs(this.Serial));
-                            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                             {
-                                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: StartSensor: Sensor is started");
+                                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: StartSensor: Sensor is started");
                             }
                         }
                         else
@@ -3152,9 +3152,9 @@ namespace GoHMI
                 }
             }
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: StartSensor: End; Success: " + b.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: StartSensor: End; Success: " + b.ToString());
             }
 
             return b;
@@ -3170,9 +3170,9 @@ namespace GoHMI
         {
             // Unlike Start there is no state check: Stop is sent in any state. OnSensorIsStopped
             // is raised, without a null check, once Stop returns.
-            if (Constants.MyLogLevel <= Types.LogLevel.Info)
+            if (Constants.MyLogLevel <= Types.LogLevel.Message)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Info, System.DateTime.Now, "Sensor: StopSensor: Start");
+                _generalLog.AddMessageToLogView(Types.LogLevel.Message, System.DateTime.Now, "Sensor: StopSensor: Start");
             }
 
             bool b = false;
@@ -3185,9 +3185,9 @@ namespace GoHMI
                 {
                     if (_goSensor == null)
                     {
-                        if (Constants.MyLogLevel <= Types.LogLevel.Warnings)
+                        if (Constants.MyLogLevel <= Types.LogLevel.Warning)
                         {
-                            _generalLog.AddMessageToLogView(Types.LogLevel.Warnings, System.DateTime.Now, "Sensor: StopSensor: no sensor is in use");
+                            _generalLog.AddMessageToLogView(Types.LogLevel.Warning, System.DateTime.Now, "Sensor: StopSensor: no sensor is in use");
                         }
                         throw new Exception("No sensor is in use!");
                     }
@@ -3196,9 +3196,9 @@ namespace GoHMI
 
                     // raise event for sensor state change
                     this.OnSensorIsStopped(this, new MessageHandler_Data.SensorSerial_EventArgs(this.Serial));
-                    if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                    if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                     {
-                        _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: StopSensor: Sensor is stopped");
+                        _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: StopSensor: Sensor is stopped");
                     }
                     b = true;
                 }
@@ -3235,9 +3235,9 @@ namespace GoHMI
                 }
             }
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: StopSensor: End; Success: " + b.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: StopSensor: End; Success: " + b.ToString());
             }
 
             return b;
@@ -3253,9 +3253,9 @@ namespace GoHMI
         {
             // OnSnapshotIsFinished is raised when Snapshot() returns, still inside the lock, and
             // is invoked without a null check.
-            if (Constants.MyLogLevel <= Types.LogLevel.Info)
+            if (Constants.MyLogLevel <= Types.LogLevel.Message)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Info, System.DateTime.Now, "Sensor: SnapShot: Start");
+                _generalLog.AddMessageToLogView(Types.LogLevel.Message, System.DateTime.Now, "Sensor: SnapShot: Start");
             }
 
             bool b = false;
@@ -3268,18 +3268,18 @@ namespace GoHMI
                 {
                     if (_goSensor == null)
                     {
-                        if (Constants.MyLogLevel <= Types.LogLevel.Warnings)
+                        if (Constants.MyLogLevel <= Types.LogLevel.Warning)
                         {
-                            _generalLog.AddMessageToLogView(Types.LogLevel.Warnings, System.DateTime.Now, "Sensor: SnapShot: no sensor is in use");
+                            _generalLog.AddMessageToLogView(Types.LogLevel.Warning, System.DateTime.Now, "Sensor: SnapShot: no sensor is in use");
                         }
                         throw new Exception("No sensor is in use!");
                     }
 
                     _goSensor.Snapshot();
 
-                    if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                    if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                     {
-                        _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: SnapShot: Snapshot is finished");
+                        _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: SnapShot: Snapshot is finished");
                     }
 
                     this.OnSnapshotIsFinished(this, new MessageHandler_Data.SensorSerial_EventArgs(this.Serial));
@@ -3319,9 +3319,9 @@ namespace GoHMI
                 }
             }
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: SnapShot: End; Success: " + b.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: SnapShot: End; Success: " + b.ToString());
             }
 
             return b;
@@ -3357,9 +3357,9 @@ namespace GoHMI
                 ToolIDList.Clear();
             }
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: GetToolNameList: Start");
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: GetToolNameList: Start");
             }
 
             bool b = false;
@@ -3424,9 +3424,9 @@ namespace GoHMI
                 }
             }
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: GetToolNameList: End; Success: " + b.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: GetToolNameList: End; Success: " + b.ToString());
             }
             return b;
         }
@@ -3443,9 +3443,9 @@ namespace GoHMI
             // The cause appears only in the log.
             GoTool t = null;
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Info)
+            if (Constants.MyLogLevel <= Types.LogLevel.Message)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Info, System.DateTime.Now, "Sensor: GetToolByID: Start; ID: " + ToolID.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Message, System.DateTime.Now, "Sensor: GetToolByID: Start; ID: " + ToolID.ToString());
             }
 
             bool b = false;
@@ -3518,9 +3518,9 @@ namespace GoHMI
                 }
             }
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: GetToolByID: End; Success: " + b.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: GetToolByID: End; Success: " + b.ToString());
             }
 
             return t;
@@ -3536,9 +3536,9 @@ namespace GoHMI
         {
             GoTool t = null;
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Info)
+            if (Constants.MyLogLevel <= Types.LogLevel.Message)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Info, System.DateTime.Now, "Sensor: GetToolByName: Start; Name: " + ToolName);
+                _generalLog.AddMessageToLogView(Types.LogLevel.Message, System.DateTime.Now, "Sensor: GetToolByName: Start; Name: " + ToolName);
             }
 
             bool b = false;
@@ -3613,9 +3613,9 @@ namespace GoHMI
                 }
             }
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: GetToolByName: End; Success: " + b.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: GetToolByName: End; Success: " + b.ToString());
             }
 
             return t;
@@ -3634,9 +3634,9 @@ namespace GoHMI
             // outputs. Then come the raw data outputs of the Gocator protocol. The name is read
             // under its own lock hold before the rest. On any failure _job is cleared and false
             // returned.
-            if (Constants.MyLogLevel <= Types.LogLevel.Info)
+            if (Constants.MyLogLevel <= Types.LogLevel.Message)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Info, System.DateTime.Now, "Sensor: GetCurrentJobConfig: Start");
+                _generalLog.AddMessageToLogView(Types.LogLevel.Message, System.DateTime.Now, "Sensor: GetCurrentJobConfig: Start");
             }
 
             bool b = false;
@@ -3695,9 +3695,9 @@ namespace GoHMI
                         t.ToolID = tool.ToolId;
                         t.ToolType = (int)tool.ToolType;
                         t.SourceDim = (pTool != null) ? 2 : 3;
-                        if (Constants.MyLogLevel <= Types.LogLevel.Info)
+                        if (Constants.MyLogLevel <= Types.LogLevel.Message)
                         {
-                            _generalLog.AddMessageToLogView(Types.LogLevel.Info, System.DateTime.Now, "Sensor: GetCurrentJobConfig: Tool_name: " + tool.Name);
+                            _generalLog.AddMessageToLogView(Types.LogLevel.Message, System.DateTime.Now, "Sensor: GetCurrentJobConfig: Tool_name: " + tool.Name);
                         }
 
 
@@ -3727,9 +3727,9 @@ namespace GoHMI
                             }
                             Measurement m = new Measurement(meas.Name, meas.Id, (int)meas.MeasurementType, btemp, outputEthernetEnabled, meas.DecisionMin, meas.DecisionMax);
                             t.AttachMeasurement(m);
-                            if (Constants.MyLogLevel <= Types.LogLevel.Info)
+                            if (Constants.MyLogLevel <= Types.LogLevel.Message)
                             {
-                                _generalLog.AddMessageToLogView(Types.LogLevel.Info, System.DateTime.Now, "Sensor: GetCurrentJobConfig: Measurement_name: " + meas.Name + "  ID: " + meas.Id.ToString()
+                                _generalLog.AddMessageToLogView(Types.LogLevel.Message, System.DateTime.Now, "Sensor: GetCurrentJobConfig: Measurement_name: " + meas.Name + "  ID: " + meas.Id.ToString()
                                     + "  Type: " + meas.MeasurementType.ToString()
                                     + "  Enabled: " + btemp.ToString()
                                     + "  Output_Enabled: " + outputEthernetEnabled.ToString()
@@ -3755,11 +3755,11 @@ namespace GoHMI
                                 }
                                 outputEthernetEnabled = false;
                             }
-                            Feature f = new Feature(feat.Name, feat.Id, (int)feat.DataType, (int)feat.FeatureType, feat.Enabled, outputEthernetEnabled);
+                            Feature f = new Feature(feat.Name, feat.Id, (int)feat.DataType, feat.FeatureType.ToString(), feat.Enabled, outputEthernetEnabled);
                             t.AttachFeature(f);
-                            if (Constants.MyLogLevel <= Types.LogLevel.Info)
+                            if (Constants.MyLogLevel <= Types.LogLevel.Message)
                             {
-                                _generalLog.AddMessageToLogView(Types.LogLevel.Info, System.DateTime.Now, "Sensor: GetCurrentJobConfig: Feature_name: " + feat.Name + "  ID: " + feat.Id.ToString()
+                                _generalLog.AddMessageToLogView(Types.LogLevel.Message, System.DateTime.Now, "Sensor: GetCurrentJobConfig: Feature_name: " + feat.Name + "  ID: " + feat.Id.ToString()
                                     + "  Data type: " + feat.DataType.ToString()
                                     + "  Type: " + feat.FeatureType.ToString()
                                     + "  Enabled: " + feat.Enabled.ToString()
@@ -3786,9 +3786,9 @@ namespace GoHMI
                                     && (toolData.DataType != GoDataType.SurfaceNonUniform) 
                                     && (toolData.DataType != GoDataType.SurfacePointCloud))
                                 {
-                                    if (Constants.MyLogLevel <= Types.LogLevel.Warnings)
+                                    if (Constants.MyLogLevel <= Types.LogLevel.Warning)
                                     {
-                                        _generalLog.AddMessageToLogView(Types.LogLevel.Warnings, System.DateTime.Now, "Sensor: GetCurrentJobConfig: Tooldata type is not surface and not profile from the ToolData " + toolData.Name);
+                                        _generalLog.AddMessageToLogView(Types.LogLevel.Warning, System.DateTime.Now, "Sensor: GetCurrentJobConfig: Tooldata type is not surface and not profile from the ToolData " + toolData.Name);
                                     }
                                     continue;
                                 }
@@ -3805,9 +3805,9 @@ namespace GoHMI
                                 }
                                 ToolData tData = new ToolData(toolData.Name, toolData.Id, toolData.Enabled, outputEthernetEnabled, (int)toolData.DataType);
                                 t.AttachToolData(tData);
-                                if (Constants.MyLogLevel <= Types.LogLevel.Info)
+                                if (Constants.MyLogLevel <= Types.LogLevel.Message)
                                 {
-                                    _generalLog.AddMessageToLogView(Types.LogLevel.Info, System.DateTime.Now, "Sensor: GetCurrentJobConfig: ToolData_name: " + toolData.Name + "  ID: " + toolData.Id.ToString()
+                                    _generalLog.AddMessageToLogView(Types.LogLevel.Message, System.DateTime.Now, "Sensor: GetCurrentJobConfig: ToolData_name: " + toolData.Name + "  ID: " + toolData.Id.ToString()
                                         + "  Enabled: " + toolData.Enabled.ToString()
                                         + "  Output_Enabled: " + outputEthernetEnabled.ToString());
                                 }
@@ -3861,9 +3861,9 @@ namespace GoHMI
                     }
                     else
                     {
-                        if (Constants.MyLogLevel <= Types.LogLevel.Warnings)
+                        if (Constants.MyLogLevel <= Types.LogLevel.Warning)
                         {
-                            _generalLog.AddMessageToLogView(Types.LogLevel.Warnings, System.DateTime.Now, "Sensor: GetCurrentJobConfig: Scanmode is not surface or profile! Output of raw data cannot be requested!");
+                            _generalLog.AddMessageToLogView(Types.LogLevel.Warning, System.DateTime.Now, "Sensor: GetCurrentJobConfig: Scanmode is not surface or profile! Output of raw data cannot be requested!");
                         }
                     }
                 }
@@ -3899,9 +3899,9 @@ namespace GoHMI
                 }
             }
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: GetCurrentJobConfig: End; Success: " + b.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: GetCurrentJobConfig: End; Success: " + b.ToString());
             }
 
             return b;
@@ -3928,9 +3928,9 @@ namespace GoHMI
                 return false;
             }
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Info)
+            if (Constants.MyLogLevel <= Types.LogLevel.Message)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Info, System.DateTime.Now, "Sensor: GetToolConfigByName: Start; Toolname: " + ToolName);
+                _generalLog.AddMessageToLogView(Types.LogLevel.Message, System.DateTime.Now, "Sensor: GetToolConfigByName: Start; Toolname: " + ToolName);
             }
 
             bool b = false;
@@ -3998,9 +3998,9 @@ namespace GoHMI
                                 }
                                 Measurement m = new Measurement(meas.Name, meas.Id, (int)meas.MeasurementType, btemp, outputEthernetEnabled, meas.DecisionMin, meas.DecisionMax);
                                 _tool.AttachMeasurement(m);
-                                if (Constants.MyLogLevel <= Types.LogLevel.Info)
+                                if (Constants.MyLogLevel <= Types.LogLevel.Message)
                                 {
-                                    _generalLog.AddMessageToLogView(Types.LogLevel.Info, System.DateTime.Now, "Sensor: GetToolConfigByName: Measurement_name: " + meas.Name + "  ID: " + meas.Id.ToString()
+                                    _generalLog.AddMessageToLogView(Types.LogLevel.Message, System.DateTime.Now, "Sensor: GetToolConfigByName: Measurement_name: " + meas.Name + "  ID: " + meas.Id.ToString()
                                         + "  Type: " + meas.MeasurementType.ToString()
                                         + "  Enabled: " + btemp.ToString()
                                         + "  Output_Enabled: " + outputEthernetEnabled.ToString()
@@ -4026,11 +4026,11 @@ namespace GoHMI
                                     }
                                     outputEthernetEnabled = false;
                                 }
-                                Feature f = new Feature(feat.Name, feat.Id, (int)feat.DataType, (int)feat.FeatureType, feat.Enabled, outputEthernetEnabled);
+                                Feature f = new Feature(feat.Name, feat.Id, (int)feat.DataType, feat.FeatureType.ToString(), feat.Enabled, outputEthernetEnabled);
                                 _tool.AttachFeature(f);
-                                if (Constants.MyLogLevel <= Types.LogLevel.Info)
+                                if (Constants.MyLogLevel <= Types.LogLevel.Message)
                                 {
-                                    _generalLog.AddMessageToLogView(Types.LogLevel.Info, System.DateTime.Now, "Sensor: GetToolConfigByName: Feature_name: " + feat.Name + "  ID: " + feat.Id.ToString()
+                                    _generalLog.AddMessageToLogView(Types.LogLevel.Message, System.DateTime.Now, "Sensor: GetToolConfigByName: Feature_name: " + feat.Name + "  ID: " + feat.Id.ToString()
                                         + "  Data type: " + feat.DataType.ToString()
                                         + "  Type: " + feat.FeatureType.ToString()
                                         + "  Enabled: " + feat.Enabled.ToString()
@@ -4063,9 +4063,9 @@ namespace GoHMI
                                     }
                                     ToolData tData = new ToolData(toolData.Name, toolData.Id, toolData.Enabled, outputEthernetEnabled, (int)toolData.DataType);
                                     _tool.AttachToolData(tData);
-                                    if (Constants.MyLogLevel <= Types.LogLevel.Info)
+                                    if (Constants.MyLogLevel <= Types.LogLevel.Message)
                                     {
-                                        _generalLog.AddMessageToLogView(Types.LogLevel.Info, System.DateTime.Now, "Sensor: GetToolConfigByName: ToolData_name: " + toolData.Name + "  ID: " + toolData.Id.ToString()
+                                        _generalLog.AddMessageToLogView(Types.LogLevel.Message, System.DateTime.Now, "Sensor: GetToolConfigByName: ToolData_name: " + toolData.Name + "  ID: " + toolData.Id.ToString()
                                             + "  Enabled: " + toolData.Enabled.ToString()
                                             + "  Output_Enabled: " + outputEthernetEnabled.ToString());
                                     }
@@ -4108,9 +4108,9 @@ namespace GoHMI
                 }
             }
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: GetToolConfigByName: End; Success: " + b.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: GetToolConfigByName: End; Success: " + b.ToString());
             }
 
             return b;
@@ -4136,9 +4136,9 @@ namespace GoHMI
                 return false;
             }
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Info)
+            if (Constants.MyLogLevel <= Types.LogLevel.Message)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Info, System.DateTime.Now, "Sensor: GetToolConfigByID: Start; ToolID: " + ToolID.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Message, System.DateTime.Now, "Sensor: GetToolConfigByID: Start; ToolID: " + ToolID.ToString());
             }
 
             bool b = false;
@@ -4207,9 +4207,9 @@ namespace GoHMI
                                 }
                                 Measurement m = new Measurement(meas.Name, meas.Id, (int)meas.MeasurementType, btemp, outputEthernetEnabled, meas.DecisionMin, meas.DecisionMax);
                                 _tool.AttachMeasurement(m);
-                                if (Constants.MyLogLevel <= Types.LogLevel.Info)
+                                if (Constants.MyLogLevel <= Types.LogLevel.Message)
                                 {
-                                    _generalLog.AddMessageToLogView(Types.LogLevel.Info, System.DateTime.Now, "Sensor: GetToolConfigByID: Measurement_name: " + meas.Name + "  ID: " + meas.Id.ToString()
+                                    _generalLog.AddMessageToLogView(Types.LogLevel.Message, System.DateTime.Now, "Sensor: GetToolConfigByID: Measurement_name: " + meas.Name + "  ID: " + meas.Id.ToString()
                                         + "  Type: " + meas.MeasurementType.ToString()
                                         + "  Enabled: " + btemp.ToString()
                                         + "  Output_Enabled: " + outputEthernetEnabled.ToString()
@@ -4235,11 +4235,11 @@ namespace GoHMI
                                     }
                                     outputEthernetEnabled = false;
                                 }
-                                Feature f = new Feature(feat.Name, feat.Id, (int)feat.DataType, (int)feat.FeatureType, feat.Enabled, outputEthernetEnabled);
+                                Feature f = new Feature(feat.Name, feat.Id, (int)feat.DataType, feat.FeatureType.ToString(), feat.Enabled, outputEthernetEnabled);
                                 _tool.AttachFeature(f);
-                                if (Constants.MyLogLevel <= Types.LogLevel.Info)
+                                if (Constants.MyLogLevel <= Types.LogLevel.Message)
                                 {
-                                    _generalLog.AddMessageToLogView(Types.LogLevel.Info, System.DateTime.Now, "Sensor: GetToolConfigByID: Feature_name: " + feat.Name + "  ID: " + feat.Id.ToString()
+                                    _generalLog.AddMessageToLogView(Types.LogLevel.Message, System.DateTime.Now, "Sensor: GetToolConfigByID: Feature_name: " + feat.Name + "  ID: " + feat.Id.ToString()
                                         + "  Data type: " + feat.DataType.ToString()
                                         + "  Type: " + feat.FeatureType.ToString()
                                         + "  Enabled: " + feat.Enabled.ToString()
@@ -4270,9 +4270,9 @@ namespace GoHMI
                                     }
                                     ToolData tData = new ToolData(toolData.Name, toolData.Id, toolData.Enabled, outputEthernetEnabled, (int)toolData.DataType);
                                     _tool.AttachToolData(tData);
-                                    if (Constants.MyLogLevel <= Types.LogLevel.Info)
+                                    if (Constants.MyLogLevel <= Types.LogLevel.Message)
                                     {
-                                        _generalLog.AddMessageToLogView(Types.LogLevel.Info, System.DateTime.Now, "Sensor: GetToolConfigByID: ToolData_name: " + toolData.Name + "  ID: " + toolData.Id.ToString()
+                                        _generalLog.AddMessageToLogView(Types.LogLevel.Message, System.DateTime.Now, "Sensor: GetToolConfigByID: ToolData_name: " + toolData.Name + "  ID: " + toolData.Id.ToString()
                                             + "  Enabled: " + toolData.Enabled.ToString()
                                             + "  Output_Enabled: " + outputEthernetEnabled.ToString());
                                     }
@@ -4315,9 +4315,9 @@ namespace GoHMI
                 }
             }
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: GetToolConfigByID: End; Success: " + b.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: GetToolConfigByID: End; Success: " + b.ToString());
             }
 
             return b;
@@ -4337,9 +4337,9 @@ namespace GoHMI
             // as "not sent". No lock is taken here; the callers already hold _sensorLock.
             Enabled = false;
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: Determine output enabled of an measurment ID: Start; ID: " + MeasID.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: Determine output enabled of an measurment ID: Start; ID: " + MeasID.ToString());
             }
 
             bool b = false;
@@ -4404,9 +4404,9 @@ namespace GoHMI
                 }
             }
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: Determine output enabled of an measurment ID: End; Success: " + b.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: Determine output enabled of an measurment ID: End; Success: " + b.ToString());
             }
 
             return b;
@@ -4424,9 +4424,9 @@ namespace GoHMI
             // Same rules as OutputEthernetGoc_MeasIDEnabled, applied to the feature source list.
             Enabled = false;
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: Determine output enabled of an feature ID: Start; ID: " + featID.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: Determine output enabled of an feature ID: Start; ID: " + featID.ToString());
             }
 
             bool b = false;
@@ -4489,9 +4489,9 @@ namespace GoHMI
                 }
             }
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: Determine output enabled of an feature ID: End; Success: " + b.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: Determine output enabled of an feature ID: End; Success: " + b.ToString());
             }
 
             return b;
@@ -4509,9 +4509,9 @@ namespace GoHMI
             // Same rules again, applied to the tool data source list.
             Enabled = false;
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: Determine output enabled of an ToolData ID: Start; ID: " + toolDataID.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: Determine output enabled of an ToolData ID: Start; ID: " + toolDataID.ToString());
             }
 
             bool b = false;
@@ -4573,9 +4573,9 @@ namespace GoHMI
                 }
             }
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: Determine output enabled of an ToolData ID: End; Success: " + b.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: Determine output enabled of an ToolData ID: End; Success: " + b.ToString());
             }
 
             return b;
@@ -4594,9 +4594,9 @@ namespace GoHMI
             // sources, then the matching intensity sources when CheckIntensity is true. Any other
             // scan mode gives an empty list and true. The list passed in is reused, and emptied on
             // failure.
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: GetRawDataList for Gocator protocol: Start; what: " + what.ToString() + "  check intensity: " + CheckIntensity.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: GetRawDataList for Gocator protocol: Start; what: " + what.ToString() + "  check intensity: " + CheckIntensity.ToString());
             }
 
             bool b = false;
@@ -4731,9 +4731,9 @@ namespace GoHMI
                 }
             }
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: GetRawDataList for Gocator protocol: End; Success: " + b.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: GetRawDataList for Gocator protocol: End; Success: " + b.ToString());
             }
 
             return b;
@@ -4815,9 +4815,9 @@ namespace GoHMI
                                             // the end of the method.
                                             if (Instance.OnDataArePresent != null)
                                             {
-                                                if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                                                if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                                                 {
-                                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: OnData: Send FrameIndex: " + frame.Stamp.FrameIndex.ToString());
+                                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: OnData: Send FrameIndex: " + frame.Stamp.FrameIndex.ToString());
                                                 }
                                                 Instance.OnDataArePresent(Instance, new MessageHandler_Data.FrameData_EventArgs((int)frame.Stamp.SensorID, frame));
                                             }
@@ -4866,7 +4866,7 @@ namespace GoHMI
                                     {
                                         Instance.OnAnswerRequestedBoolParameter(Instance, new MessageHandler_Data.SensorParams_EventArgs(
                                                                                     (int)dataSet.SenderId,
-                                                                                    Types.SensorParamRequestMessage_What.Request_IsAligned,
+                                                                                    Types.SensorParamRequestMessage_What.Aligned,
                                                                                     alignMsg.Status == KStatus.Ok,
                                                                                     ""));
                                     }
@@ -4890,9 +4890,9 @@ namespace GoHMI
                                     {
                                         if ((surfaceMsg.Width <= 0) || (surfaceMsg.Length <= 0))
                                         {
-                                            if (Constants.MyLogLevel <= Types.LogLevel.Warnings)
+                                            if (Constants.MyLogLevel <= Types.LogLevel.Warning)
                                             {
-                                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Warnings, System.DateTime.Now, "Sensor: OnData: UniformSurface ToolData-ID: " + surfaceMsg.StreamStepId + " !!!!!!!!!!!!!!!!does not contain data! Skipped!!!!!!!!!!!!!!!");
+                                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Warning, System.DateTime.Now, "Sensor: OnData: UniformSurface ToolData-ID: " + surfaceMsg.StreamStepId + " !!!!!!!!!!!!!!!!does not contain data! Skipped!!!!!!!!!!!!!!!");
                                             }
                                             // This break leaves only the switch, so the loop goes
                                             // on with the next message of the data set.
@@ -4949,9 +4949,9 @@ namespace GoHMI
                                     {
                                         if ((cloudMsg.Width <= 0) || (cloudMsg.Length <= 0))
                                         {
-                                            if (Constants.MyLogLevel <= Types.LogLevel.Warnings)
+                                            if (Constants.MyLogLevel <= Types.LogLevel.Warning)
                                             {
-                                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Warnings, System.DateTime.Now, "Sensor: OnData: NonUniformSurface ToolData-ID: " + cloudMsg.StreamStepId + " !!!!!!!!!!!!!!!!does not contain data! Skipped!!!!!!!!!!!!!!!");
+                                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Warning, System.DateTime.Now, "Sensor: OnData: NonUniformSurface ToolData-ID: " + cloudMsg.StreamStepId + " !!!!!!!!!!!!!!!!does not contain data! Skipped!!!!!!!!!!!!!!!");
                                             }
                                             break;
                                         }
@@ -5003,9 +5003,9 @@ namespace GoHMI
                                         // empty tool data output.
                                         if (profileMsg.Width <= 0)
                                         {
-                                            if (Constants.MyLogLevel <= Types.LogLevel.Warnings)
+                                            if (Constants.MyLogLevel <= Types.LogLevel.Warning)
                                             {
-                                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Warnings, System.DateTime.Now, "Sensor: OnData: UniformProfile ToolData-ID: " + profileMsg.StreamStepId + " !!!!!!!!!!!!!!!!does not contain data! Skipped!!!!!!!!!!!!!!!");
+                                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Warning, System.DateTime.Now, "Sensor: OnData: UniformProfile ToolData-ID: " + profileMsg.StreamStepId + " !!!!!!!!!!!!!!!!does not contain data! Skipped!!!!!!!!!!!!!!!");
                                             }
                                             break;
                                         }
@@ -5040,9 +5040,9 @@ namespace GoHMI
                                     {
                                         if (cloudMsg.Width <= 0)
                                         {
-                                            if (Constants.MyLogLevel <= Types.LogLevel.Warnings)
+                                            if (Constants.MyLogLevel <= Types.LogLevel.Warning)
                                             {
-                                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Warnings, System.DateTime.Now, "Sensor: OnData: NonUniformProfile ToolData-ID: " + cloudMsg.StreamStepId + " !!!!!!!!!!!!!!!!does not contain data! Skipped!!!!!!!!!!!!!!!");
+                                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Warning, System.DateTime.Now, "Sensor: OnData: NonUniformProfile ToolData-ID: " + cloudMsg.StreamStepId + " !!!!!!!!!!!!!!!!does not contain data! Skipped!!!!!!!!!!!!!!!");
                                             }
                                             break;
                                         }
@@ -5164,9 +5164,9 @@ namespace GoHMI
                         // Sent only when the data set held a stamp and at least one measurement,
                         // and always before the trailing frame below. The sensor ID is taken from
                         // the last stamp.
-                        if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                        if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                         {
-                            Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: OnData: Send last values: " + lastFrameIndex.ToString());
+                            Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: OnData: Send last values: " + lastFrameIndex.ToString());
                         }
                         Instance.OnSendLastValues(Instance, new MessageHandler_Data.LastValue_EventArgs((int)frame.Stamp.SensorID, lastFrameIndex,
                                                     lastMeasIds, lastMeasValues, lastMeasDecisionCodes, lastMeasDecisions));
@@ -5177,9 +5177,9 @@ namespace GoHMI
                     {
                         // When a handler is attached, the trailing frame is always sent, even if
                         // the data set held no stamp or no items.
-                        if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                        if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                         {
-                            Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: OnData: Send FrameIndex: " + frame.Stamp.FrameIndex.ToString());
+                            Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: OnData: Send FrameIndex: " + frame.Stamp.FrameIndex.ToString());
                         }
                         Instance.OnDataArePresent(Instance, new MessageHandler_Data.FrameData_EventArgs((int)frame.Stamp.SensorID, frame));
                     }
@@ -5226,9 +5226,9 @@ namespace GoHMI
             StateReached = false;
             LastStateBeforeTimeOut = GoState.Unresponsive;
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: Wait for reaching a target state: Start; TargetState: " + TargetState.ToString() + "   Timeout [ms]: " + iTimeOutMS.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: Wait for reaching a target state: Start; TargetState: " + TargetState.ToString() + "   Timeout [ms]: " + iTimeOutMS.ToString());
             }
 
             bool b = true;
@@ -5237,9 +5237,9 @@ namespace GoHMI
             {
                 if (_goSensor == null)
                 {
-                    if (Constants.MyLogLevel <= Types.LogLevel.Warnings)
+                    if (Constants.MyLogLevel <= Types.LogLevel.Warning)
                     {
-                        _generalLog.AddMessageToLogView(Types.LogLevel.Warnings, System.DateTime.Now, "Sensor: Wait for reaching a target state: no sensor is in use");
+                        _generalLog.AddMessageToLogView(Types.LogLevel.Warning, System.DateTime.Now, "Sensor: Wait for reaching a target state: no sensor is in use");
                     }
                     throw new Exception("No sensor is in use!");
                 }
@@ -5252,9 +5252,9 @@ namespace GoHMI
                     LastStateBeforeTimeOut = _goSensor.State;
                     if (LastStateBeforeTimeOut == TargetState)
                     {
-                        if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                        if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                         {
-                            _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: Wait for reaching a target state: Target state is reached");
+                            _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: Wait for reaching a target state: Target state is reached");
                         }
                         StateReached = true;
                     }
@@ -5301,9 +5301,9 @@ namespace GoHMI
                 }
             }
 
-            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
             {
-                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now, "Sensor: Wait for reaching a target state: End; Success: " + b.ToString());
+                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "Sensor: Wait for reaching a target state: End; Success: " + b.ToString());
             }
 
             return b;
@@ -5470,10 +5470,10 @@ namespace GoHMI
             try
             {
                 queueBufferedMessages.Enqueue(
-                    new SensorSystem_MessageInfo(Types.SensorSystem_MessageType.CurrentJobChangedNotify, e.Serial, e.StringParam, 0, ""));
-                if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                    new SensorSystem_MessageInfo(Types.SensorSystem_MessageType.ChangeJob, e.Serial, e.StringParam, 0, ""));
+                if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                 {
-                    _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now,
+                    _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now,
                         "Sensor: Notify JobChanged: New job name: " + e.StringParam);
                 }
             }
@@ -5496,10 +5496,10 @@ namespace GoHMI
             try
             {
                 queueBufferedMessages.Enqueue(
-                    new SensorSystem_MessageInfo(Types.SensorSystem_MessageType.StartSensorRequest, e.Serial, "", 0, ""));
-                if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                    new SensorSystem_MessageInfo(Types.SensorSystem_MessageType.StartSensor, e.Serial, "", 0, ""));
+                if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                 {
-                    _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now,
+                    _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now,
                         "Sensor: Notify StartSensor: Put the message to the queue!");
                 }
             }
@@ -5522,11 +5522,11 @@ namespace GoHMI
             try
             {
                 queueBufferedMessages.Enqueue(
-                    new SensorSystem_MessageInfo(Types.SensorSystem_MessageType.StopSensorRequest, e.Serial, "", 0, ""));
+                    new SensorSystem_MessageInfo(Types.SensorSystem_MessageType.StopSensor, e.Serial, "", 0, ""));
 
-                if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                 {
-                    _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now,
+                    _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now,
                         "Sensor: Notify StopSensor: Put the message to the queue!");
                 }
             }
@@ -5549,11 +5549,11 @@ namespace GoHMI
             try
             {
                 queueBufferedMessages.Enqueue(
-                    new SensorSystem_MessageInfo(Types.SensorSystem_MessageType.SnapShotRequest, e.Serial, "", 0, ""));
+                    new SensorSystem_MessageInfo(Types.SensorSystem_MessageType.StartSnapshot, e.Serial, "", 0, ""));
 
-                if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                 {
-                    _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now,
+                    _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now,
                         "Sensor: Notify StartSnapshot: Put the message to the queue!");
                 }
             }
@@ -5576,10 +5576,10 @@ namespace GoHMI
             try
             {
                 queueBufferedMessages.Enqueue(
-                    new SensorSystem_MessageInfo(Types.SensorSystem_MessageType.AlignmentStart, e.Serial, "", 0, ""));
-                if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                    new SensorSystem_MessageInfo(Types.SensorSystem_MessageType.StartAlignment, e.Serial, "", 0, ""));
+                if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                 {
-                    _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now,
+                    _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now,
                         "Sensor: Notify StartAlignment: Put the message to the queue!");
                 }
             }
@@ -5602,10 +5602,10 @@ namespace GoHMI
             try
             {
                 queueBufferedMessages.Enqueue(
-                    new SensorSystem_MessageInfo(Types.SensorSystem_MessageType.AlignmentClear, e.Serial, "", 0, ""));
-                if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                    new SensorSystem_MessageInfo(Types.SensorSystem_MessageType.ClearAlignment, e.Serial, "", 0, ""));
+                if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                 {
-                    _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now,
+                    _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now,
                         "Sensor: Notify ClearAlignment: Put the message to the queue!");
                 }
             }
@@ -5631,9 +5631,9 @@ namespace GoHMI
                 // object.
                 queueRequestSensorParamBufferedMessages.Enqueue(
                     new MessageHandler_Data.SensorParams_EventArgs(e.Serial, e.What));
-                if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                 {
-                    _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now,
+                    _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now,
                         "Sensor: Notify Request sensor flag: Put the message to the queue!");
                 }
             }
@@ -5657,9 +5657,9 @@ namespace GoHMI
             {
                 queueRequestJobListBufferedMessages.Enqueue(
                     new MessageHandler_Data.SensorListParams_EventArgs(e.Serial, e.What));
-                if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                 {
-                    _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now,
+                    _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now,
                         "Sensor: Notify Request JobList: Put the message to the queue!");
                 }
             }
@@ -5683,9 +5683,9 @@ namespace GoHMI
             {
                 queueBufferedMessages.Enqueue(
                     new SensorSystem_MessageInfo(Types.SensorSystem_MessageType.RequestSensorType, e.Serial, "", 0, ""));
-                if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                 {
-                    _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now,
+                    _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now,
                         "Sensor: Notify RequestSensorType: Put the message to the queue!");
                 }
             }
@@ -5709,9 +5709,9 @@ namespace GoHMI
             {
                 queueBufferedMessages.Enqueue(
                     new SensorSystem_MessageInfo(Types.SensorSystem_MessageType.RequestSensorExposure, e.Serial, "", 0, ""));
-                if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                 {
-                    _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now,
+                    _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now,
                         "Sensor: Notify RequestSensorExposure: Put the message to the queue!");
                 }
             }
@@ -5737,9 +5737,9 @@ namespace GoHMI
                 // list when the message thread reaches the request.
                 queueSetSensorExposureBufferedMessages.Enqueue(
                     new MessageHandler_Data.SensorExposure_EventArgs(e.Serial, e.Mode, e.GetDoubleList()));
-                if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                 {
-                    _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now,
+                    _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now,
                         "Sensor: Notify SetSensorExposure: Put the message to the queue!");
                 }
             }
@@ -5765,9 +5765,9 @@ namespace GoHMI
                 // serial, job name and state requests. Message_ThreadProc dispatches them on What.
                 queueRequestSensorParamBufferedMessages.Enqueue(
                     new MessageHandler_Data.SensorParams_EventArgs(e.Serial, e.What));
-                if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                 {
-                    _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now,
+                    _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now,
                         "Sensor: Notify Request sensor active area: Put the message to the queue!");
                 }
             }
@@ -5792,9 +5792,9 @@ namespace GoHMI
                 // IntParam carries the measurement ID that RequestSensorDecisionLimits looks up.
                 queueRequestSensorParamBufferedMessages.Enqueue(
                     new MessageHandler_Data.SensorParams_EventArgs(e.Serial, e.What, e.IntParam));
-                if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                 {
-                    _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now,
+                    _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now,
                         "Sensor: Notify Request sensor decision limits: Put the message to the queue!");
                 }
             }
@@ -5820,9 +5820,9 @@ namespace GoHMI
                 // processed.
                 queueRequestSensorParamBufferedMessages.Enqueue(
                     new MessageHandler_Data.SensorParams_EventArgs(e.What));
-                if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                 {
-                    _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now,
+                    _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now,
                         "Sensor: Notify Request sensor serial: Put the message to the queue!");
                 }
             }
@@ -5846,9 +5846,9 @@ namespace GoHMI
             {
                 queueRequestSensorParamBufferedMessages.Enqueue(
                     new MessageHandler_Data.SensorParams_EventArgs(e.Serial, e.What));
-                if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                 {
-                    _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now,
+                    _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now,
                         "Sensor: Notify Request sensor job name: Put the message to the queue!");
                 }
             }
@@ -5872,9 +5872,9 @@ namespace GoHMI
             {
                 queueRequestSensorParamBufferedMessages.Enqueue(
                     new MessageHandler_Data.SensorParams_EventArgs(e.Serial, e.What));
-                if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                 {
-                    _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now,
+                    _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now,
                         "Sensor: Notify Request sensor state: Put the message to the queue!");
                 }
             }
@@ -5939,9 +5939,9 @@ namespace GoHMI
                         {
                             this._pollStateThread_LastSensorState = gs_I32;
 
-                            if (Constants.MyLogLevel <= Types.LogLevel.Full)
+                            if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                             {
-                                _generalLog.AddMessageToLogView(Types.LogLevel.Full, System.DateTime.Now,
+                                _generalLog.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now,
                                     "Sensor: PollState: New sensor state: " + gs_S);
                             }
                             // Invoked without a null check. The constructor subscribes it before
@@ -6051,27 +6051,27 @@ namespace GoHMI
                     // A message type without a branch here is dropped silently.
                     if (msg_normal != null)
                     {
-                        if (msg_normal.What == Types.SensorSystem_MessageType.CurrentJobChangedNotify)
+                        if (msg_normal.What == Types.SensorSystem_MessageType.ChangeJob)
                         {
                             Instance.SetCurrentJobName(msg_normal.JobName);
                         }
-                        else if (msg_normal.What == Types.SensorSystem_MessageType.StartSensorRequest)
+                        else if (msg_normal.What == Types.SensorSystem_MessageType.StartSensor)
                         {
                             Instance.Start();
                         }
-                        else if (msg_normal.What == Types.SensorSystem_MessageType.StopSensorRequest)
+                        else if (msg_normal.What == Types.SensorSystem_MessageType.StopSensor)
                         {
                             Instance.Stop();
                         }
-                        else if (msg_normal.What == Types.SensorSystem_MessageType.SnapShotRequest)
+                        else if (msg_normal.What == Types.SensorSystem_MessageType.StartSnapshot)
                         {
                             Instance.SnapShot();
                         }
-                        else if (msg_normal.What == Types.SensorSystem_MessageType.AlignmentStart)
+                        else if (msg_normal.What == Types.SensorSystem_MessageType.StartAlignment)
                         {
                             Instance.ExecuteAlignment();
                         }
-                        else if (msg_normal.What == Types.SensorSystem_MessageType.AlignmentClear)
+                        else if (msg_normal.What == Types.SensorSystem_MessageType.ClearAlignment)
                         {
                             Instance.ClearAlignment();
                         }
@@ -6089,27 +6089,27 @@ namespace GoHMI
                     if (msg_requestSensorParam != null)
                     {
                         // A What value without a branch here is dropped silently.
-                        if (msg_requestSensorParam.What == Types.SensorParamRequestMessage_What.Request_IsAligned)
+                        if (msg_requestSensorParam.What == Types.SensorParamRequestMessage_What.Aligned)
                         {
                             Instance.RequestFlag(msg_requestSensorParam.What);
                         }
-                        else if (msg_requestSensorParam.What == Types.SensorParamRequestMessage_What.Request_GetSensorActiveArea)
+                        else if (msg_requestSensorParam.What == Types.SensorParamRequestMessage_What.ActiveArea)
                         {
                             Instance.RequestSensorActiveArea();
                         }
-                        else if (msg_requestSensorParam.What == Types.SensorParamRequestMessage_What.Request_GetSensorDecisionLimits)
+                        else if (msg_requestSensorParam.What == Types.SensorParamRequestMessage_What.DecisionLimits)
                         {
                             Instance.RequestSensorDecisionLimits(msg_requestSensorParam.IntParam);
                         }
-                        else if (msg_requestSensorParam.What == Types.SensorParamRequestMessage_What.Request_GetSensorCurrentSerial)
+                        else if (msg_requestSensorParam.What == Types.SensorParamRequestMessage_What.CurrSerial)
                         {
                             Instance.RequestSensorCurrSerial();
                         }
-                        else if (msg_requestSensorParam.What == Types.SensorParamRequestMessage_What.Request_GetSensorCurrentJobName)
+                        else if (msg_requestSensorParam.What == Types.SensorParamRequestMessage_What.CurrJobName)
                         {
                             Instance.RequestSensorCurrJobName();
                         }
-                        else if (msg_requestSensorParam.What == Types.SensorParamRequestMessage_What.Request_GetSensorCurrentState)
+                        else if (msg_requestSensorParam.What == Types.SensorParamRequestMessage_What.CurrSensorState)
                         {
                             Instance.RequestSensorCurrState();
                         }

@@ -4,7 +4,7 @@ using System.Threading;
 using Lmi3d.Zen;
 using Lmi3d.GoSdk.Messages;
 using System.Collections.Generic;
-using GoHMI.Types;
+using static GoHMI.Types;
 using GoHMI.MessageHandler_Data;
 
 namespace GoHMI
@@ -495,9 +495,9 @@ namespace GoHMI
         /// <returns>Returns True, if success.</returns>
         public bool Connect(int Serial)
         {
-            if (Constants.MyLogLevel <= LogLevel.Info) // Info
+            if (Constants.MyLogLevel <= LogLevel.Message) // Info
             {
-                _generalLog.AddMessageToLogView(LogLevel.Info, DateTime.Now, "SensorSystem: Connect: New serial: " + Serial.ToString());
+                _generalLog.AddMessageToLogView(LogLevel.Message, DateTime.Now, "SensorSystem: Connect: New serial: " + Serial.ToString());
             }
 
             bool gotLockUpdateSerialList = false;
@@ -646,9 +646,9 @@ namespace GoHMI
 
                     if (OnAnswerRequestedSensorList != null)
                     {
-                        // Always answers with SENSOR_LIST. The Serial and What of the request are
+                        // Always answers with SensorList. The Serial and What of the request are
                         // dropped when it is dequeued.
-                        OnAnswerRequestedSensorList(this, new SensorListParams_EventArgs(SensorParamListRequestMessage_What.SENSOR_LIST, SelectedSensorSerial, Serials, AddInfo));
+                        OnAnswerRequestedSensorList(this, new SensorListParams_EventArgs(SensorParamListRequestMessage_What.SensorList, SelectedSensorSerial, Serials, AddInfo));
                     }
                 }
                 else
@@ -701,7 +701,7 @@ namespace GoHMI
 
                 if (OnAnswerRequestedSensorList != null)
                 {
-                    OnAnswerRequestedSensorList(this, new SensorListParams_EventArgs(SensorParamListRequestMessage_What.SENSOR_LIST, SelectedSensorSerial, Serials, AddInfo));
+                    OnAnswerRequestedSensorList(this, new SensorListParams_EventArgs(SensorParamListRequestMessage_What.SensorList, SelectedSensorSerial, Serials, AddInfo));
                 }
             }
 
@@ -756,9 +756,9 @@ namespace GoHMI
                         // branches. Some ids log at Info and others only at Debug.
                         if (indicator.id == 1003) // CPU-Auslastung in %
                         {
-                            if (Constants.MyLogLevel <= LogLevel.Info) // Info
+                            if (Constants.MyLogLevel <= LogLevel.Message) // Info
                             {
-                                _Instance._healthLog.AddMessageToLogView(LogLevel.Info, DateTime.Now, dataSet.SenderId.ToString() + " " + indicator.id.ToString() + ": " + indicator.value.ToString());
+                                _Instance._healthLog.AddMessageToLogView(LogLevel.Message, DateTime.Now, dataSet.SenderId.ToString() + " " + indicator.id.ToString() + ": " + indicator.value.ToString());
                             }
                         }
                         else if ((indicator.id == 20024) || // Anzahl der Profile, die zum Controller gesendet wurden
@@ -777,51 +777,51 @@ namespace GoHMI
                         }
                         else if(indicator.id == 21000) // Inkrementaltack in Hz
                         {
-                            if (Constants.MyLogLevel <= LogLevel.Info) // Info
+                            if (Constants.MyLogLevel <= LogLevel.Message) // Info
                             {
-                                _Instance._healthLog.AddMessageToLogView(LogLevel.Info, DateTime.Now, dataSet.SenderId.ToString() + " " + indicator.id.ToString() + ": " + indicator.value.ToString());
+                                _Instance._healthLog.AddMessageToLogView(LogLevel.Message, DateTime.Now, dataSet.SenderId.ToString() + " " + indicator.id.ToString() + ": " + indicator.value.ToString());
                             }
                         }
                         else if (indicator.id == 21010) // Laser Leistung in Milliwatt
                         {
-                            if (Constants.MyLogLevel <= LogLevel.Info) // Info
+                            if (Constants.MyLogLevel <= LogLevel.Message) // Info
                             {
-                                _Instance._healthLog.AddMessageToLogView(LogLevel.Info, DateTime.Now, dataSet.SenderId.ToString() + " " + indicator.id.ToString() + ": " + indicator.value.ToString());
+                                _Instance._healthLog.AddMessageToLogView(LogLevel.Message, DateTime.Now, dataSet.SenderId.ToString() + " " + indicator.id.ToString() + ": " + indicator.value.ToString());
                             }
                         }
                         else if (indicator.id == 21011) // Laser Leistung in Prozent
                         {
-                            if (Constants.MyLogLevel <= LogLevel.Info) // Info
+                            if (Constants.MyLogLevel <= LogLevel.Message) // Info
                             {
-                                _Instance._healthLog.AddMessageToLogView(LogLevel.Info, DateTime.Now, dataSet.SenderId.ToString() + " " + indicator.id.ToString() + ": " + indicator.value.ToString());
+                                _Instance._healthLog.AddMessageToLogView(LogLevel.Message, DateTime.Now, dataSet.SenderId.ToString() + " " + indicator.id.ToString() + ": " + indicator.value.ToString());
                             }
                         }
                         else if (indicator.id == 21014) // aktuelle Temperatur innerhalb vom Sensor
                         {
-                            if (Constants.MyLogLevel <= LogLevel.Info) // Info
+                            if (Constants.MyLogLevel <= LogLevel.Message) // Info
                             {
-                                _Instance._healthLog.AddMessageToLogView(LogLevel.Info, DateTime.Now, dataSet.SenderId.ToString() + " " + indicator.id.ToString() + ": " + indicator.value.ToString());
+                                _Instance._healthLog.AddMessageToLogView(LogLevel.Message, DateTime.Now, dataSet.SenderId.ToString() + " " + indicator.id.ToString() + ": " + indicator.value.ToString());
                             }
                         }
                         else if (indicator.id == 21015) // minimal gemessene Temperatur innerhalb vom Sensor
                         {
-                            if (Constants.MyLogLevel <= LogLevel.Info) // Info
+                            if (Constants.MyLogLevel <= LogLevel.Message) // Info
                             {
-                                _Instance._healthLog.AddMessageToLogView(LogLevel.Info, DateTime.Now, dataSet.SenderId.ToString() + " " + indicator.id.ToString() + ": " + indicator.value.ToString());
+                                _Instance._healthLog.AddMessageToLogView(LogLevel.Message, DateTime.Now, dataSet.SenderId.ToString() + " " + indicator.id.ToString() + ": " + indicator.value.ToString());
                             }
                         }
                         else if (indicator.id == 21016) // maximal gemessene Temperatur innerhalb vom Sensor
                         {
-                            if (Constants.MyLogLevel <= LogLevel.Info) // Info
+                            if (Constants.MyLogLevel <= LogLevel.Message) // Info
                             {
-                                _Instance._healthLog.AddMessageToLogView(LogLevel.Info, DateTime.Now, dataSet.SenderId.ToString() + " " + indicator.id.ToString() + ": " + indicator.value.ToString());
+                                _Instance._healthLog.AddMessageToLogView(LogLevel.Message, DateTime.Now, dataSet.SenderId.ToString() + " " + indicator.id.ToString() + ": " + indicator.value.ToString());
                             }
                         }
                         else if (indicator.id == 21005) // Anztahl der nicht gesendeten Profile wegen zu hoher Geschöwindigkeit
                         {
-                            if (Constants.MyLogLevel <= LogLevel.Info) // Info
+                            if (Constants.MyLogLevel <= LogLevel.Message) // Info
                             {
-                                _Instance._healthLog.AddMessageToLogView(LogLevel.Info, DateTime.Now, dataSet.SenderId.ToString() + " " + indicator.id.ToString() + ": " + indicator.value.ToString());
+                                _Instance._healthLog.AddMessageToLogView(LogLevel.Message, DateTime.Now, dataSet.SenderId.ToString() + " " + indicator.id.ToString() + ": " + indicator.value.ToString());
                             }
                         }
                         else if (indicator.id == 21100) // Fused-Rate in Hz
@@ -830,16 +830,16 @@ namespace GoHMI
                         }
                         else if (indicator.id == 21101) // Rate of Late Deliveries for Fusing in Hz
                         {
-                            if (Constants.MyLogLevel <= LogLevel.Info) // Info
+                            if (Constants.MyLogLevel <= LogLevel.Message) // Info
                             {
-                                _Instance._healthLog.AddMessageToLogView(LogLevel.Info, DateTime.Now, dataSet.SenderId.ToString() + " " + indicator.id.ToString() + ": " + indicator.value.ToString());
+                                _Instance._healthLog.AddMessageToLogView(LogLevel.Message, DateTime.Now, dataSet.SenderId.ToString() + " " + indicator.id.ToString() + ": " + indicator.value.ToString());
                             }
                         }
                         else if (indicator.id == 21200) // Intensity Profile Output Rate in Hz
                         {
-                            if (Constants.MyLogLevel <= LogLevel.Info) // Info
+                            if (Constants.MyLogLevel <= LogLevel.Message) // Info
                             {
-                                _Instance._healthLog.AddMessageToLogView(LogLevel.Info, DateTime.Now, dataSet.SenderId.ToString() + " " + indicator.id.ToString() + ": " + indicator.value.ToString());
+                                _Instance._healthLog.AddMessageToLogView(LogLevel.Message, DateTime.Now, dataSet.SenderId.ToString() + " " + indicator.id.ToString() + ": " + indicator.value.ToString());
                             }
                         }
                         else if (indicator.id == 21201) // Intensity Sub Profile Output Rate in Hz
@@ -848,9 +848,9 @@ namespace GoHMI
                         }
                         else if (indicator.id == 22000) // Rate of Late Deliveries in Hz
                         {
-                            if (Constants.MyLogLevel <= LogLevel.Info) // Info
+                            if (Constants.MyLogLevel <= LogLevel.Message) // Info
                             {
-                                _Instance._healthLog.AddMessageToLogView(LogLevel.Info, DateTime.Now, dataSet.SenderId.ToString() + " " + indicator.id.ToString() + ": " + indicator.value.ToString());
+                                _Instance._healthLog.AddMessageToLogView(LogLevel.Message, DateTime.Now, dataSet.SenderId.ToString() + " " + indicator.id.ToString() + ": " + indicator.value.ToString());
                             }
                         }
                         else if ((indicator.id == 30000) || // Häufigkeit von nicht berechneten Messwerten durch Sensor-Nutzer in Hz
@@ -866,18 +866,18 @@ namespace GoHMI
                         }
                         else if (indicator.id == 30007) // Anzahl der für den Verfahren/Tool dar vorhandenen ungelesenen Daten (Anzahl redundater Messwerte) in Hz
                         {
-                            if (Constants.MyLogLevel <= LogLevel.Info) // Info
+                            if (Constants.MyLogLevel <= LogLevel.Message) // Info
                             {
                                 // These two ids also log indicator.instance, so entries for
                                 // different measurements can be told apart.
-                                _Instance._healthLog.AddMessageToLogView(LogLevel.Info, DateTime.Now, dataSet.SenderId.ToString() + " " + indicator.id.ToString() + ": " + indicator.value.ToString() + "      Meas-ID: " + indicator.instance.ToString());
+                                _Instance._healthLog.AddMessageToLogView(LogLevel.Message, DateTime.Now, dataSet.SenderId.ToString() + " " + indicator.id.ToString() + ": " + indicator.value.ToString() + "      Meas-ID: " + indicator.instance.ToString());
                             }
                         }
                         else if (indicator.id == 30008) // Anzahl der vorhaldenen Datenpunkten für den Verfahren/Tool in Hz
                         {
-                            if (Constants.MyLogLevel <= LogLevel.Info) // Info
+                            if (Constants.MyLogLevel <= LogLevel.Message) // Info
                             {
-                                _Instance._healthLog.AddMessageToLogView(LogLevel.Info, DateTime.Now, dataSet.SenderId.ToString() + " " + indicator.id.ToString() + ": " + indicator.value.ToString() + "      Meas-ID: " + indicator.instance.ToString());
+                                _Instance._healthLog.AddMessageToLogView(LogLevel.Message, DateTime.Now, dataSet.SenderId.ToString() + " " + indicator.id.ToString() + ": " + indicator.value.ToString() + "      Meas-ID: " + indicator.instance.ToString());
                             }
                         }
                         else if (indicator.id == 20023) // Anzahl der Start-Pulse ohne erforderlichen Tasks in Hz
@@ -912,23 +912,23 @@ namespace GoHMI
                         }
                         else if (indicator.id == 2002) // Prozessor Temperatur
                         {
-                            if (Constants.MyLogLevel <= LogLevel.Info) // Info
+                            if (Constants.MyLogLevel <= LogLevel.Message) // Info
                             {
-                                _Instance._healthLog.AddMessageToLogView(LogLevel.Info, DateTime.Now, dataSet.SenderId.ToString() + " " + indicator.id.ToString() + ": " + indicator.value.ToString());
+                                _Instance._healthLog.AddMessageToLogView(LogLevel.Message, DateTime.Now, dataSet.SenderId.ToString() + " " + indicator.id.ToString() + ": " + indicator.value.ToString());
                             }
                         }
                         else if (indicator.id == 2404) // Tatsächliche Status des Restart-Teilnehmers
                         {
-                            if (Constants.MyLogLevel <= LogLevel.Info) // Info
+                            if (Constants.MyLogLevel <= LogLevel.Message) // Info
                             {
-                                _Instance._healthLog.AddMessageToLogView(LogLevel.Info, DateTime.Now, dataSet.SenderId.ToString() + " " + indicator.id.ToString() + ": " + indicator.value.ToString());
+                                _Instance._healthLog.AddMessageToLogView(LogLevel.Message, DateTime.Now, dataSet.SenderId.ToString() + " " + indicator.id.ToString() + ": " + indicator.value.ToString());
                             }
                         }
                         else if (indicator.id == 2028) // Totale Anzahl der Pulse (Trigger, dediziert, encoder)
                         {
-                            if (Constants.MyLogLevel <= LogLevel.Info) // Info
+                            if (Constants.MyLogLevel <= LogLevel.Message) // Info
                             {
-                                _Instance._healthLog.AddMessageToLogView(LogLevel.Info, DateTime.Now, dataSet.SenderId.ToString() + " " + indicator.id.ToString() + ": " + indicator.value.ToString());
+                                _Instance._healthLog.AddMessageToLogView(LogLevel.Message, DateTime.Now, dataSet.SenderId.ToString() + " " + indicator.id.ToString() + ": " + indicator.value.ToString());
                             }
                         }
                         else if (indicator.id == 20004) // Quelle des Takt (external, hw_in, encoder)
@@ -937,16 +937,16 @@ namespace GoHMI
                         }
                         else if (indicator.id == 20021) // Verstrichene Zeit (in µS) seit dem letzten Tacktimpuls
                         {
-                            if (Constants.MyLogLevel <= LogLevel.Info) // Info
+                            if (Constants.MyLogLevel <= LogLevel.Message) // Info
                             {
-                                _Instance._healthLog.AddMessageToLogView(LogLevel.Info, DateTime.Now, dataSet.SenderId.ToString() + " " + indicator.id.ToString() + ": " + indicator.value.ToString());
+                                _Instance._healthLog.AddMessageToLogView(LogLevel.Message, DateTime.Now, dataSet.SenderId.ToString() + " " + indicator.id.ToString() + ": " + indicator.value.ToString());
                             }
                         }
                         else if (indicator.id == 20020) // Maximale Intervall (in µS) zwischen zwei letzten Tacktimpulsen
                         {
-                            if (Constants.MyLogLevel <= LogLevel.Info) // Info
+                            if (Constants.MyLogLevel <= LogLevel.Message) // Info
                             {
-                                _Instance._healthLog.AddMessageToLogView(LogLevel.Info, DateTime.Now, dataSet.SenderId.ToString() + " " + indicator.id.ToString() + ": " + indicator.value.ToString());
+                                _Instance._healthLog.AddMessageToLogView(LogLevel.Message, DateTime.Now, dataSet.SenderId.ToString() + " " + indicator.id.ToString() + ": " + indicator.value.ToString());
                             }
                         }
                         else if ((indicator.id == 2003) || // FlexTime low-water mark; Mikrosekunden
@@ -974,16 +974,16 @@ namespace GoHMI
                         }
                         else if (indicator.id == 20001) // Anzahl Takt (unter Verwendung von bis zu 10 Stichproben)
                         {
-                            if (Constants.MyLogLevel <= LogLevel.Info) // Info
+                            if (Constants.MyLogLevel <= LogLevel.Message) // Info
                             {
-                                _Instance._healthLog.AddMessageToLogView(LogLevel.Info, DateTime.Now, dataSet.SenderId.ToString() + " " + indicator.id.ToString() + ": " + indicator.value.ToString());
+                                _Instance._healthLog.AddMessageToLogView(LogLevel.Message, DateTime.Now, dataSet.SenderId.ToString() + " " + indicator.id.ToString() + ": " + indicator.value.ToString());
                             }
                         }
                         else if (indicator.id == 20002) // Anzahl Start-Pulse
                         {
-                            if (Constants.MyLogLevel <= LogLevel.Info) // Info
+                            if (Constants.MyLogLevel <= LogLevel.Message) // Info
                             {
-                                _Instance._healthLog.AddMessageToLogView(LogLevel.Info, DateTime.Now, dataSet.SenderId.ToString() + " " + indicator.id.ToString() + ": " + indicator.value.ToString());
+                                _Instance._healthLog.AddMessageToLogView(LogLevel.Message, DateTime.Now, dataSet.SenderId.ToString() + " " + indicator.id.ToString() + ": " + indicator.value.ToString());
                             }
                         }
                     }
@@ -1027,7 +1027,7 @@ namespace GoHMI
                 {
                     // Connect is not called here. The change is queued and applied later on
                     // ProcessMessages_ThreadProc.
-                    queueBufferedMessages.Enqueue(new SensorSystem_MessageInfo(SensorSystem_MessageType.ChangeSelectedSensor, e.Serial, "", 0, ""));
+                    queueBufferedMessages.Enqueue(new SensorSystem_MessageInfo(SensorSystem_MessageType.ChangeSensor, e.Serial, "", 0, ""));
 
                     if (Constants.MyLogLevel <= LogLevel.Debug) // Debug
                     {
@@ -1485,9 +1485,9 @@ namespace GoHMI
             {
                 // Reached when Dispose aborts the thread because it could not get the list lock
                 // within 3 s.
-                if (Constants.MyLogLevel <= LogLevel.Info) // Info
+                if (Constants.MyLogLevel <= LogLevel.Message) // Info
                 {
-                    _generalLog.AddMessageToLogView(LogLevel.Info, DateTime.Now, "SensorSystemThread: Updating serial list: Aborted," + ex.Message);
+                    _generalLog.AddMessageToLogView(LogLevel.Message, DateTime.Now, "SensorSystemThread: Updating serial list: Aborted," + ex.Message);
                 }
             }
             catch (KException ex)
@@ -1545,7 +1545,7 @@ namespace GoHMI
                         while (queueBufferedMessages.Count > 0)
                         {
                             SensorSystem_MessageInfo msgInfo = queueBufferedMessages.Dequeue();
-                            if (msgInfo.What == SensorSystem_MessageType.ChangeSelectedSensor)
+                            if (msgInfo.What == SensorSystem_MessageType.ChangeSensor)
                             {
                                 Connect(msgInfo.Serial);
                             }
