@@ -6,12 +6,12 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
-using Types;
+using static GoHMI.Types;
 using System.Threading;
 
 using GoHMI.MyVisualizerOutput;
 using GoHMI.MyFrameData;
-using Defines_GoVis;
+using static GoHMI.Defines_GoVis;
 
 namespace GoHMI
 {
@@ -31,7 +31,7 @@ namespace GoHMI
         AppState LastApp_State = AppState.AS_OnInit;
         Queue<AppState> AppStateQueue = new Queue<AppState>();
         private bool _autoScaleChart = false;
-        private Types.Show2DResetView myAutoScaleMode = Types.Show2DResetView.xZRatio1DiagramSizeDependsOnTheFrame;
+        private Types.Show2DResetView myAutoScaleMode = Types.Show2DResetView.XY1To1_Frame;
         
         private enum ElementType { et_Empty = -1,
                                    et_Measurement = 0, et_Measurement2 = 1,
@@ -331,7 +331,7 @@ namespace GoHMI
                 {
                     switch(pointList[j].Definition)
                     {
-                        case ElementDefinitionMethod.PointFeature:
+                        case ElementDefinitionMethod.edm_Point_Feat:
                             {
                                 Items.Add(new SingleItem());
 
@@ -348,7 +348,7 @@ namespace GoHMI
                                 i++;
                             }
                             break;
-                        case ElementDefinitionMethod.XZMeasurementValues:
+                        case ElementDefinitionMethod.edm_Point_Meas:
                             {
                                 Items.Add(new SingleItem());
 
@@ -1329,7 +1329,7 @@ namespace GoHMI
                 _outputConfigTemp = null;
 
                 // Be sure it is a 2D setup
-                if (_outputConfig.VisualizerType != MyVisualizerOutput.VisualizerSpatialType.TwoD)
+                if (_outputConfig.VisualizerType != Types.VisType.vis_2D)
                 {
                     _outputConfig.Clear();
                     _outputConfig = null;
@@ -1358,7 +1358,7 @@ namespace GoHMI
                         // call sets it up and adds it.
                         tmpSeries.Tag = -1;
                         _elemSeries.Add(tmpSeries);
-                        _elementTypes.Add(GoVis_ElementType.Invalid);
+                        _elementTypes.Add(GoVis_ElementType.elem_Undefined);
                         ElementData newElem = GetOutputConfigItem(i);
 
                         _currFrameData.Add(newElem);
@@ -1391,7 +1391,7 @@ namespace GoHMI
                 switch(elemBase.Type)
                 {
 
-                    case Types.ElementType.Profile2D:
+                    case Types.ElementType.elem_Profile2D:
                         {
                             MyVisualizerOutput.ElementProfile2D elem2Profile = (MyVisualizerOutput.ElementProfile2D)elemBase;
                             //
@@ -1399,17 +1399,17 @@ namespace GoHMI
                             {
                                 switch(elem2Profile.Definition)
                                 {
-                                    case ElementDefinitionMethod.RawData:
+                                    case ElementDefinitionMethod.edm_Profile_RawData:
                                         ed.AddRawDataProfile(elem2Profile.DataSource_RawData);
                                         break;
-                                    case ElementDefinitionMethod.ToolData:
+                                    case ElementDefinitionMethod.edm_Profile_ToolData:
                                         ed.AddToolDataProfile(elem2Profile.DataSource_ToolDataID);
                                         break;
                                 }
                             }
                         }
                         break;
-                    case Types.ElementType.Point2D:
+                    case Types.ElementType.elem_Point2D:
                         {
                             MyVisualizerOutput.ElementPoint2D elem2Point = (MyVisualizerOutput.ElementPoint2D)elemBase;
                             //
@@ -1417,17 +1417,17 @@ namespace GoHMI
                             {
                                 switch (elem2Point.Definition)
                                 {
-                                    case ElementDefinitionMethod.PointFeature:
+                                    case ElementDefinitionMethod.edm_Point_Feat:
                                         ed.AddPointFeature(elem2Point.DataSource_PointFeatureID);
                                         break;
-                                    case ElementDefinitionMethod.XZMeasurementValues:
+                                    case ElementDefinitionMethod.edm_Point_Meas:
                                         ed.Add2Meas(elem2Point.DataSource_XMeasID, elem2Point.DataSource_ZMeasID);
                                         break;
                                 }
                             }
                         }
                         break;
-                    case Types.ElementType.Line2D:
+                    case Types.ElementType.elem_Line2D:
                         {
                             MyVisualizerOutput.ElementLine2D elem2Line = (MyVisualizerOutput.ElementLine2D)elemBase;
                             //
@@ -1435,50 +1435,50 @@ namespace GoHMI
                             {
                                 switch (elem2Line.Definition)
                                 {
-                                    case ElementDefinitionMethod.LineFeature:
+                                    case ElementDefinitionMethod.edm_Line2D_Feature:
                                         ed.AddLineFeature(elem2Line.DataSource_LineFeatureID);
                                         break;
-                                    case ElementDefinitionMethod.LineByTwoPointFeatures:
+                                    case ElementDefinitionMethod.edm_Line2D_P1FeatP2Feat:
                                         ed.AddPointFeature(elem2Line.DataSource_Point1FeatureID);
                                         ed.AddPointFeature(elem2Line.DataSource_Point2FeatureID);
                                         break;
-                                    case ElementDefinitionMethod.LineByPoint1FeatureAndPoint2MeasW:
+                                    case ElementDefinitionMethod.edm_Line2D_P1FeatP2Meas:
                                         ed.AddPointFeature(elem2Line.DataSource_Point1FeatureID);
                                         ed.Add2Meas(elem2Line.DataSource_Point2XMeasID, elem2Line.DataSource_Point2ZMeasID);
                                         break;
-                                    case ElementDefinitionMethod.LineByPoint1MeasAndPoint2Featurew:
+                                    case ElementDefinitionMethod.edm_Line2D_P1MeasP2Feat:
                                         ed.Add2Meas(elem2Line.DataSource_Point1XMeasID, elem2Line.DataSource_Point1ZMeasID);
                                         ed.AddPointFeature(elem2Line.DataSource_Point2FeatureID);
                                         break;
-                                    case ElementDefinitionMethod.LineByTwoPointMeasurements:
+                                    case ElementDefinitionMethod.edm_Line2D_P1MeasP2Meas:
                                         ed.Add2Meas(elem2Line.DataSource_Point1XMeasID, elem2Line.DataSource_Point1ZMeasID);
                                         ed.Add2Meas(elem2Line.DataSource_Point2XMeasID, elem2Line.DataSource_Point2ZMeasID);
                                         break;
-                                    case ElementDefinitionMethod.LineByWidths:
+                                    case ElementDefinitionMethod.edm_Line2D_P1FeatDirMeas:
                                         ed.AddPointFeature(elem2Line.DataSource_Point1FeatureID);
                                         ed.Add2Meas(elem2Line.DataSource_DirectionXMeasID, elem2Line.DataSource_DirectionZMeasID);
                                         break;
-                                    case ElementDefinitionMethod.LineByPoint1MeasAndDirectionMeasw:
+                                    case ElementDefinitionMethod.edm_Line2D_P1MeasDirMeas:
                                         ed.Add2Meas(elem2Line.DataSource_Point1XMeasID, elem2Line.DataSource_Point1ZMeasID);
                                         ed.Add2Meas(elem2Line.DataSource_DirectionXMeasID, elem2Line.DataSource_DirectionZMeasID);
                                         break;
-                                    case ElementDefinitionMethod.LineBySlopew:
+                                    case ElementDefinitionMethod.edm_Line2D_P1FeatSlope:
                                         ed.AddPointFeature(elem2Line.DataSource_Point1FeatureID);
                                         ed.Add1Meas(elem2Line.DataSource_SlopeMeasID);
                                         break;
-                                    case ElementDefinitionMethod.LineByPointAndSlopew:
+                                    case ElementDefinitionMethod.edm_Line2D_P1MeasSlope:
                                         ed.Add2Meas(elem2Line.DataSource_Point1XMeasID, elem2Line.DataSource_Point1ZMeasID);
                                         ed.Add1Meas(elem2Line.DataSource_SlopeMeasID);
                                         break;
-                                    case ElementDefinitionMethod.LineByPointAndDirection:
+                                    case ElementDefinitionMethod.edm_Line2D_P1FeatAngle:
                                         ed.AddPointFeature(elem2Line.DataSource_Point1FeatureID);
                                         ed.Add1Meas(elem2Line.DataSource_AngleMeasID);
                                         break;
-                                    case ElementDefinitionMethod.LineByPointAndAnglew:
+                                    case ElementDefinitionMethod.edm_Line2D_P1MeasAngle:
                                         ed.Add2Meas(elem2Line.DataSource_Point1XMeasID, elem2Line.DataSource_Point1ZMeasID);
                                         ed.Add1Meas(elem2Line.DataSource_AngleMeasID);
                                         break;
-                                    case ElementDefinitionMethod.LineByOffsetAndAnglew:
+                                    case ElementDefinitionMethod.edm_Line2D_OffsetAngle:
                                         ed.Add1Meas(elem2Line.DataSource_OffsetMeasID);
                                         ed.Add1Meas(elem2Line.DataSource_AngleMeasID);
                                         break;
@@ -1486,7 +1486,7 @@ namespace GoHMI
                             }
                         }
                         break;
-                    case Types.ElementType.Circle2D:
+                    case Types.ElementType.elem_Circle2D:
                         {
                             MyVisualizerOutput.ElementCircle2D elem2Circle = (MyVisualizerOutput.ElementCircle2D)elemBase;
                             //
@@ -1494,15 +1494,15 @@ namespace GoHMI
                             {
                                 switch (elem2Circle.Definition)
                                 {
-                                    case ElementDefinitionMethod.CircleFeature:
+                                    case ElementDefinitionMethod.edm_Circle2D_Feature:
                                         // Definition according the feature...
                                         ed.AddCircleFeature(elem2Circle.DataSource_CircleFeatureID);
                                         break;
-                                    case ElementDefinitionMethod.CenterFRadiusM:
+                                    case ElementDefinitionMethod.edm_Circle2D_CenterFeat:
                                         ed.AddPointFeature(elem2Circle.DataSource_CenterPointFeatureID);
                                         ed.Add1Meas(elem2Circle.DataSource_RadiusMeasID);
                                         break;
-                                    case ElementDefinitionMethod.CenterPointMeasRaduis:
+                                    case ElementDefinitionMethod.edm_Circle2D_CenterMeas:
                                         ed.Add2Meas(elem2Circle.DataSource_CenterPointXMeasID, elem2Circle.DataSource_CenterPointZMeasID);
                                         ed.Add1Meas(elem2Circle.DataSource_RadiusMeasID);
                                         break;
@@ -1510,7 +1510,7 @@ namespace GoHMI
                             }
                         }
                         break;
-                    case Types.ElementType.Rectangle2D:
+                    case Types.ElementType.elem_Rectangle2D:
                         {
                             MyVisualizerOutput.ElementRectangle2D elem2Rectangle = (MyVisualizerOutput.ElementRectangle2D)elemBase;
                             //
@@ -1518,30 +1518,30 @@ namespace GoHMI
                             {
                                 switch (elem2Rectangle.Definition)
                                 {
-                                    case ElementDefinitionMethod.CenterFCornerF:
+                                    case ElementDefinitionMethod.edm_Rectangle_CenterFeatCornerFeat:
                                         ed.AddPointFeature(elem2Rectangle.DataSource_CenterPointFeatureID);
                                         ed.AddPointFeature(elem2Rectangle.DataSource_CornerPointFeatureID);
                                         break;
-                                    case ElementDefinitionMethod.CenterFCornerM:
+                                    case ElementDefinitionMethod.edm_Rectangle_CenterFeatCornerMeas:
                                         ed.AddPointFeature(elem2Rectangle.DataSource_CenterPointFeatureID);
                                         ed.Add2Meas(elem2Rectangle.DataSource_CornerPointXMeasID, elem2Rectangle.DataSource_CornerPointZMeasID);
                                         break;
-                                    case ElementDefinitionMethod.CenterMCornerF:
+                                    case ElementDefinitionMethod.edm_Rectangle_CenterMeasCornerFeat:
                                         ed.Add2Meas(elem2Rectangle.DataSource_CenterPointXMeasID, elem2Rectangle.DataSource_CenterPointZMeasID);
                                         ed.AddPointFeature(elem2Rectangle.DataSource_CornerPointFeatureID);
                                         break;
-                                    case ElementDefinitionMethod.CenterMCornerM:
+                                    case ElementDefinitionMethod.edm_Rectangle_CenterMeasCornerMeas:
                                         ed.Add2Meas(elem2Rectangle.DataSource_CenterPointXMeasID, elem2Rectangle.DataSource_CenterPointZMeasID);
                                         ed.Add2Meas(elem2Rectangle.DataSource_CornerPointXMeasID, elem2Rectangle.DataSource_CornerPointZMeasID);
                                         break;
-                                    case ElementDefinitionMethod.CenterFSize:
+                                    case ElementDefinitionMethod.edm_Rectangle_CenterFeatWH:
                                         ed.AddPointFeature(elem2Rectangle.DataSource_CenterPointFeatureID);
                                         ed.Add2Meas(elem2Rectangle.DataSource_SizeXMeasID, elem2Rectangle.DataSource_SizeZMeasID);
                                         // This is optional
                                         if (elem2Rectangle.DataSource_AngleMeasID > -1)
                                             ed.Add1Meas(elem2Rectangle.DataSource_AngleMeasID);
                                         break;
-                                    case ElementDefinitionMethod.CenterMSize:
+                                    case ElementDefinitionMethod.edm_Rectangle_CenterMeasWH:
                                         ed.Add2Meas(elem2Rectangle.DataSource_CenterPointXMeasID, elem2Rectangle.DataSource_CenterPointZMeasID);
                                         ed.Add2Meas(elem2Rectangle.DataSource_SizeXMeasID, elem2Rectangle.DataSource_SizeZMeasID);
                                         // This is optional
@@ -1552,7 +1552,7 @@ namespace GoHMI
                             }
                         }
                         break;
-                    case Types.ElementType.Polygon2D:
+                    case Types.ElementType.elem_Polygon2D:
                         {
                             MyVisualizerOutput.ElementPolygon2D elem2Polygon = (MyVisualizerOutput.ElementPolygon2D)elemBase;
                             //
@@ -1560,7 +1560,7 @@ namespace GoHMI
                             {
                                 switch (elem2Polygon.Definition)
                                 {
-                                    case ElementDefinitionMethod.Features:
+                                    case ElementDefinitionMethod.edm_Polygon_AllPointsFeat:
                                         // One item per point, in point order, which the polygon
                                         // drawing relies on when it reads Items[l].
                                         for (int i = 0; i < elem2Polygon.PointCount; i++)
@@ -1569,19 +1569,19 @@ namespace GoHMI
                                             ed.AddPointFeature(elemPoint.DataSource_PointFeatureID);
                                         }
                                         break;
-                                    case ElementDefinitionMethod.Measurements:
+                                    case ElementDefinitionMethod.edm_Polygon_AllPointsMeas:
                                         for (int i = 0; i < elem2Polygon.PointCount; i++)
                                         {
                                             MyVisualizerOutput.ElementPoint2D elemPoint = elem2Polygon.GetPoint(i);
                                             ed.Add2Meas(elemPoint.DataSource_XMeasID, elemPoint.DataSource_ZMeasID);
                                         }
                                         break;
-                                    case ElementDefinitionMethod.Mixed:
+                                    case ElementDefinitionMethod.edm_Polygon_Mixed:
                                         for (int i = 0; i < elem2Polygon.PointCount; i++)
                                         {
                                             MyVisualizerOutput.ElementPoint2D elemPoint = elem2Polygon.GetPoint(i);
 
-                                            if (elemPoint.Definition == ElementDefinitionMethod.PointFeature)
+                                            if (elemPoint.Definition == ElementDefinitionMethod.edm_Point_Feat)
                                                 ed.AddPointFeature(elemPoint.DataSource_PointFeatureID);
                                             else
                                                 ed.Add2Meas(elemPoint.DataSource_XMeasID, elemPoint.DataSource_ZMeasID);
@@ -1635,7 +1635,7 @@ namespace GoHMI
                 {
                     //
                     // Only a frame transferred from the sensor active area follows the new area!
-                    if (_outputConfig.labelledFrame.RangeType == LabelledFrameType.TransferActiveSensorArea)
+                    if (_outputConfig.labelledFrame.RangeType == LabelledFrameType.lft_Gocator)
                     {
                         if (workSpaceSet)
                         {
@@ -1703,7 +1703,7 @@ namespace GoHMI
         {
             if (_outputConfig.labelledFrame.ShowLabelledFrame)
             {
-                if (_outputConfig.labelledFrame.RangeType == LabelledFrameType.ApplicationDefined)
+                if (_outputConfig.labelledFrame.RangeType == LabelledFrameType.lft_Fixed)
                 {
                     if (workSpaceSet)
                     {
@@ -1737,7 +1737,7 @@ namespace GoHMI
                         workSpaceSet = true;
                     }
                 }
-                else if (_outputConfig.labelledFrame.RangeType == LabelledFrameType.TransferActiveSensorArea)
+                else if (_outputConfig.labelledFrame.RangeType == LabelledFrameType.lft_Gocator)
                 {
                     if (workSpaceSet)
                     {
@@ -1775,7 +1775,7 @@ namespace GoHMI
                             // that is the reason that we fill it inside show2D...,because of the dynamical change of the 
                             // configuration
                             if (OnRequestActiveArea != null)
-                                OnRequestActiveArea(this, new SensorParams_EventArgs(_outputConfig.Serial, SensorParamRequestMessage_What.MultiSensActiveWindow));
+                                OnRequestActiveArea(this, new SensorParams_EventArgs(_outputConfig.Serial, SensorParamRequestMessage_What.ActiveArea));
                         }
                     }
                     else
@@ -1805,7 +1805,7 @@ namespace GoHMI
                             // that is the reason that we fill it inside show2D...,because of the dynamical change of the 
                             // configuration
                             if (OnRequestActiveArea != null)
-                                OnRequestActiveArea(this, new SensorParams_EventArgs(_outputConfig.Serial, SensorParamRequestMessage_What.MultiSensActiveWindow));
+                                OnRequestActiveArea(this, new SensorParams_EventArgs(_outputConfig.Serial, SensorParamRequestMessage_What.ActiveArea));
                         }
 
                     }
@@ -2018,35 +2018,35 @@ namespace GoHMI
                         // the check above.
                         this.BeginInvoke(new Action(() =>
                         {
-                            if (Constants.MyLogLevel <= Types.LogLevel.Info)
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Info, DateTime.Now, "Show2D: OnData: FrameIndex AfterInvoke: " + _frame.FrameData.GetStamp().FrameIndex);
+                            if (Constants.MyLogLevel <= Types.LogLevel.Message)
+                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Message, DateTime.Now, "Show2D: OnData: FrameIndex AfterInvoke: " + _frame.FrameData.GetStamp().FrameIndex);
 
                             ProcessFrameData(_frame);
 
                             _framesInProcess--;
 
-                            if (Constants.MyLogLevel <= Types.LogLevel.Info)
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Info, DateTime.Now, "Show2D: OnData: FrameIndex Processed: " + _frame.FrameData.GetStamp().FrameIndex);
+                            if (Constants.MyLogLevel <= Types.LogLevel.Message)
+                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Message, DateTime.Now, "Show2D: OnData: FrameIndex Processed: " + _frame.FrameData.GetStamp().FrameIndex);
 
                         }));
                     }
                     else
                     {
-                        if (Constants.MyLogLevel <= Types.LogLevel.Info)
-                            Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Info, DateTime.Now, "Show2D: OnData: FrameIndex No Invoke: " + _frame.FrameData.GetStamp().FrameIndex);
+                        if (Constants.MyLogLevel <= Types.LogLevel.Message)
+                            Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Message, DateTime.Now, "Show2D: OnData: FrameIndex No Invoke: " + _frame.FrameData.GetStamp().FrameIndex);
 
                         ProcessFrameData(_frame);
 
                         _framesInProcess--;
 
-                        if (Constants.MyLogLevel <= Types.LogLevel.Info)
-                            Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Info, DateTime.Now, "Show2D: OnData: FrameIndex Processed: " + _frame.FrameData.GetStamp().FrameIndex);
+                        if (Constants.MyLogLevel <= Types.LogLevel.Message)
+                            Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Message, DateTime.Now, "Show2D: OnData: FrameIndex Processed: " + _frame.FrameData.GetStamp().FrameIndex);
                     }
                 }
                 else
                 {
-                    if (Constants.MyLogLevel <= Types.LogLevel.Info)
-                        Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Info, DateTime.Now, "Show2D: OnData: FrameIndex " + _frame.FrameData.GetStamp().FrameIndex + " is thrown, due to another frame is in processing;    ThreadID: " + Thread.CurrentThread.ManagedThreadId);
+                    if (Constants.MyLogLevel <= Types.LogLevel.Message)
+                        Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Message, DateTime.Now, "Show2D: OnData: FrameIndex " + _frame.FrameData.GetStamp().FrameIndex + " is thrown, due to another frame is in processing;    ThreadID: " + Thread.CurrentThread.ManagedThreadId);
                 }
             }
             finally
@@ -2129,7 +2129,7 @@ namespace GoHMI
                                 // The series is written back only on success, because AddSet...
                                 // may have created a new Series through the ref parameter.
                                 _elemSeries[k]    = _xSeries;
-                                _elementTypes[k]  = GoVis_ElementType.Profile;
+                                _elementTypes[k]  = GoVis_ElementType.elem_UniformProfile;
                             }
                         }
                     }
@@ -2161,7 +2161,7 @@ namespace GoHMI
                             if (currResult)
                             {
                                 _elemSeries[k]    = _xSeries;
-                                _elementTypes[k]  = GoVis_ElementType.Profile;
+                                _elementTypes[k]  = GoVis_ElementType.elem_UniformProfile;
                             }
                         }
                     }
@@ -2201,7 +2201,7 @@ namespace GoHMI
                             if (currResult)
                             {
                                 _elemSeries[k]    = _xSeries;
-                                _elementTypes[k]  = GoVis_ElementType.NonuniformProfile;
+                                _elementTypes[k]  = GoVis_ElementType.elem_NonUniformProfile;
                             }
                         }
                     }
@@ -2233,7 +2233,7 @@ namespace GoHMI
                             if (currResult)
                             {
                                 _elemSeries[k]     = _xSeries;
-                                _elementTypes[k]   = GoVis_ElementType.Profilecircle1d;
+                                _elementTypes[k]   = GoVis_ElementType.elem_NonUniformProfile;
                             }
                         }
                     }
@@ -2306,18 +2306,18 @@ namespace GoHMI
                     {
                         switch (_outputConfig.GetElement(k).Type)
                         {
-                            case Types.ElementType.Point2D:
+                            case Types.ElementType.elem_Point2D:
                                 {
                                     MyVisualizerOutput.ElementPoint2D elemOutput = (MyVisualizerOutput.ElementPoint2D)_outputConfig.GetElement(k);
                                     double x, z;
 
                                     switch(elemOutput.Definition)
                                     {
-                                        case ElementDefinitionMethod.PointFeature:
+                                        case ElementDefinitionMethod.edm_Point_Feat:
                                             x = _currFrameData[k].Items[0].ValueList[0];
                                             z = _currFrameData[k].Items[0].ValueList[1];
                                             break;
-                                        case ElementDefinitionMethod.XZMeasurementValues:
+                                        case ElementDefinitionMethod.edm_Point_Meas:
                                             x = _currFrameData[k].Items[0].ValueList[0];
                                             z = _currFrameData[k].Items[0].ValueList[1];
                                             break;
@@ -2335,13 +2335,13 @@ namespace GoHMI
                                     if (currResult)
                                     {
                                         _elemSeries[k] = _xSeries;
-                                        _elementTypes[k] = GoVis_ElementType.Point;
+                                        _elementTypes[k] = GoVis_ElementType.elem_Point;
                                         //
                                         _currFrameData[k].Visualized = true;
                                     }
                                 }
                                 break;
-                            case Types.ElementType.Line2D:
+                            case Types.ElementType.elem_Line2D:
                                 {
                                     double PX1 = double.NaN, PZ1 = double.NaN;
                                     double PX2 = double.NaN, PZ2 = double.NaN;
@@ -2351,7 +2351,7 @@ namespace GoHMI
 
                                     switch(elemOutput.Definition)
                                     {
-                                        case ElementDefinitionMethod.LineFeature:
+                                        case ElementDefinitionMethod.edm_Line2D_Feature:
                                             {
                                                 PX1 = _currFrameData[k].Items[0].ValueList[0];
                                                 PZ1 = _currFrameData[k].Items[0].ValueList[1];
@@ -2359,10 +2359,10 @@ namespace GoHMI
                                                 dirZ = _currFrameData[k].Items[0].ValueList[3];
                                             }
                                             break;
-                                        case ElementDefinitionMethod.LineByTwoPointFeatures:
-                                        case ElementDefinitionMethod.LineByPoint1FeatureAndPoint2MeasW:
-                                        case ElementDefinitionMethod.LineByPoint1MeasAndPoint2Featurew:
-                                        case ElementDefinitionMethod.LineByTwoPointMeasurements:
+                                        case ElementDefinitionMethod.edm_Line2D_P1FeatP2Feat:
+                                        case ElementDefinitionMethod.edm_Line2D_P1FeatP2Meas:
+                                        case ElementDefinitionMethod.edm_Line2D_P1MeasP2Feat:
+                                        case ElementDefinitionMethod.edm_Line2D_P1MeasP2Meas:
                                             {
                                                 // Line through two points: Items[0] is the first
                                                 // point and Items[1] the second, in the order
@@ -2373,8 +2373,8 @@ namespace GoHMI
                                                 PZ2 = _currFrameData[k].Items[1].ValueList[1];
                                             }
                                             break;
-                                        case ElementDefinitionMethod.LineByWidths:
-                                        case ElementDefinitionMethod.LineByPoint1MeasAndDirectionMeasw:
+                                        case ElementDefinitionMethod.edm_Line2D_P1FeatDirMeas:
+                                        case ElementDefinitionMethod.edm_Line2D_P1MeasDirMeas:
                                             {
                                                 PX1 = _currFrameData[k].Items[0].ValueList[0];
                                                 PZ1 = _currFrameData[k].Items[0].ValueList[1];
@@ -2382,8 +2382,8 @@ namespace GoHMI
                                                 dirZ = _currFrameData[k].Items[1].ValueList[1];
                                             }
                                             break;
-                                        case ElementDefinitionMethod.LineBySlopew:
-                                        case ElementDefinitionMethod.LineByPointAndSlopew:
+                                        case ElementDefinitionMethod.edm_Line2D_P1FeatSlope:
+                                        case ElementDefinitionMethod.edm_Line2D_P1MeasSlope:
                                             {
                                                 PX1 = _currFrameData[k].Items[0].ValueList[0];
                                                 PZ1 = _currFrameData[k].Items[0].ValueList[1];
@@ -2393,8 +2393,8 @@ namespace GoHMI
                                                 dirZ = _currFrameData[k].Items[1].ValueList[0];
                                             }
                                             break;
-                                        case ElementDefinitionMethod.LineByPointAndDirection:
-                                        case ElementDefinitionMethod.LineByPointAndAnglew:
+                                        case ElementDefinitionMethod.edm_Line2D_P1FeatAngle:
+                                        case ElementDefinitionMethod.edm_Line2D_P1MeasAngle:
                                             {
                                                 PX1 = _currFrameData[k].Items[0].ValueList[0];
                                                 PZ1 = _currFrameData[k].Items[0].ValueList[1];
@@ -2418,11 +2418,11 @@ namespace GoHMI
                                                 else
                                                 {
                                                     dirX = 1.0;
-                                                    dirZ = Math.Atan(angle * Math.PI / 180.0);
+                                                    dirZ = Math.Tan(angle * Math.PI / 180.0);
                                                 }
                                             }
                                             break;
-                                        case ElementDefinitionMethod.LineByOffsetAndAnglew:
+                                        case ElementDefinitionMethod.edm_Line2D_OffsetAngle:
                                             {
                                                 // For this definition the line always starts at X =
                                                 // 0, and the offset is used as Z there.
@@ -2448,7 +2448,7 @@ namespace GoHMI
                                                 else
                                                 {
                                                     dirX = 1.0;
-                                                    dirZ = Math.Atan(angle * Math.PI / 180.0);
+                                                    dirZ = Math.Tan(angle * Math.PI / 180.0);
                                                 }
                                             }
                                             break;
@@ -2464,26 +2464,26 @@ namespace GoHMI
                                     if (currResult)
                                     {
                                         _elemSeries[k] = _xSeries;
-                                        _elementTypes[k] = GoVis_ElementType.Line;
+                                        _elementTypes[k] = GoVis_ElementType.elem_Line;
                                         //
                                         _currFrameData[k].Visualized = true;
                                     }
                                 }
                                 break;
-                            case Types.ElementType.Circle2D:
+                            case Types.ElementType.elem_Circle2D:
                                 {
                                     double centerX = double.NaN, centerZ = double.NaN, radius = double.NaN;
 
                                     MyVisualizerOutput.ElementCircle2D elemOutput = (MyVisualizerOutput.ElementCircle2D)_outputConfig.GetElement(k);
                                     switch (elemOutput.Definition)
                                     {
-                                        case ElementDefinitionMethod.CircleFeature:
+                                        case ElementDefinitionMethod.edm_Circle2D_Feature:
                                             centerX = _currFrameData[k].Items[0].ValueList[0];
                                             centerZ = _currFrameData[k].Items[0].ValueList[1];
                                             radius  = _currFrameData[k].Items[0].ValueList[2];
                                             break;
-                                        case ElementDefinitionMethod.CenterFRadiusM:
-                                        case ElementDefinitionMethod.CenterPointMeasRaduis:
+                                        case ElementDefinitionMethod.edm_Circle2D_CenterFeat:
+                                        case ElementDefinitionMethod.edm_Circle2D_CenterMeas:
                                             centerX = _currFrameData[k].Items[0].ValueList[0];
                                             centerZ = _currFrameData[k].Items[0].ValueList[1];
                                             radius  = _currFrameData[k].Items[1].ValueList[0];
@@ -2500,13 +2500,13 @@ namespace GoHMI
                                     if (currResult)
                                     {
                                         _elemSeries[k] = _xSeries;
-                                        _elementTypes[k] = GoVis_ElementType.Circle;
+                                        _elementTypes[k] = GoVis_ElementType.elem_Circle;
                                         //
                                         _currFrameData[k].Visualized = true;
                                     }
                                 }
                                 break;
-                            case Types.ElementType.Rectangle2D:
+                            case Types.ElementType.elem_Rectangle2D:
                                 {
                                     double centerX = double.NaN, centerZ = double.NaN;
                                     double xSize = double.NaN, zSize = double.NaN;
@@ -2515,10 +2515,10 @@ namespace GoHMI
                                     MyVisualizerOutput.ElementRectangle2D elemOutput = (MyVisualizerOutput.ElementRectangle2D)_outputConfig.GetElement(k);
                                     switch (elemOutput.Definition)
                                     {
-                                        case ElementDefinitionMethod.CenterFCornerF:
-                                        case ElementDefinitionMethod.CenterFCornerM:
-                                        case ElementDefinitionMethod.CenterMCornerF:
-                                        case ElementDefinitionMethod.CenterMCornerM:
+                                        case ElementDefinitionMethod.edm_Rectangle_CenterFeatCornerFeat:
+                                        case ElementDefinitionMethod.edm_Rectangle_CenterFeatCornerMeas:
+                                        case ElementDefinitionMethod.edm_Rectangle_CenterMeasCornerFeat:
+                                        case ElementDefinitionMethod.edm_Rectangle_CenterMeasCornerMeas:
                                             {
                                                 centerX = _currFrameData[k].Items[0].ValueList[0];
                                                 centerZ = _currFrameData[k].Items[0].ValueList[1];
@@ -2533,8 +2533,8 @@ namespace GoHMI
                                                 zSize = 2.0 * Math.Abs(cornerZ - centerZ);
                                             }
                                             break;
-                                        case ElementDefinitionMethod.CenterFSize:
-                                        case ElementDefinitionMethod.CenterMSize:
+                                        case ElementDefinitionMethod.edm_Rectangle_CenterFeatWH:
+                                        case ElementDefinitionMethod.edm_Rectangle_CenterMeasWH:
                                             {
                                                 centerX = _currFrameData[k].Items[0].ValueList[0];
                                                 centerZ = _currFrameData[k].Items[0].ValueList[1];
@@ -2563,13 +2563,13 @@ namespace GoHMI
                                     if (currResult)
                                     {
                                         _elemSeries[k] = _xSeries;
-                                        _elementTypes[k] = GoVis_ElementType.Rectangle;
+                                        _elementTypes[k] = GoVis_ElementType.elem_Rectangle;
                                         //
                                         _currFrameData[k].Visualized = true;
                                     }
                                 }
                                 break;
-                            case Types.ElementType.Polygon2D:
+                            case Types.ElementType.elem_Polygon2D:
                                 {
                                     double[] pX = null;
                                     double[] pZ = null;
@@ -2577,9 +2577,9 @@ namespace GoHMI
                                     MyVisualizerOutput.ElementPolygon2D elemOutput = (MyVisualizerOutput.ElementPolygon2D)_outputConfig.GetElement(k);
                                     switch (elemOutput.Definition)
                                     {
-                                        case ElementDefinitionMethod.Features:
-                                        case ElementDefinitionMethod.Measurements:
-                                        case ElementDefinitionMethod.Mixed:
+                                        case ElementDefinitionMethod.edm_Polygon_AllPointsFeat:
+                                        case ElementDefinitionMethod.edm_Polygon_AllPointsMeas:
+                                        case ElementDefinitionMethod.edm_Polygon_Mixed:
                                             {
                                                 pX = new double[elemOutput.PointCount];
                                                 pZ = new double[elemOutput.PointCount];
@@ -2605,7 +2605,7 @@ namespace GoHMI
                                     if (currResult)
                                     {
                                         _elemSeries[k] = _xSeries;
-                                        _elementTypes[k] = GoVis_ElementType.Polygon;
+                                        _elementTypes[k] = GoVis_ElementType.elem_Polygon;
                                         //
                                         _currFrameData[k].Visualized = true;
                                     }
@@ -4002,10 +4002,10 @@ namespace GoHMI
         /// </summary>
         private void viewOptionsToolStripMenuItem_DropDownOpening(object sender, EventArgs e)
         {
-            xZRatio11DiagramSizeDependsOnDataToolStripMenuItem.Checked                    = (myAutoScaleMode == Show2DResetView.xZRatio11DiagramSizeDependsOnData);
-            xZRatio1DiagramSizeDependsOnTheFrameToolStripMenuItem.Checked                 = (myAutoScaleMode == Show2DResetView.xZRatio1DiagramSizeDependsOnTheFrame);
-            freeXZRatioDiagramSizeDependsOnTheDataToolStripMenuItem.Checked               = (myAutoScaleMode == Show2DResetView.freeXZRatioDiagramSizeDependsOnTheData);
-            freeXZRatioDiagramSizeDependsOnTheFrameToolStripMenuItem.Checked              = (myAutoScaleMode == Show2DResetView.freeXZRatioDiagramSizeDependsOnTheFrame);
+            xZRatio11DiagramSizeDependsOnDataToolStripMenuItem.Checked                    = (myAutoScaleMode == Show2DResetView.XY1To1_Data);
+            xZRatio1DiagramSizeDependsOnTheFrameToolStripMenuItem.Checked                 = (myAutoScaleMode == Show2DResetView.XY1To1_Frame);
+            freeXZRatioDiagramSizeDependsOnTheDataToolStripMenuItem.Checked               = (myAutoScaleMode == Show2DResetView.NoXY1To1_Data);
+            freeXZRatioDiagramSizeDependsOnTheFrameToolStripMenuItem.Checked              = (myAutoScaleMode == Show2DResetView.NoXY1To1_Frame);
         }
 
         /// <summary>
@@ -4016,19 +4016,19 @@ namespace GoHMI
         {
             if (sender == xZRatio11DiagramSizeDependsOnDataToolStripMenuItem)
             {
-                myAutoScaleMode = Show2DResetView.xZRatio11DiagramSizeDependsOnData;
+                myAutoScaleMode = Show2DResetView.XY1To1_Data;
             }
             else if (sender == xZRatio1DiagramSizeDependsOnTheFrameToolStripMenuItem)
             {
-                myAutoScaleMode = Show2DResetView.xZRatio1DiagramSizeDependsOnTheFrame;
+                myAutoScaleMode = Show2DResetView.XY1To1_Frame;
             }
             else if (sender == freeXZRatioDiagramSizeDependsOnTheDataToolStripMenuItem)
             {
-                myAutoScaleMode = Show2DResetView.freeXZRatioDiagramSizeDependsOnTheData;
+                myAutoScaleMode = Show2DResetView.NoXY1To1_Data;
             }
             else if (sender == freeXZRatioDiagramSizeDependsOnTheFrameToolStripMenuItem)
             {
-                myAutoScaleMode = Show2DResetView.freeXZRatioDiagramSizeDependsOnTheFrame;
+                myAutoScaleMode = Show2DResetView.NoXY1To1_Frame;
             }
             else
                 return;
@@ -4135,7 +4135,7 @@ namespace GoHMI
 
                         switch (scalingMode)
                         {
-                            case Show2DResetView.xZRatio11DiagramSizeDependsOnData:
+                            case Show2DResetView.XY1To1_Data:
                                 {
                                     //
                                     // Find the right min and max from the points of all series
@@ -4317,7 +4317,7 @@ namespace GoHMI
                                     }
                                 }
                                 break;
-                            case Show2DResetView.xZRatio1DiagramSizeDependsOnTheFrame:
+                            case Show2DResetView.XY1To1_Frame:
                                 {
                                     // All in mm
                                     double finalXMin = -50.0;
@@ -4419,7 +4419,7 @@ namespace GoHMI
                             // Free ratio: the inner plot gets a fixed position, X gets a margin of
                             // 1 unit on each side, and Z gets a margin of 5% of its range. A Z
                             // range of 0..40 becomes -2..42, and a range of 0 gets a margin of 1.
-                            case Show2DResetView.freeXZRatioDiagramSizeDependsOnTheData:
+                            case Show2DResetView.NoXY1To1_Data:
                                 {
                                     // -> http://msdn.microsoft.com/de-de/library/system.windows.forms.datavisualization.charting.axis_members%28v=vs.110%29.aspx
                                     //
@@ -4493,7 +4493,7 @@ namespace GoHMI
                                 break;
                             // Free ratio with the workspace, or -50..50 without one, used as the
                             // exact axis ranges with no margin.
-                            case Show2DResetView.freeXZRatioDiagramSizeDependsOnTheFrame:
+                            case Show2DResetView.NoXY1To1_Frame:
                                 {
                                     // All in mm
                                     double finalXMin = -50.0;
@@ -4965,8 +4965,8 @@ namespace GoHMI
                             //
                             if (showFrameReasonable)
                             {
-                                if (Constants.MyLogLevel <= Types.LogLevel.Info)
-                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Info, DateTime.Now, "Show2DThread: OnData: Send FrameIndex: " + nextFrame.FrameData.GetStamp().FrameIndex);
+                                if (Constants.MyLogLevel <= Types.LogLevel.Message)
+                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Message, DateTime.Now, "Show2DThread: OnData: Send FrameIndex: " + nextFrame.FrameData.GetStamp().FrameIndex);
                                 ProcessFrameDataExternal(nextFrame);
                             }
                             else

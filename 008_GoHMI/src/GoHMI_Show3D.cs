@@ -367,7 +367,7 @@ namespace GoHMI
         int index = this.Items.Count ();
         for (int i = 0; i < pointList.Count (); i++)
         {
-          if (pointList[i].Definition == Types.ElementDefinitionMethod.e3_PointFeature)
+          if (pointList[i].Definition == Types.ElementDefinitionMethod.edm_Point_Feat)
           {
             this.Items.Add (new SingleItem3D());
             this.Items[index].ElementType = ElementType3D.et_PointFeature;
@@ -383,7 +383,7 @@ namespace GoHMI
             }
             index++;
           }
-          else if (pointList[i].Definition == Types.ElementDefinitionMethod.e3_Coordinate)
+          else if (pointList[i].Definition == Types.ElementDefinitionMethod.edm_Point_Meas)
           {
             this.Items.Add (new SingleItem3D());
             this.Items[index].ElementType = ElementType3D.et_Measurement3;
@@ -1071,7 +1071,7 @@ namespace GoHMI
             Boolean bRes = State_AddWindow();
             if (bRes)
             {
-              this.SetPredefinedOrientation (Defines_GoVis.GoVis_PreDefined_Views.GoVis_Predef_View_Iso);
+              this.SetPredefinedOrientation (Defines_GoVis.GoVis_PreDefined_Views.pre_XY_Pos);
               App_State = AppState3D.AS_WaitForOutputConfig;
             }
             else
@@ -1121,7 +1121,7 @@ namespace GoHMI
     {
       int iRes = Import_GoVis.GoVis_Window_Create(this.panelView.Handle, (byte)1, 0, 0, panelView.Width, panelView.Height, out this._visualizerWinID);
 
-      if (iRes == (int)Defines_GoVis.GoVis_Error.General_Okay)
+      if (iRes == (int)Defines_GoVis.GoVis_RetValue.ret_OK)
       {
         Import_GoVis.GoVis_Window_Orientation_Show (_visualizerWinID, (byte)1);
         return true;
@@ -1373,7 +1373,7 @@ namespace GoHMI
         _outputConfigTemp.Clear ();
         _outputConfigTemp = null;
 
-        if (_outputConfig.VisualizerType != Types.VisType.e_Visulize3D)
+        if (_outputConfig.VisualizerType != Types.VisType.vis_3D)
         {
           _outputConfig.Clear ();
           _outputConfig = null;
@@ -1404,7 +1404,7 @@ namespace GoHMI
             for (int i = 0; i < _outputConfig.ElementCount; i++)
             {
               _elemVTK_IDs.Add (-1);
-              _elementTypes.Add (Defines_GoVis.GoVis_ElementType.Undefined);
+              _elementTypes.Add (Defines_GoVis.GoVis_ElementType.elem_Undefined);
               // An invalid or unknown element still gets an entry, with no slots, so list indices
               // keep matching the configuration indices. Such an entry never passes IsAllSet.
               ElementData3D e = GetOutputConfigItem (i);
@@ -1443,71 +1443,71 @@ namespace GoHMI
       {
         switch ((elemB).Type)
         {
-          case Types.ElementType.e_Surface:
+          case Types.ElementType.elem_Surface3D:
             {
               GoHMI.MyVisualizerOutput.ElementSurface3D surface = (GoHMI.MyVisualizerOutput.ElementSurface3D)elemB;
               if (surface.IsValid ())
               {
                 switch (surface.Definition)
                 {
-                  case Types.ElementDefinitionMethod.e9_RawData:
+                  case Types.ElementDefinitionMethod.edm_Surface_RawData:
                     e.AddRawDataSurface (surface.DataSource_RawData, surface.DataSource_IntensityRawData);
                     break;
-                  case Types.ElementDefinitionMethod.e9_ToolData:
+                  case Types.ElementDefinitionMethod.edm_Surface_ToolData:
                     e.AddToolDataSurface (surface.DataSource_ToolDataID);
                     break;
                 }
               }
             }
             break;
-          case Types.ElementType.e_Point:
+          case Types.ElementType.elem_Point3D:
             {
               GoHMI.MyVisualizerOutput.ElementPoint3D point = (GoHMI.MyVisualizerOutput.ElementPoint3D)elemB;
               if (point.IsValid ())
               {
                 switch (point.Definition)
                 {
-                  case Types.ElementDefinitionMethod.e3_PointFeature:
+                  case Types.ElementDefinitionMethod.edm_Point_Feat:
                     e.AddPointFeature (point.DataSource_PointFeatureID);
                     break;
-                  case Types.ElementDefinitionMethod.e3_Coordinate:
+                  case Types.ElementDefinitionMethod.edm_Point_Meas:
                     e.Add3Meas (point.DataSource_XMeasID, point.DataSource_YMeasID, point.DataSource_ZMeasID);
                     break;
                 }
               }
             }
             break;
-          case Types.ElementType.e_Line:
+          case Types.ElementType.elem_Line3D:
             {
               GoHMI.MyVisualizerOutput.ElementLine3D line = (GoHMI.MyVisualizerOutput.ElementLine3D)elemB;
               if (line.IsValid ())
               {
                 switch (line.Definition)
                 {
-                  case Types.ElementDefinitionMethod.e5_LineFeature:
+                  case Types.ElementDefinitionMethod.edm_Line3D_Feature:
                     e.AddLineFeature (line.DataSource_LineFeatureID);
                     break;
-                  case Types.ElementDefinitionMethod.e5_2PointFeatures:
+                  case Types.ElementDefinitionMethod.edm_Line3D_P1FeatP2Feat:
                     e.AddPointFeature (line.DataSource_Point1FeatureID);
                     e.AddPointFeature (line.DataSource_Point2FeatureID);
                     break;
-                  case Types.ElementDefinitionMethod.e5_PointFeatureAnd3Measurements:
+                  case Types.ElementDefinitionMethod.edm_Line3D_P1FeatP2Meas:
                     e.AddPointFeature (line.DataSource_Point1FeatureID);
                     e.Add3Meas (line.DataSource_Point2XMeasID, line.DataSource_Point2YMeasID, line.DataSource_Point2ZMeasID);
                     break;
-                  case Types.ElementDefinitionMethod.e5_3MeasurementsAndPointFeature:
+                  case Types.ElementDefinitionMethod.edm_Line3D_P1MeasP2Feat:
                     e.Add3Meas (line.DataSource_Point1XMeasID, line.DataSource_Point1YMeasID, line.DataSource_Point1ZMeasID);
                     e.AddPointFeature (line.DataSource_Point2FeatureID);
                     break;
-                  case Types.ElementDefinitionMethod.e5_2x3Measurements:
+                  case Types.ElementDefinitionMethod.edm_Line3D_P1MeasP2Meas:
                     e.Add3Meas (line.DataSource_Point1XMeasID, line.DataSource_Point1YMeasID, line.DataSource_Point1ZMeasID);
                     e.Add3Meas (line.DataSource_Point2XMeasID, line.DataSource_Point2YMeasID, line.DataSource_Point2ZMeasID);
                     break;
-                  case Types.ElementDefinitionMethod.e5_PointFeatureAndDirection:
+                  case Types.ElementDefinitionMethod.edm_Line3D_P1FeatDirMeas:
                     e.AddPointFeature (line.DataSource_Point1FeatureID);
                     e.Add3Meas (line.DataSource_DirectionXMeasID, line.DataSource_DirectionYMeasID, line.DataSource_DirectionZMeasID);
                     break;
-                  case Types.ElementDefinitionMethod.e5_3MeasurementsAndDirection:
+                  case Types.ElementDefinitionMethod.edm_Line3D_P1MeasDirMeas:
                     e.Add3Meas (line.DataSource_Point1XMeasID, line.DataSource_Point1YMeasID, line.DataSource_Point1ZMeasID);
                     e.Add3Meas (line.DataSource_DirectionXMeasID, line.DataSource_DirectionYMeasID, line.DataSource_DirectionZMeasID);
                     break;
@@ -1515,22 +1515,22 @@ namespace GoHMI
               }
             }
             break;
-          case Types.ElementType.e_Circle:
+          case Types.ElementType.elem_Circle3D:
             {
               GoHMI.MyVisualizerOutput.ElementCircle3D circle = (GoHMI.MyVisualizerOutput.ElementCircle3D)elemB;
               if (circle.IsValid ())
               {
                 switch (circle.Definition)
                 {
-                  case Types.ElementDefinitionMethod.e4_CircleFeature:
+                  case Types.ElementDefinitionMethod.edm_Circle3D_Feature:
                     e.AddCircleFeature (circle.DataSource_CircleFeatureID);
                     break;
-                  case Types.ElementDefinitionMethod.e4_PointFeatureAndNormalDirectionAndRadius:
+                  case Types.ElementDefinitionMethod.edm_Circle3D_CenterFeatNormalMeas:
                     e.AddPointFeature (circle.DataSource_CenterPointFeatureID);
                     e.Add3Meas (circle.DataSource_NormalDirectionXMeasID, circle.DataSource_NormalDirectionYMeasID, circle.DataSource_NormalDirectionZMeasID);
                     e.Add1Meas (circle.DataSource_RadiusMeasID);
                     break;
-                  case Types.ElementDefinitionMethod.e4_3MeasurementsAndNormalDirectionAndRadius:
+                  case Types.ElementDefinitionMethod.edm_Circle3D_CenterMeasNormalMeas:
                     e.Add3Meas (circle.DataSource_CenterPointXMeasID, circle.DataSource_CenterPointYMeasID, circle.DataSource_CenterPointZMeasID);
                     e.Add3Meas (circle.DataSource_NormalDirectionXMeasID, circle.DataSource_NormalDirectionYMeasID, circle.DataSource_NormalDirectionZMeasID);
                     e.Add1Meas (circle.DataSource_RadiusMeasID);
@@ -1539,66 +1539,65 @@ namespace GoHMI
               }
             }
             break;
-          case Types.ElementType.e_Plane:
+          case Types.ElementType.elem_Plane3D:
             {
               GoHMI.MyVisualizerOutput.ElementPlane3D plane = (GoHMI.MyVisualizerOutput.ElementPlane3D)elemB;
               if (plane.IsValid ())
               {
                 switch (plane.Definition)
                 {
-                  case Types.ElementDefinitionMethod.e6_PlaneFeature:
+                  case Types.ElementDefinitionMethod.edm_Plane_Feature:
                     e.AddPlaneFeature (plane.DataSource_PlaneFeatureID);
                     break;
-                  case Types.ElementDefinitionMethod.e6_DistanceAndNormalDirection:
+                  case Types.ElementDefinitionMethod.edm_Plane_DistNormalMeas:
                     e.Add1Meas (plane.DataSource_DistanceMeasID);
                     e.Add3Meas (plane.DataSource_NormalDirectionXMeasID, plane.DataSource_NormalDirectionYMeasID, plane.DataSource_NormalDirectionZMeasID);
                     break;
-                  case Types.ElementDefinitionMethod.e6_PointFeatureAndNormalDirection:
+                  case Types.ElementDefinitionMethod.edm_Plane_P1FeatNormalMeas:
                     e.AddPointFeature (plane.DataSource_Point1FeatureID);
                     e.Add3Meas (plane.DataSource_NormalDirectionXMeasID, plane.DataSource_NormalDirectionYMeasID, plane.DataSource_NormalDirectionZMeasID);
                     break;
-                  case Types.ElementDefinitionMethod.e6_3MeasurementsAndNormalDirection:
+                  case Types.ElementDefinitionMethod.edm_Plane_P1MeasNormalMeas:
                     e.Add3Meas (plane.DataSource_Point1XMeasID, plane.DataSource_Point1YMeasID, plane.DataSource_Point1ZMeasID);
                     e.Add3Meas (plane.DataSource_NormalDirectionXMeasID, plane.DataSource_NormalDirectionYMeasID, plane.DataSource_NormalDirectionZMeasID);
                     break;
-                  case Types.ElementDefinitionMethod.e6_3PointFeatures:
+                  case Types.ElementDefinitionMethod.edm_Plane_P1FeatP2FeatP3Feat:
                     e.AddPointFeature (plane.DataSource_Point1FeatureID);
                     e.AddPointFeature (plane.DataSource_Point2FeatureID);
                     e.AddPointFeature (plane.DataSource_Point3FeatureID);
                     break;
-                  case Types.ElementDefinitionMethod.e6_2PointFeaturesAnd3Measurements:
+                  case Types.ElementDefinitionMethod.edm_Plane_P1FeatP2FeatP3Meas:
                     e.AddPointFeature (plane.DataSource_Point1FeatureID);
                     e.AddPointFeature (plane.DataSource_Point2FeatureID);
                     e.Add3Meas (plane.DataSource_Point3XMeasID, plane.DataSource_Point3YMeasID, plane.DataSource_Point3ZMeasID);
                     break;
-                  case Types.ElementDefinitionMethod.e6_PointFeatureAnd2x3Measurements:
+                  case Types.ElementDefinitionMethod.edm_Plane_P1FeatP2MeasP3Feat:
                     e.AddPointFeature (plane.DataSource_Point1FeatureID);
                     e.Add3Meas (plane.DataSource_Point2XMeasID, plane.DataSource_Point2YMeasID, plane.DataSource_Point2ZMeasID);
                     e.AddPointFeature (plane.DataSource_Point3FeatureID);
                     break;
-                  case Types.ElementDefinitionMethod.e6_3x3Measurements:
-                    // This definition starts with a point feature, which differs from its name.
+                  case Types.ElementDefinitionMethod.edm_Plane_P1FeatP2MeasP3Meas:
                     // The slot order here is what ProcessFrameData reads.
                     e.AddPointFeature (plane.DataSource_Point1FeatureID);
                     e.Add3Meas (plane.DataSource_Point2XMeasID, plane.DataSource_Point2YMeasID, plane.DataSource_Point2ZMeasID);
                     e.Add3Meas (plane.DataSource_Point3XMeasID, plane.DataSource_Point3YMeasID, plane.DataSource_Point3ZMeasID);
                     break;
-                  case Types.ElementDefinitionMethod.e6_Measurement3AndPointFeature2x:
+                  case Types.ElementDefinitionMethod.edm_Plane_P1MeasP2FeatP3Feat:
                     e.Add3Meas (plane.DataSource_Point1XMeasID, plane.DataSource_Point1YMeasID, plane.DataSource_Point1ZMeasID);
                     e.AddPointFeature (plane.DataSource_Point2FeatureID);
                     e.AddPointFeature (plane.DataSource_Point3FeatureID);
                     break;
-                  case Types.ElementDefinitionMethod.e6_Measurement3AndPointFeatureAnd3Measurements:
+                  case Types.ElementDefinitionMethod.edm_Plane_P1MeasP2FeatP3Meas:
                     e.Add3Meas (plane.DataSource_Point1XMeasID, plane.DataSource_Point1YMeasID, plane.DataSource_Point1ZMeasID);
                     e.AddPointFeature (plane.DataSource_Point2FeatureID);
                     e.Add3Meas (plane.DataSource_Point3XMeasID, plane.DataSource_Point3YMeasID, plane.DataSource_Point3ZMeasID);
                     break;
-                  case Types.ElementDefinitionMethod.e6_2Measurement3AndPointFeature:
+                  case Types.ElementDefinitionMethod.edm_Plane_P1MeasP2MeasP3Feat:
                     e.Add3Meas (plane.DataSource_Point1XMeasID, plane.DataSource_Point1YMeasID, plane.DataSource_Point1ZMeasID);
                     e.Add3Meas (plane.DataSource_Point2XMeasID, plane.DataSource_Point2YMeasID, plane.DataSource_Point2ZMeasID);
                     e.AddPointFeature (plane.DataSource_Point3FeatureID);
                     break;
-                  case Types.ElementDefinitionMethod.e6_3x3Measurement:
+                  case Types.ElementDefinitionMethod.edm_Plane_P1MeasP2MeasP3Meas:
                     e.Add3Meas (plane.DataSource_Point1XMeasID, plane.DataSource_Point1YMeasID, plane.DataSource_Point1ZMeasID);
                     e.Add3Meas (plane.DataSource_Point2XMeasID, plane.DataSource_Point2YMeasID, plane.DataSource_Point2ZMeasID);
                     e.Add3Meas (plane.DataSource_Point3XMeasID, plane.DataSource_Point3YMeasID, plane.DataSource_Point3ZMeasID);
@@ -1607,21 +1606,21 @@ namespace GoHMI
               }
             }
             break;
-          case Types.ElementType.e_Sphere:
+          case Types.ElementType.elem_Sphere3D:
             {
               GoHMI.MyVisualizerOutput.ElementSphere3D sphere = (GoHMI.MyVisualizerOutput.ElementSphere3D)elemB;
               if (sphere.IsValid ())
               {
                 switch (sphere.Definition)
                 {
-                  case Types.ElementDefinitionMethod.e8_CircleFeature:
+                  case Types.ElementDefinitionMethod.edm_Sphere_Feature:
                     e.AddCircleFeature (sphere.DataSource_CircleFeatureID);
                     break;
-                  case Types.ElementDefinitionMethod.e8_PointFeatureAndRadius:
+                  case Types.ElementDefinitionMethod.edm_Sphere_CenterFeat:
                     e.AddPointFeature (sphere.DataSource_CenterPointFeatureID);
                     e.Add1Meas (sphere.DataSource_RadiusMeasID);
                     break;
-                  case Types.ElementDefinitionMethod.e8_3MeasurementsAndRadius:
+                  case Types.ElementDefinitionMethod.edm_Sphere_CenterMeas:
                     e.Add3Meas (sphere.DataSource_CenterPointXMeasID, sphere.DataSource_CenterPointYMeasID, sphere.DataSource_CenterPointZMeasID);
                     e.Add1Meas (sphere.DataSource_RadiusMeasID);
                     break;
@@ -1629,14 +1628,14 @@ namespace GoHMI
               }
             }
             break;
-          case Types.ElementType.e_Cube:
+          case Types.ElementType.elem_Cube3D:
             {
               GoHMI.MyVisualizerOutput.ElementCube3D cube = (GoHMI.MyVisualizerOutput.ElementCube3D)elemB;
               if (cube.IsValid ())
               {
                 switch (cube.Definition)
                 {
-                  case Types.ElementDefinitionMethod.e9_CenterPointFeatureAndSizes:
+                  case Types.ElementDefinitionMethod.edm_Cube_CenterFeat:
                     e.AddPointFeature (cube.DataSource_CenterPointFeatureID);
                     e.Add3Meas (cube.DataSource_SizeXMeasID, cube.DataSource_SizeYMeasID, cube.DataSource_SizeZMeasID);
                     // The angle slot is only added when an angle measurement is configured.
@@ -1644,7 +1643,7 @@ namespace GoHMI
                     if (cube.DataSource_AngleZMeasID > -1)
                       e.Add1Meas (cube.DataSource_AngleZMeasID);
                     break;
-                  case Types.ElementDefinitionMethod.e9_Center3MeasurementsAndSizes:
+                  case Types.ElementDefinitionMethod.edm_Cube_CenterMeas:
                     e.Add3Meas (cube.DataSource_CenterPointXMeasID, cube.DataSource_CenterPointYMeasID, cube.DataSource_CenterPointZMeasID);
                     e.Add3Meas (cube.DataSource_SizeXMeasID, cube.DataSource_SizeYMeasID, cube.DataSource_SizeZMeasID);
                     if (cube.DataSource_AngleZMeasID > -1)
@@ -1654,40 +1653,40 @@ namespace GoHMI
               }
             }
             break;
-          case Types.ElementType.e_Cylinder:
+          case Types.ElementType.elem_Cylinder3D:
             {
               GoHMI.MyVisualizerOutput.ElementCylinder3D cyl = (GoHMI.MyVisualizerOutput.ElementCylinder3D)elemB;
               if (cyl.IsValid ())
               {
                 switch (cyl.Definition)
                 {
-                  case Types.ElementDefinitionMethod.e10_2PointFeaturesAndRadius:
+                  case Types.ElementDefinitionMethod.edm_Cylinder_BaseFeatTipFeat:
                     e.AddPointFeature (cyl.DataSource_BasePointFeatureID);
                     e.AddPointFeature (cyl.DataSource_TipPointFeatureID);
                     e.Add1Meas (cyl.DataSource_RadiusMeasID);
                     break;
-                  case Types.ElementDefinitionMethod.e10_PointFeatureAnd3MeasurementsAndRadius:
+                  case Types.ElementDefinitionMethod.edm_Cylinder_BaseFeatTipMeas:
                     e.AddPointFeature (cyl.DataSource_BasePointFeatureID);
                     e.Add3Meas (cyl.DataSource_TipPointXMeasID, cyl.DataSource_TipPointYMeasID, cyl.DataSource_TipPointZMeasID);
                     e.Add1Meas (cyl.DataSource_RadiusMeasID);
                     break;
-                  case Types.ElementDefinitionMethod.e10_3MeasurementsAndPointFeatureAndRadius:
+                  case Types.ElementDefinitionMethod.edm_Cylinder_BaseMeasTipFeat:
                     e.Add3Meas (cyl.DataSource_BasePointXMeasID, cyl.DataSource_BasePointYMeasID, cyl.DataSource_BasePointZMeasID);
                     e.AddPointFeature (cyl.DataSource_TipPointFeatureID);
                     e.Add1Meas (cyl.DataSource_RadiusMeasID);
                     break;
-                  case Types.ElementDefinitionMethod.e10_2x3MeasurementsAndRadius:
+                  case Types.ElementDefinitionMethod.edm_Cylinder_BaseMeasTipMeas:
                     e.Add3Meas (cyl.DataSource_BasePointXMeasID, cyl.DataSource_BasePointYMeasID, cyl.DataSource_BasePointZMeasID);
                     e.Add3Meas (cyl.DataSource_TipPointXMeasID, cyl.DataSource_TipPointYMeasID, cyl.DataSource_TipPointZMeasID);
                     e.Add1Meas (cyl.DataSource_RadiusMeasID);
                     break;
-                  case Types.ElementDefinitionMethod.e10_PointFeatureAndAxisDirectionAndRadiusAndHeight:
+                  case Types.ElementDefinitionMethod.edm_Cylinder_CenterFeatAxisMeas:
                     e.AddPointFeature (cyl.DataSource_CenterPointFeatureID);
                     e.Add3Meas (cyl.DataSource_AxisDirectionXMeasID, cyl.DataSource_AxisDirectionYMeasID, cyl.DataSource_AxisDirectionZMeasID);
                     e.Add1Meas (cyl.DataSource_RadiusMeasID);
                     e.Add1Meas (cyl.DataSource_HeightMeasID);
                     break;
-                  case Types.ElementDefinitionMethod.e10_3MeasurementsAndAxisDirectionAndRadiusAndHeight:
+                  case Types.ElementDefinitionMethod.edm_Cylinder_CenterMeasAxisMeas:
                     e.Add3Meas (cyl.DataSource_CenterPointXMeasID, cyl.DataSource_CenterPointYMeasID, cyl.DataSource_CenterPointZMeasID);
                     e.Add3Meas (cyl.DataSource_AxisDirectionXMeasID, cyl.DataSource_AxisDirectionYMeasID, cyl.DataSource_AxisDirectionZMeasID);
                     e.Add1Meas (cyl.DataSource_RadiusMeasID);
@@ -1697,14 +1696,14 @@ namespace GoHMI
               }
             }
             break;
-          case Types.ElementType.e_PolygonPrism:
+          case Types.ElementType.elem_PolygonPrism3D:
             {
               GoHMI.MyVisualizerOutput.ElementPolygonPrism3D poly = (GoHMI.MyVisualizerOutput.ElementPolygonPrism3D)elemB;
               if (poly.IsValid ())
               {
                 switch (poly.Definition)
                 {
-                  case Types.ElementDefinitionMethod.e12_PointFeaturesAndHeight:
+                  case Types.ElementDefinitionMethod.edm_PolygonPrism_AllPointsFeat:
                     // The height always takes Items[0]; the corners follow from Items[1] in point
                     // order.
                     e.Add1Meas (poly.DataSource_HeightMeasID);
@@ -1714,7 +1713,7 @@ namespace GoHMI
                       e.AddPointFeature (p.DataSource_PointFeatureID);
                     }
                     break;
-                  case Types.ElementDefinitionMethod.e12_X1Y1Z1MeasurementsAndHeight:
+                  case Types.ElementDefinitionMethod.edm_PolygonPrism_AllPointsMeas:
                     e.Add1Meas (poly.DataSource_HeightMeasID);
                     for (int i = 0; i < poly.PointCount; i++)
                     {
@@ -1722,12 +1721,12 @@ namespace GoHMI
                       e.Add3Meas (p.DataSource_XMeasID, p.DataSource_YMeasID, p.DataSource_ZMeasID);
                     }
                     break;
-                  case Types.ElementDefinitionMethod.e12_Mixed:
+                  case Types.ElementDefinitionMethod.edm_PolygonPrism_Mixed:
                     e.Add1Meas (poly.DataSource_HeightMeasID);
                     for (int i = 0; i < poly.PointCount; i++)
                     {
                       ElementPoint3D p = poly.GetPoint(i);
-                      if (p.Definition == Types.ElementDefinitionMethod.e3_PointFeature)
+                      if (p.Definition == Types.ElementDefinitionMethod.edm_Point_Feat)
                         e.AddPointFeature (p.DataSource_PointFeatureID);
                       else
                         e.Add3Meas (p.DataSource_XMeasID, p.DataSource_YMeasID, p.DataSource_ZMeasID);
@@ -1781,7 +1780,7 @@ namespace GoHMI
         // rebuilding it for identical repeated reports.
         if (_showLabelledFrame)
         {
-          if (_outputConfig.labelledFrame.RangeType == Types.LabelledFrameType.e_AutomaticByAcquisition)
+          if (_outputConfig.labelledFrame.RangeType == Types.LabelledFrameType.lft_Gocator)
           {
             if (workSpaceSet)
             {
@@ -1857,7 +1856,7 @@ namespace GoHMI
     {
       if (_showLabelledFrame)
       {
-        if (_outputConfig.labelledFrame.RangeType == Types.LabelledFrameType.e_Fixed)
+        if (_outputConfig.labelledFrame.RangeType == Types.LabelledFrameType.lft_Fixed)
         {
           if (workSpaceSet)
           {
@@ -1897,7 +1896,7 @@ namespace GoHMI
             workSpaceSet = true;
           }
         }
-        else if (_outputConfig.labelledFrame.RangeType == Types.LabelledFrameType.e_AutomaticByAcquisition)
+        else if (_outputConfig.labelledFrame.RangeType == Types.LabelledFrameType.lft_Gocator)
         {
           if (workSpaceSet)
           {
@@ -1940,7 +1939,7 @@ namespace GoHMI
               _lastSerial_GocatorArea = -1;
               Import_GoVis.GoVis_Window_Cube_Remove (_visualizerWinID);
               if (OnRequestActiveArea != null)
-                OnRequestActiveArea(this, new SensorParams_EventArgs (_outputConfig.Serial, Types.SensorParamRequestMessage_What.e_GetActiveArea));
+                OnRequestActiveArea(this, new SensorParams_EventArgs (_outputConfig.Serial, Types.SensorParamRequestMessage_What.ActiveArea));
             }
           }
           else
@@ -1969,7 +1968,7 @@ namespace GoHMI
               _lastSerial_GocatorArea = -1;
               Import_GoVis.GoVis_Window_Cube_Remove (_visualizerWinID);
               if (OnRequestActiveArea != null)
-                OnRequestActiveArea(this, new SensorParams_EventArgs(_outputConfig.Serial, Types.SensorParamRequestMessage_What.e_GetActiveArea));
+                OnRequestActiveArea(this, new SensorParams_EventArgs(_outputConfig.Serial, Types.SensorParamRequestMessage_What.ActiveArea));
             }
           }
         }
@@ -2184,7 +2183,7 @@ namespace GoHMI
       if (_outputConfig.Serial != _frame.Serial)
         return;
 
-      _currFrameIndex = _frame.FrameData.GetStamp ().FrameIndex;
+      _currFrameIndex = (long)_frame.FrameData.GetStamp ().FrameIndex;
       // FrameIndex is shown counting from 1.
       toolStripStatusLabelFrameIndex.Text = "Frame: " + (_currFrameIndex + 1).ToString ();
 
@@ -2235,7 +2234,7 @@ namespace GoHMI
                 if (iAtBeginAll < 0)
                   bNewSurface = true;
                 _elemVTK_IDs[i] = newVtkElemID;
-                _elementTypes[i] = Defines_GoVis.GoVis_ElementType.et_USFC;
+                _elementTypes[i] = Defines_GoVis.GoVis_ElementType.elem_UniformSurface;
 
                 if (zScaleUpdate)
                   UpdateZScalingFromAllSurfaces ();
@@ -2265,7 +2264,7 @@ namespace GoHMI
                 if (iAtBeginAll < 0)
                   bNewSurface = true;
                 _elemVTK_IDs[i] = newVtkElemID;
-                _elementTypes[i] = Defines_GoVis.GoVis_ElementType.et_USFC;
+                _elementTypes[i] = Defines_GoVis.GoVis_ElementType.elem_UniformSurface;
 
                 if (zScaleUpdate)
                   UpdateZScalingFromAllSurfaces ();
@@ -2314,7 +2313,7 @@ namespace GoHMI
                 if (iAtBeginAll < 0)
                   bNewSurface = true;
                 _elemVTK_IDs[i] = newVtkElemID;
-                _elementTypes[i] = Defines_GoVis.GoVis_ElementType.et_NSFC;
+                _elementTypes[i] = Defines_GoVis.GoVis_ElementType.elem_NonUniformSurface;
 
                 if (zScaleUpdate)
                   UpdateZScalingFromAllSurfaces ();
@@ -2344,7 +2343,7 @@ namespace GoHMI
                 if (iAtBeginAll < 0)
                   bNewSurface = true;
                 _elemVTK_IDs[i] = newVtkElemID;
-                _elementTypes[i] = Defines_GoVis.GoVis_ElementType.et_NSFC;
+                _elementTypes[i] = Defines_GoVis.GoVis_ElementType.elem_NonUniformSurface;
 
                 if (zScaleUpdate)
                   UpdateZScalingFromAllSurfaces ();
@@ -2425,7 +2424,7 @@ namespace GoHMI
         {
           switch (_outputConfig.GetElement(i).Type)
           {
-            case Types.ElementType.e_Point:
+            case Types.ElementType.elem_Point3D:
               {
                 double pX;
                 double pY;
@@ -2434,12 +2433,12 @@ namespace GoHMI
                 GoHMI.MyVisualizerOutput.ElementPoint3D point = (GoHMI.MyVisualizerOutput.ElementPoint3D)_outputConfig.GetElement(i);
                 switch (point.Definition)
                 {
-                  case Types.ElementDefinitionMethod.e3_PointFeature:
+                  case Types.ElementDefinitionMethod.edm_Point_Feat:
                     pX = _currFrameData[i].Items[0].ValueList[0];
                     pY = _currFrameData[i].Items[0].ValueList[1];
                     pZ = _currFrameData[i].Items[0].ValueList[2];
                     break;
-                  case Types.ElementDefinitionMethod.e3_Coordinate:
+                  case Types.ElementDefinitionMethod.edm_Point_Meas:
                     pX = _currFrameData[i].Items[0].ValueList[0];
                     pY = _currFrameData[i].Items[0].ValueList[1];
                     pZ = _currFrameData[i].Items[0].ValueList[2];
@@ -2453,12 +2452,12 @@ namespace GoHMI
                 if (bRes)
                 {
                   _elemVTK_IDs[i] = newVtkElemID;
-                  _elementTypes[i] = Defines_GoVis.GoVis_ElementType.et_PNT;
+                  _elementTypes[i] = Defines_GoVis.GoVis_ElementType.elem_Point;
                   _currFrameData[i].Visualized = true;
                 }
               }
               break;
-            case Types.ElementType.e_Line:
+            case Types.ElementType.elem_Line3D:
               {
                 double PX1 = double.NaN;
                 double PY1 = double.NaN;
@@ -2473,7 +2472,7 @@ namespace GoHMI
                 GoHMI.MyVisualizerOutput.ElementLine3D line = (GoHMI.MyVisualizerOutput.ElementLine3D)_outputConfig.GetElement(i);
                 switch (line.Definition)
                 {
-                  case Types.ElementDefinitionMethod.e5_LineFeature:
+                  case Types.ElementDefinitionMethod.edm_Line3D_Feature:
                     PX1 = _currFrameData[i].Items[0].ValueList[0];
                     PY1 = _currFrameData[i].Items[0].ValueList[1];
                     PZ1 = _currFrameData[i].Items[0].ValueList[2];
@@ -2481,10 +2480,10 @@ namespace GoHMI
                     DY = _currFrameData[i].Items[0].ValueList[4];
                     DZ = _currFrameData[i].Items[0].ValueList[5];
                     break;
-                  case Types.ElementDefinitionMethod.e5_2PointFeatures:
-                  case Types.ElementDefinitionMethod.e5_PointFeatureAnd3Measurements:
-                  case Types.ElementDefinitionMethod.e5_3MeasurementsAndPointFeature:
-                  case Types.ElementDefinitionMethod.e5_2x3Measurements:
+                  case Types.ElementDefinitionMethod.edm_Line3D_P1FeatP2Feat:
+                  case Types.ElementDefinitionMethod.edm_Line3D_P1FeatP2Meas:
+                  case Types.ElementDefinitionMethod.edm_Line3D_P1MeasP2Feat:
+                  case Types.ElementDefinitionMethod.edm_Line3D_P1MeasP2Meas:
                     PX1 = _currFrameData[i].Items[0].ValueList[0];
                     PY1 = _currFrameData[i].Items[0].ValueList[1];
                     PZ1 = _currFrameData[i].Items[0].ValueList[2];
@@ -2492,8 +2491,8 @@ namespace GoHMI
                     PY2 = _currFrameData[i].Items[1].ValueList[1];
                     PZ2 = _currFrameData[i].Items[1].ValueList[2];
                     break;
-                  case Types.ElementDefinitionMethod.e5_PointFeatureAndDirection:
-                  case Types.ElementDefinitionMethod.e5_3MeasurementsAndDirection:
+                  case Types.ElementDefinitionMethod.edm_Line3D_P1FeatDirMeas:
+                  case Types.ElementDefinitionMethod.edm_Line3D_P1MeasDirMeas:
                     PX1 = _currFrameData[i].Items[0].ValueList[0];
                     PY1 = _currFrameData[i].Items[0].ValueList[1];
                     PZ1 = _currFrameData[i].Items[0].ValueList[2];
@@ -2509,12 +2508,12 @@ namespace GoHMI
                 if (bRes)
                 {
                   _elemVTK_IDs[i] = newVtkElemID;
-                  _elementTypes[i] = Defines_GoVis.GoVis_ElementType.et_LN;
+                  _elementTypes[i] = Defines_GoVis.GoVis_ElementType.elem_Line;
                   _currFrameData[i].Visualized = true;
                 }
               }
               break;
-            case Types.ElementType.e_Circle:
+            case Types.ElementType.elem_Circle3D:
               {
                 double cX = double.NaN;
                 double cY = double.NaN;
@@ -2527,7 +2526,7 @@ namespace GoHMI
                 GoHMI.MyVisualizerOutput.ElementCircle3D circle = (GoHMI.MyVisualizerOutput.ElementCircle3D)_outputConfig.GetElement(i);
                 switch (circle.Definition)
                 {
-                  case Types.ElementDefinitionMethod.e4_CircleFeature:
+                  case Types.ElementDefinitionMethod.edm_Circle3D_Feature:
                     cX = _currFrameData[i].Items[0].ValueList[0];
                     cY = _currFrameData[i].Items[0].ValueList[1];
                     cZ = _currFrameData[i].Items[0].ValueList[2];
@@ -2536,7 +2535,7 @@ namespace GoHMI
                     nY = _currFrameData[i].Items[0].ValueList[5];
                     nZ = _currFrameData[i].Items[0].ValueList[6];
                     break;
-                  case Types.ElementDefinitionMethod.e4_PointFeatureAndNormalDirectionAndRadius:
+                  case Types.ElementDefinitionMethod.edm_Circle3D_CenterFeatNormalMeas:
                     cX = _currFrameData[i].Items[0].ValueList[0];
                     cY = _currFrameData[i].Items[0].ValueList[1];
                     cZ = _currFrameData[i].Items[0].ValueList[2];
@@ -2545,7 +2544,7 @@ namespace GoHMI
                     nY = _currFrameData[i].Items[1].ValueList[1];
                     nZ = _currFrameData[i].Items[1].ValueList[2];
                     break;
-                  case Types.ElementDefinitionMethod.e4_3MeasurementsAndNormalDirectionAndRadius:
+                  case Types.ElementDefinitionMethod.edm_Circle3D_CenterMeasNormalMeas:
                     cX = _currFrameData[i].Items[0].ValueList[0];
                     cY = _currFrameData[i].Items[0].ValueList[1];
                     cZ = _currFrameData[i].Items[0].ValueList[2];
@@ -2562,12 +2561,12 @@ namespace GoHMI
                 if (bRes)
                 {
                   _elemVTK_IDs[i] = newVtkElemID;
-                  _elementTypes[i] = Defines_GoVis.GoVis_ElementType.et_CRCL;
+                  _elementTypes[i] = Defines_GoVis.GoVis_ElementType.elem_Circle;
                   _currFrameData[i].Visualized = true;
                 }
               }
               break;
-            case Types.ElementType.e_Plane:
+            case Types.ElementType.elem_Plane3D:
               {
                 double DistToOrigin = double.NaN;
                 double Normal_X = double.NaN;
@@ -2578,7 +2577,7 @@ namespace GoHMI
                 switch (plane.Definition)
                 {
                   // [0: DistToOrigin] and [1,2,3: Normal]
-                  case Types.ElementDefinitionMethod.e6_PlaneFeature:
+                  case Types.ElementDefinitionMethod.edm_Plane_Feature:
                   {
                     DistToOrigin = _currFrameData[i].Items[0].ValueList[0];
                     // Items[0] of a plane feature is [distance, nx, ny, nz].
@@ -2588,7 +2587,7 @@ namespace GoHMI
                   }
                   break;
                   // [0: DistToOrigin] and [1,2,3: Normal]
-                  case Types.ElementDefinitionMethod.e6_DistanceAndNormalDirection:
+                  case Types.ElementDefinitionMethod.edm_Plane_DistNormalMeas:
                   {
                     DistToOrigin = _currFrameData[i].Items[0].ValueList[0];
                     Normal_X = _currFrameData[i].Items[1].ValueList[0];
@@ -2597,7 +2596,7 @@ namespace GoHMI
                   }
                   break;
                   // [1,2,3: POINT] and [0: Normal]
-                  case Types.ElementDefinitionMethod.e6_PointFeatureAndNormalDirection:
+                  case Types.ElementDefinitionMethod.edm_Plane_P1FeatNormalMeas:
                   {
                     double px = _currFrameData[i].Items[0].ValueList[0];
                     double py = _currFrameData[i].Items[0].ValueList[1];
@@ -2625,7 +2624,7 @@ namespace GoHMI
                   }
                   break;
                   // [1,2,3: POINT] and [0: Normal]
-                  case Types.ElementDefinitionMethod.e6_3MeasurementsAndNormalDirection:
+                  case Types.ElementDefinitionMethod.edm_Plane_P1MeasNormalMeas:
                   {
                     double px = _currFrameData[i].Items[0].ValueList[0];
                     double py = _currFrameData[i].Items[0].ValueList[1];
@@ -2650,14 +2649,14 @@ namespace GoHMI
                   }
                   break;
                   // [1,2,3: POINT] and [0: DistToOrigin]
-                  case Types.ElementDefinitionMethod.e6_3PointFeatures:
-                  case Types.ElementDefinitionMethod.e6_2PointFeaturesAnd3Measurements:
-                  case Types.ElementDefinitionMethod.e6_PointFeatureAnd2x3Measurements:
-                  case Types.ElementDefinitionMethod.e6_3x3Measurements:
-                  case Types.ElementDefinitionMethod.e6_Measurement3AndPointFeature2x:
-                  case Types.ElementDefinitionMethod.e6_Measurement3AndPointFeatureAnd3Measurements:
-                  case Types.ElementDefinitionMethod.e6_2Measurement3AndPointFeature:
-                  case Types.ElementDefinitionMethod.e6_3x3Measurement:
+                  case Types.ElementDefinitionMethod.edm_Plane_P1FeatP2FeatP3Feat:
+                  case Types.ElementDefinitionMethod.edm_Plane_P1FeatP2FeatP3Meas:
+                  case Types.ElementDefinitionMethod.edm_Plane_P1FeatP2MeasP3Feat:
+                  case Types.ElementDefinitionMethod.edm_Plane_P1FeatP2MeasP3Meas:
+                  case Types.ElementDefinitionMethod.edm_Plane_P1MeasP2FeatP3Feat:
+                  case Types.ElementDefinitionMethod.edm_Plane_P1MeasP2FeatP3Meas:
+                  case Types.ElementDefinitionMethod.edm_Plane_P1MeasP2MeasP3Feat:
+                  case Types.ElementDefinitionMethod.edm_Plane_P1MeasP2MeasP3Meas:
                   {
                     double p0_x = _currFrameData[i].Items[0].ValueList[0];
                     double p0_y = _currFrameData[i].Items[0].ValueList[1];
@@ -2706,12 +2705,12 @@ namespace GoHMI
                 if (bRes)
                 {
                   _elemVTK_IDs[i] = newVtkElemID;
-                  _elementTypes[i] = Defines_GoVis.GoVis_ElementType.et_PLN;
+                  _elementTypes[i] = Defines_GoVis.GoVis_ElementType.elem_Plane;
                   _currFrameData[i].Visualized = true;
                 }
               }
               break;
-            case Types.ElementType.e_Sphere:
+            case Types.ElementType.elem_Sphere3D:
               {
                 double cX = double.NaN;
                 double cY = double.NaN;
@@ -2721,14 +2720,14 @@ namespace GoHMI
                 GoHMI.MyVisualizerOutput.ElementSphere3D sphere = (GoHMI.MyVisualizerOutput.ElementSphere3D)_outputConfig.GetElement(i);
                 switch (sphere.Definition)
                 {
-                  case Types.ElementDefinitionMethod.e8_CircleFeature:
+                  case Types.ElementDefinitionMethod.edm_Sphere_Feature:
                     cX = _currFrameData[i].Items[0].ValueList[0];
                     cY = _currFrameData[i].Items[0].ValueList[1];
                     cZ = _currFrameData[i].Items[0].ValueList[2];
                     sR = _currFrameData[i].Items[0].ValueList[3];
                     break;
-                  case Types.ElementDefinitionMethod.e8_PointFeatureAndRadius:
-                  case Types.ElementDefinitionMethod.e8_3MeasurementsAndRadius:
+                  case Types.ElementDefinitionMethod.edm_Sphere_CenterFeat:
+                  case Types.ElementDefinitionMethod.edm_Sphere_CenterMeas:
                     cX = _currFrameData[i].Items[0].ValueList[0];
                     cY = _currFrameData[i].Items[0].ValueList[1];
                     cZ = _currFrameData[i].Items[0].ValueList[2];
@@ -2744,13 +2743,13 @@ namespace GoHMI
                 {
                   _elemVTK_IDs[i] = newVtkElemID;
                   // Spheres are created as point elements whose size is the radius (see
-                  // AddSetSphere), so they are recorded as et_PNT.
-                  _elementTypes[i] = Defines_GoVis.GoVis_ElementType.et_PNT;
+                  // AddSetSphere), so they are recorded as elem_Point.
+                  _elementTypes[i] = Defines_GoVis.GoVis_ElementType.elem_Point;
                   _currFrameData[i].Visualized = true;
                 }
               }
               break;
-            case Types.ElementType.e_Cylinder:
+            case Types.ElementType.elem_Cylinder3D:
               {
                 double bX = double.NaN;
                 double bY = double.NaN;
@@ -2763,10 +2762,10 @@ namespace GoHMI
                 GoHMI.MyVisualizerOutput.ElementCylinder3D cyl = (GoHMI.MyVisualizerOutput.ElementCylinder3D)_outputConfig.GetElement(i);
                 switch (cyl.Definition)
                 {
-                  case Types.ElementDefinitionMethod.e10_2PointFeaturesAndRadius:
-                  case Types.ElementDefinitionMethod.e10_PointFeatureAnd3MeasurementsAndRadius:
-                  case Types.ElementDefinitionMethod.e10_3MeasurementsAndPointFeatureAndRadius:
-                  case Types.ElementDefinitionMethod.e10_2x3MeasurementsAndRadius:
+                  case Types.ElementDefinitionMethod.edm_Cylinder_BaseFeatTipFeat:
+                  case Types.ElementDefinitionMethod.edm_Cylinder_BaseFeatTipMeas:
+                  case Types.ElementDefinitionMethod.edm_Cylinder_BaseMeasTipFeat:
+                  case Types.ElementDefinitionMethod.edm_Cylinder_BaseMeasTipMeas:
                     bX = _currFrameData[i].Items[0].ValueList[0];
                     bY = _currFrameData[i].Items[0].ValueList[1];
                     bZ = _currFrameData[i].Items[0].ValueList[2];
@@ -2775,8 +2774,8 @@ namespace GoHMI
                     tZ = _currFrameData[i].Items[1].ValueList[2];
                     cRad = _currFrameData[i].Items[2].ValueList[0];
                     break;
-                  case Types.ElementDefinitionMethod.e10_PointFeatureAndAxisDirectionAndRadiusAndHeight:
-                  case Types.ElementDefinitionMethod.e10_3MeasurementsAndAxisDirectionAndRadiusAndHeight:
+                  case Types.ElementDefinitionMethod.edm_Cylinder_CenterFeatAxisMeas:
+                  case Types.ElementDefinitionMethod.edm_Cylinder_CenterMeasAxisMeas:
                   {
                     double cpX = _currFrameData[i].Items[0].ValueList[0];
                     double cpY = _currFrameData[i].Items[0].ValueList[1];
@@ -2819,12 +2818,12 @@ namespace GoHMI
                 if (bRes)
                 {
                   _elemVTK_IDs[i] = newVtkElemID;
-                  _elementTypes[i] = Defines_GoVis.GoVis_ElementType.et_CYL;
+                  _elementTypes[i] = Defines_GoVis.GoVis_ElementType.elem_Cylinder;
                   _currFrameData[i].Visualized = true;
                 }
               }
               break;
-            case Types.ElementType.e_Cube:
+            case Types.ElementType.elem_Cube3D:
               {
                 double cbX = double.NaN;
                 double cbY = double.NaN;
@@ -2837,8 +2836,8 @@ namespace GoHMI
                 GoHMI.MyVisualizerOutput.ElementCube3D cube = (GoHMI.MyVisualizerOutput.ElementCube3D)_outputConfig.GetElement(i);
                 switch (cube.Definition)
                 {
-                  case Types.ElementDefinitionMethod.e9_CenterPointFeatureAndSizes:
-                  case Types.ElementDefinitionMethod.e9_Center3MeasurementsAndSizes:
+                  case Types.ElementDefinitionMethod.edm_Cube_CenterFeat:
+                  case Types.ElementDefinitionMethod.edm_Cube_CenterMeas:
                     cbX = _currFrameData[i].Items[0].ValueList[0];
                     cbY = _currFrameData[i].Items[0].ValueList[1];
                     cbZ = _currFrameData[i].Items[0].ValueList[2];
@@ -2859,12 +2858,12 @@ namespace GoHMI
                 if (bRes)
                 {
                   _elemVTK_IDs[i] = newVtkElemID;
-                  _elementTypes[i] = Defines_GoVis.GoVis_ElementType.et_PLZ;
+                  _elementTypes[i] = Defines_GoVis.GoVis_ElementType.elem_Cube;
                   _currFrameData[i].Visualized = true;
                 }
               }
               break;
-            case Types.ElementType.e_PolygonPrism:
+            case Types.ElementType.elem_PolygonPrism3D:
               {
                 double csH = double.NaN;
                 double[] pX = null;
@@ -2874,9 +2873,9 @@ namespace GoHMI
                 GoHMI.MyVisualizerOutput.ElementPolygonPrism3D poly = (GoHMI.MyVisualizerOutput.ElementPolygonPrism3D)_outputConfig.GetElement(i);
                 switch (poly.Definition)
                 {
-                  case Types.ElementDefinitionMethod.e12_PointFeaturesAndHeight:
-                  case Types.ElementDefinitionMethod.e12_X1Y1Z1MeasurementsAndHeight:
-                  case Types.ElementDefinitionMethod.e12_Mixed:
+                  case Types.ElementDefinitionMethod.edm_PolygonPrism_AllPointsFeat:
+                  case Types.ElementDefinitionMethod.edm_PolygonPrism_AllPointsMeas:
+                  case Types.ElementDefinitionMethod.edm_PolygonPrism_Mixed:
                     csH = _currFrameData[i].Items[0].ValueList[0];
                     pX = new double[poly.PointCount];
                     pY = new double[poly.PointCount];
@@ -2897,7 +2896,7 @@ namespace GoHMI
                 if (bRes)
                 {
                   _elemVTK_IDs[i] = newVtkElemID;
-                  _elementTypes[i] = Defines_GoVis.GoVis_ElementType.et_PLHD;
+                  _elementTypes[i] = Defines_GoVis.GoVis_ElementType.elem_Polyhedron;
                   _currFrameData[i].Visualized = true;
                 }
               }
@@ -2921,7 +2920,7 @@ namespace GoHMI
     /// </summary>
     private Boolean AddSetUniformSurface (ref int vtkID, FrameUniformSurfaceData surface, double Transparency, FrameSurfaceIntensity intensity)
     {
-      int iRes = (int)Defines_GoVis.GoVis_Error.General_Okay;
+      int iRes = (int)Defines_GoVis.GoVis_RetValue.ret_OK;
       if (vtkID < 0)
       {
         int newVtkElemID = -1;
@@ -2933,13 +2932,13 @@ namespace GoHMI
         {
           iRes = Import_GoVis.GoVis_Element_Add_SurfaceUniform (_visualizerWinID, surface.GetData (), null, (int)surface.XSize, (int)surface.YSize, surface.XScaling, surface.YScaling, surface.ZScaling, surface.XOffset, surface.YOffset, surface.ZOffset, (_useStandardRepresentationForSurfaces) ? (byte)1 : (byte)0, out newVtkElemID);
         }
-        if (iRes == (int)Defines_GoVis.GoVis_Error.General_Okay)
+        if (iRes == (int)Defines_GoVis.GoVis_RetValue.ret_OK)
         {
           vtkID = newVtkElemID;
 
           Import_GoVis.GoVis_Element_SetTransparency (_visualizerWinID, vtkID, Transparency);
           // With a fixed Z scaling the palette range is set once, at creation.
-          if (_outputConfig.labelledFrame.ZScaling3DMethod == Types.ZScalingMethod_3D.e_Fixed)
+          if (_outputConfig.labelledFrame.ZScaling3DMethod == Types.ZScalingMethod_3D.zsm_FixedScaling)
             Import_GoVis.GoVis_Element_ZScalingPalette_SurfaceUniform (_visualizerWinID, vtkID, (byte)0, 0, _outputConfig.labelledFrame.ZScaling3DFixed_ZMin, _outputConfig.labelledFrame.ZScaling3DFixed_ZMax);
         }
       }
@@ -2955,12 +2954,12 @@ namespace GoHMI
         }
       }
 
-      return iRes == (int)Defines_GoVis.GoVis_Error.General_Okay;
+      return iRes == (int)Defines_GoVis.GoVis_RetValue.ret_OK;
     }
 
     private Boolean AddSetNonUniformSurface (ref int vtkID, FrameNonUniformSurfaceData surface, double Transparency, FrameSurfaceIntensity intensity)
     {
-      int iRes = (int)Defines_GoVis.GoVis_Error.General_Okay;
+      int iRes = (int)Defines_GoVis.GoVis_RetValue.ret_OK;
       if (vtkID < 0)
       {
         int newVtkElemID = -1;
@@ -2972,12 +2971,12 @@ namespace GoHMI
         {
           iRes = Import_GoVis.GoVis_Element_Add_SurfaceNonUniform (_visualizerWinID, surface.GetDataX (), surface.GetDataY (), surface.GetDataZ (), null, (int)surface.XSize, (int)surface.YSize, surface.XScaling, surface.YScaling, surface.ZScaling, surface.XOffset, surface.YOffset, surface.ZOffset, (_useStandardRepresentationForSurfaces) ? (byte)1 : (byte)0, out newVtkElemID);
         }
-        if (iRes == (int)Defines_GoVis.GoVis_Error.General_Okay)
+        if (iRes == (int)Defines_GoVis.GoVis_RetValue.ret_OK)
         {
           vtkID = newVtkElemID;
 
           Import_GoVis.GoVis_Element_SetTransparency (_visualizerWinID, vtkID, Transparency);
-          if (_outputConfig.labelledFrame.ZScaling3DMethod == Types.ZScalingMethod_3D.e_Fixed)
+          if (_outputConfig.labelledFrame.ZScaling3DMethod == Types.ZScalingMethod_3D.zsm_FixedScaling)
             Import_GoVis.GoVis_Element_ZScalingPalette_SurfaceNonUniform (_visualizerWinID, vtkID, (byte)0, 0, _outputConfig.labelledFrame.ZScaling3DFixed_ZMin, _outputConfig.labelledFrame.ZScaling3DFixed_ZMax);
         }
       }
@@ -2993,7 +2992,7 @@ namespace GoHMI
         }
       }
 
-      return iRes == (int)Defines_GoVis.GoVis_Error.General_Okay;
+      return iRes == (int)Defines_GoVis.GoVis_RetValue.ret_OK;
     }
 
     /// <summary>
@@ -3002,7 +3001,7 @@ namespace GoHMI
     /// </summary>
     private Boolean SetSurfaceIntensity (int vtkID, FrameSurfaceIntensity intensity)
     {
-      int iRes = (int)Defines_GoVis.GoVis_Error.General_Okay;
+      int iRes = (int)Defines_GoVis.GoVis_RetValue.ret_OK;
       if (vtkID < 0)
       {
         return false;
@@ -3011,7 +3010,7 @@ namespace GoHMI
       {
         int type = 0;
         iRes = Import_GoVis.GoVis_Element_GetType (_visualizerWinID, vtkID, out type);
-        if (iRes == (int)Defines_GoVis.GoVis_Error.General_Okay)
+        if (iRes == (int)Defines_GoVis.GoVis_RetValue.ret_OK)
         {
           if (type == 0)
           {
@@ -3023,7 +3022,7 @@ namespace GoHMI
           }
         }
       }
-      return iRes == (int)Defines_GoVis.GoVis_Error.General_Okay;
+      return iRes == (int)Defines_GoVis.GoVis_RetValue.ret_OK;
     }
 
     /// <summary>
@@ -3032,12 +3031,12 @@ namespace GoHMI
     /// </summary>
     private Boolean AddSetPoint (ref int vtkID, double X, double Y, double Z, double Transparency, double Size, Color MyColor)
     {
-      int iRes = (int)Defines_GoVis.GoVis_Error.General_Okay;
+      int iRes = (int)Defines_GoVis.GoVis_RetValue.ret_OK;
       if (vtkID < 0)
       {
         int newVtkElemID = -1;
         iRes = Import_GoVis.GoVis_Element_Add_Point (_visualizerWinID, X, Y, Z, out newVtkElemID);
-        if (iRes == (int)Defines_GoVis.GoVis_Error.General_Okay)
+        if (iRes == (int)Defines_GoVis.GoVis_RetValue.ret_OK)
         {
           vtkID = newVtkElemID;
           Import_GoVis.GoVis_Element_SetTransparency (_visualizerWinID, vtkID, Transparency);
@@ -3050,13 +3049,13 @@ namespace GoHMI
       else
       {
         iRes = Import_GoVis.GoVis_Element_Point_SetValue (_visualizerWinID, vtkID, X, Y, Z, -1);
-        if (iRes == (int)Defines_GoVis.GoVis_Error.General_Okay)
+        if (iRes == (int)Defines_GoVis.GoVis_RetValue.ret_OK)
         {
           Boolean visible = (!double.IsNaN(X) && !double.IsNaN(Y) && !double.IsNaN(Z));
           iRes = Import_GoVis.GoVis_Element_Show (_visualizerWinID, vtkID, (visible) ? (byte)1 : (byte)0);
         }
       }
-      return iRes == (int)Defines_GoVis.GoVis_Error.General_Okay;
+      return iRes == (int)Defines_GoVis.GoVis_RetValue.ret_OK;
     }
 
     /// <summary>
@@ -3066,7 +3065,7 @@ namespace GoHMI
     /// </summary>
     private Boolean AddSetLine(ref int vtkID, double PX1, double PY1, double PZ1, double PX2, double PY2, double PZ2, double DirX, double DirY, double DirZ, double Transparency, double Size, Color MyColor)
     {
-      int iRes = (int)Defines_GoVis.GoVis_Error.General_Okay;
+      int iRes = (int)Defines_GoVis.GoVis_RetValue.ret_OK;
 
       Boolean bPoint2 = !(Double.IsNaN(PX2) && Double.IsNaN(PY2) && Double.IsNaN(PZ2));
       Boolean bDir = !(Double.IsNaN(DirX) && Double.IsNaN(DirY) && Double.IsNaN(DirZ));
@@ -3096,7 +3095,7 @@ namespace GoHMI
         }
         int newVtkElemID = -1;
         iRes = Import_GoVis.GoVis_Element_Add_Line(_visualizerWinID, PX1, PY1, PZ1, newDirX, newDirY, newDirZ, out newVtkElemID);
-        if (iRes == (int)Defines_GoVis.GoVis_Error.General_Okay)
+        if (iRes == (int)Defines_GoVis.GoVis_RetValue.ret_OK)
         {
           vtkID = newVtkElemID;
           Import_GoVis.GoVis_Element_SetTransparency(_visualizerWinID, vtkID, Transparency);
@@ -3132,24 +3131,24 @@ namespace GoHMI
             newP2Z = PZ1 + 10 * DirZ;
         }
         iRes = Import_GoVis.GoVis_Element_Line_SetValue(_visualizerWinID, vtkID, PX1, PY1, PZ1, newP2X, newP2Y, newP2Z);
-        if (iRes == (int)Defines_GoVis.GoVis_Error.General_Okay)
+        if (iRes == (int)Defines_GoVis.GoVis_RetValue.ret_OK)
         {
           Boolean visible = (!double.IsNaN(PX1) && !double.IsNaN(PY1) && !double.IsNaN(PZ1) && !double.IsNaN(newP2X) && !double.IsNaN(newP2Y) && !double.IsNaN(newP2Z));
           iRes = Import_GoVis.GoVis_Element_Show(_visualizerWinID, vtkID, (visible) ? (byte)1 : (byte)0);
         }
       }
-      return iRes == (int)Defines_GoVis.GoVis_Error.General_Okay;
+      return iRes == (int)Defines_GoVis.GoVis_RetValue.ret_OK;
     }
 
     private Boolean AddSetCircle (ref int vtkID, double CenterX, double CenterY, double CenterZ, double Radius, double NormalX, double NormalY, double NormalZ, double Transparency, double Size, Color MyColor)
     {
-      int iRes = (int)Defines_GoVis.GoVis_Error.General_Okay;
+      int iRes = (int)Defines_GoVis.GoVis_RetValue.ret_OK;
 
       if (vtkID < 0)
       {
         int newVtkElemID = -1;
         iRes = Import_GoVis.GoVis_Element_Add_Circle(_visualizerWinID, CenterX, CenterY, CenterZ, Radius, NormalX, NormalY, NormalZ, out newVtkElemID);
-        if (iRes == (int)Defines_GoVis.GoVis_Error.General_Okay)
+        if (iRes == (int)Defines_GoVis.GoVis_RetValue.ret_OK)
         {
           vtkID = newVtkElemID;
           Import_GoVis.GoVis_Element_SetTransparency (_visualizerWinID, vtkID, Transparency);
@@ -3162,23 +3161,23 @@ namespace GoHMI
       else
       {
         iRes = Import_GoVis.GoVis_Element_Circle_SetValue(_visualizerWinID, vtkID, CenterX, CenterY, CenterZ, Radius, NormalX, NormalY, NormalZ);
-        if (iRes == (int)Defines_GoVis.GoVis_Error.General_Okay)
+        if (iRes == (int)Defines_GoVis.GoVis_RetValue.ret_OK)
         {
           Boolean visible = (!double.IsNaN(CenterX) && !double.IsNaN(CenterY) && !double.IsNaN(CenterZ) && !double.IsNaN(Radius) && !double.IsNaN(NormalX) && !double.IsNaN(NormalY) && !double.IsNaN(NormalZ));
           iRes = Import_GoVis.GoVis_Element_Show (_visualizerWinID, vtkID, (visible) ? (byte)1 : (byte)0);
         }
       }
-      return iRes == (int)Defines_GoVis.GoVis_Error.General_Okay;
+      return iRes == (int)Defines_GoVis.GoVis_RetValue.ret_OK;
     }
 
     private Boolean AddSetPlane (ref int vtkID, double DistToOrigin, double NormalX, double NormalY, double NormalZ, double Transparency, double Size, Color MyColor)
     {
-      int iRes = (int)Defines_GoVis.GoVis_Error.General_Okay;
+      int iRes = (int)Defines_GoVis.GoVis_RetValue.ret_OK;
       if (vtkID < 0)
       {
         int newVtkElemID = -1;
         iRes = Import_GoVis.GoVis_Element_Add_Plane(_visualizerWinID, DistToOrigin, NormalX, NormalY, NormalZ, out newVtkElemID);
-        if (iRes == (int)Defines_GoVis.GoVis_Error.General_Okay)
+        if (iRes == (int)Defines_GoVis.GoVis_RetValue.ret_OK)
         {
           vtkID = newVtkElemID;
           Import_GoVis.GoVis_Element_SetTransparency (_visualizerWinID, vtkID, Transparency);
@@ -3191,13 +3190,13 @@ namespace GoHMI
       else
       {
         iRes = Import_GoVis.GoVis_Element_Plane_SetValue2(_visualizerWinID, vtkID, DistToOrigin, NormalX, NormalY, NormalZ);
-        if (iRes == (int)Defines_GoVis.GoVis_Error.General_Okay)
+        if (iRes == (int)Defines_GoVis.GoVis_RetValue.ret_OK)
         {
           Boolean visible = (!double.IsNaN(DistToOrigin) && !double.IsNaN(NormalX) && !double.IsNaN(NormalY) && !double.IsNaN(NormalZ));
           iRes = Import_GoVis.GoVis_Element_Show (_visualizerWinID, vtkID, (visible) ? (byte)1 : (byte)0);
         }
       }
-      return iRes == (int)Defines_GoVis.GoVis_Error.General_Okay;
+      return iRes == (int)Defines_GoVis.GoVis_RetValue.ret_OK;
     }
 
     /// <summary>
@@ -3206,18 +3205,18 @@ namespace GoHMI
     /// </summary>
     private Boolean AddSetSphere (ref int vtkID, double X, double Y, double Z, double Radius, double Transparency, Color MyColor)
     {
-      int iRes = (int)Defines_GoVis.GoVis_Error.General_Okay;
+      int iRes = (int)Defines_GoVis.GoVis_RetValue.ret_OK;
       if (vtkID < 0)
       {
         int newVtkElemID = -1;
         iRes = Import_GoVis.GoVis_Element_Add_Point (_visualizerWinID, X, Y, Z, out newVtkElemID);
-        if (iRes == (int)Defines_GoVis.GoVis_Error.General_Okay)
+        if (iRes == (int)Defines_GoVis.GoVis_RetValue.ret_OK)
         {
           vtkID = newVtkElemID;
           iRes = Import_GoVis.GoVis_Element_SetSize (_visualizerWinID, vtkID, Radius);
           Import_GoVis.GoVis_Element_SetTransparency (_visualizerWinID, vtkID, Transparency);
           Import_GoVis.GoVis_Element_SetColor (_visualizerWinID, vtkID, MyColor.R, MyColor.G, MyColor.B);
-          if (iRes == (int)Defines_GoVis.GoVis_Error.General_Okay)
+          if (iRes == (int)Defines_GoVis.GoVis_RetValue.ret_OK)
           {
             Boolean visible = (!double.IsNaN (X) && !double.IsNaN (Y) && !double.IsNaN (Z) && !double.IsNaN (Radius) && Radius > 0);
             iRes = Import_GoVis.GoVis_Element_Show (_visualizerWinID, vtkID, (visible) ? (byte)1 : (byte)0);
@@ -3227,29 +3226,29 @@ namespace GoHMI
       else
       {
         iRes = Import_GoVis.GoVis_Element_Point_SetValue (_visualizerWinID, vtkID, X, Y, Z, Radius);
-        if (iRes == (int)Defines_GoVis.GoVis_Error.General_Okay)
+        if (iRes == (int)Defines_GoVis.GoVis_RetValue.ret_OK)
         {
           Boolean visible = (!double.IsNaN (X) && !double.IsNaN (Y) && !double.IsNaN (Z) && !double.IsNaN (Radius) && Radius > 0);
           iRes = Import_GoVis.GoVis_Element_Show (_visualizerWinID, vtkID, (visible) ? (byte)1 : (byte)0);
         }
       }
-      return iRes == (int)Defines_GoVis.GoVis_Error.General_Okay;
+      return iRes == (int)Defines_GoVis.GoVis_RetValue.ret_OK;
     }
 
     private Boolean AddSetCylinder (ref int vtkID, double BaseX, double BaseY, double BaseZ, double TipX, double TipY, double TipZ, double Radius, double Transparency, double Size, Color MyColor)
     {
-      int iRes = (int)Defines_GoVis.GoVis_Error.General_Okay;
+      int iRes = (int)Defines_GoVis.GoVis_RetValue.ret_OK;
       if (vtkID < 0)
       {
         int newVtkElemID = -1;
         iRes = Import_GoVis.GoVis_Element_Add_Cylinder(_visualizerWinID, BaseX, BaseY, BaseZ, TipX, TipY, TipZ, Radius, out newVtkElemID);
-        if (iRes == (int)Defines_GoVis.GoVis_Error.General_Okay)
+        if (iRes == (int)Defines_GoVis.GoVis_RetValue.ret_OK)
         {
           vtkID = newVtkElemID;
           Import_GoVis.GoVis_Element_SetTransparency (_visualizerWinID, vtkID, Transparency);
           Import_GoVis.GoVis_Element_SetSize(_visualizerWinID, vtkID, Size);
           Import_GoVis.GoVis_Element_SetColor(_visualizerWinID, vtkID, MyColor.R, MyColor.G, MyColor.B);
-          if (iRes == (int)Defines_GoVis.GoVis_Error.General_Okay)
+          if (iRes == (int)Defines_GoVis.GoVis_RetValue.ret_OK)
           {
             Boolean visible = (!double.IsNaN (BaseX) && !double.IsNaN (BaseY) && !double.IsNaN (BaseZ) && !double.IsNaN (TipX) && !double.IsNaN (TipY) && !double.IsNaN (TipZ) && !double.IsNaN (Radius) && Radius > 0);
             iRes = Import_GoVis.GoVis_Element_Show (_visualizerWinID, vtkID, (visible) ? (byte)1 : (byte)0);
@@ -3259,30 +3258,30 @@ namespace GoHMI
       else
       {
         iRes = Import_GoVis.GoVis_Element_Cylinder_SetValue(_visualizerWinID, vtkID, BaseX, BaseY, BaseZ, TipX, TipY, TipZ, Radius);
-        if (iRes == (int)Defines_GoVis.GoVis_Error.General_Okay)
+        if (iRes == (int)Defines_GoVis.GoVis_RetValue.ret_OK)
         {
           Boolean visible = (!double.IsNaN (BaseX) && !double.IsNaN (BaseY) && !double.IsNaN (BaseZ) && !double.IsNaN (TipX) && !double.IsNaN (TipY) && !double.IsNaN (TipZ) && !double.IsNaN (Radius) && Radius > 0);
           iRes = Import_GoVis.GoVis_Element_Show (_visualizerWinID, vtkID, (visible) ? (byte)1 : (byte)0);
         }
       }
-      return iRes == (int)Defines_GoVis.GoVis_Error.General_Okay;
+      return iRes == (int)Defines_GoVis.GoVis_RetValue.ret_OK;
     }
 
     private Boolean AddSetCube (ref int vtkID, double CenterX, double CenterY, double CenterZ, double SizeX, double SizeY, double SizeZ, double AngleZ, double Transparency, double Size, Color MyColor)
     {
-      int iRes = (int)Defines_GoVis.GoVis_Error.General_Okay;
+      int iRes = (int)Defines_GoVis.GoVis_RetValue.ret_OK;
       if (vtkID < 0)
       {
         int newVtkElemID = -1;
         // The argument 1 is passed unchanged to the native call on creation.
         iRes = Import_GoVis.GoVis_Element_Add_Cube(_visualizerWinID, CenterX, CenterY, CenterZ, SizeX, SizeY, SizeZ, AngleZ, 1, out newVtkElemID);
-        if (iRes == (int)Defines_GoVis.GoVis_Error.General_Okay)
+        if (iRes == (int)Defines_GoVis.GoVis_RetValue.ret_OK)
         {
           vtkID = newVtkElemID;
           Import_GoVis.GoVis_Element_SetTransparency (_visualizerWinID, vtkID, Transparency);
           Import_GoVis.GoVis_Element_SetSize(_visualizerWinID, vtkID, Size);
           Import_GoVis.GoVis_Element_SetColor(_visualizerWinID, vtkID, MyColor.R, MyColor.G, MyColor.B);
-          if (iRes == (int)Defines_GoVis.GoVis_Error.General_Okay)
+          if (iRes == (int)Defines_GoVis.GoVis_RetValue.ret_OK)
           {
             Boolean visible = !double.IsNaN (CenterX) && !double.IsNaN (CenterY) && !double.IsNaN (CenterZ) && !double.IsNaN (SizeX) && !double.IsNaN (SizeY) && !double.IsNaN (SizeZ) && !double.IsNaN (AngleZ);
             iRes = Import_GoVis.GoVis_Element_Show (_visualizerWinID, vtkID, (visible) ? (byte)1 : (byte)0);
@@ -3292,13 +3291,13 @@ namespace GoHMI
       else
       {
         iRes = Import_GoVis.GoVis_Element_Cube_SetValue(_visualizerWinID, vtkID, CenterX, CenterY, CenterZ, SizeX, SizeY, SizeZ, AngleZ);
-        if (iRes == (int)Defines_GoVis.GoVis_Error.General_Okay)
+        if (iRes == (int)Defines_GoVis.GoVis_RetValue.ret_OK)
         {
           Boolean visible = !double.IsNaN (CenterX) && !double.IsNaN (CenterY) && !double.IsNaN (CenterZ) && !double.IsNaN (SizeX) && !double.IsNaN (SizeY) && !double.IsNaN (SizeZ) && !double.IsNaN (AngleZ);
           iRes = Import_GoVis.GoVis_Element_Show (_visualizerWinID, vtkID, (visible) ? (byte)1 : (byte)0);
         }
       }
-      return iRes == (int)Defines_GoVis.GoVis_Error.General_Okay;
+      return iRes == (int)Defines_GoVis.GoVis_RetValue.ret_OK;
     }
 
     /// <summary>
@@ -3312,17 +3311,17 @@ namespace GoHMI
         return false;
       if (pX.Count () != pY.Count () || pX.Count () != pZ.Count ())
         return false;
-      int iRes = (int)Defines_GoVis.GoVis_Error.General_Okay;
+      int iRes = (int)Defines_GoVis.GoVis_RetValue.ret_OK;
       if (vtkID < 0)
       {
         int newVtkElemID = -1;
         iRes = Import_GoVis.GoVis_Element_Add_Polyhedron (_visualizerWinID, pX.Count(), pX, pY, pZ, 0, 0, 1, Height, out newVtkElemID);
-        if (iRes == (int)Defines_GoVis.GoVis_Error.General_Okay)
+        if (iRes == (int)Defines_GoVis.GoVis_RetValue.ret_OK)
         {
           vtkID = newVtkElemID;
           Import_GoVis.GoVis_Element_SetSize (_visualizerWinID, vtkID, Size);
           Import_GoVis.GoVis_Element_SetColor (_visualizerWinID, vtkID, MyColor.R, MyColor.G, MyColor.B);
-          if (iRes == (int)Defines_GoVis.GoVis_Error.General_Okay)
+          if (iRes == (int)Defines_GoVis.GoVis_RetValue.ret_OK)
           {
             Boolean visible = (!double.IsNaN(Height));
             if (visible)
@@ -3343,7 +3342,7 @@ namespace GoHMI
       else
       {
         iRes = Import_GoVis.GoVis_Element_Polyhedron_SetValue (_visualizerWinID, vtkID, pX.Count(), pX, pY, pZ, 0, 0, 1, Height);
-        if (iRes == (int)Defines_GoVis.GoVis_Error.General_Okay)
+        if (iRes == (int)Defines_GoVis.GoVis_RetValue.ret_OK)
         {
           Boolean visible = (!double.IsNaN(Height));
           if (visible)
@@ -3360,7 +3359,7 @@ namespace GoHMI
           iRes = Import_GoVis.GoVis_Element_Show (_visualizerWinID, vtkID, (visible) ? (byte)1 : (byte)0);
         }
       }
-      return iRes == (int)Defines_GoVis.GoVis_Error.General_Okay;
+      return iRes == (int)Defines_GoVis.GoVis_RetValue.ret_OK;
     }
 
     /// <summary>
@@ -3372,7 +3371,7 @@ namespace GoHMI
     {
       if (_outputConfig == null)
         return false;
-      if (_outputConfig.labelledFrame.ZScaling3DMethod != Types.ZScalingMethod_3D.e_GlobalMinMax)
+      if (_outputConfig.labelledFrame.ZScaling3DMethod != Types.ZScalingMethod_3D.zsm_MinMaxAll)
         return false;
       if (ValidSurfaceCount < 2)
         return false;
@@ -3421,11 +3420,11 @@ namespace GoHMI
         {
           if (_elemVTK_IDs[i] > -1)
           {
-            if (_outputConfig.GetElement(i).Type == Types.ElementType.e_Surface)
+            if (_outputConfig.GetElement(i).Type == Types.ElementType.elem_Surface3D)
             {
               int type = 0;
               int iRes = Import_GoVis.GoVis_Element_GetType (_visualizerWinID, _elemVTK_IDs[i], out type);
-              if (iRes == (int)Defines_GoVis.GoVis_Error.General_Okay)
+              if (iRes == (int)Defines_GoVis.GoVis_RetValue.ret_OK)
               {
                 if (type == 0)
                 {
@@ -3454,11 +3453,11 @@ namespace GoHMI
         {
           if (_elemVTK_IDs[i] > -1)
           {
-            if (_outputConfig.GetElement(i).Type == Types.ElementType.e_Surface)
+            if (_outputConfig.GetElement(i).Type == Types.ElementType.elem_Surface3D)
             {
               int type = 0;
               int iRes = Import_GoVis.GoVis_Element_GetType (_visualizerWinID, _elemVTK_IDs[i], out type);
-              if (iRes == (int)Defines_GoVis.GoVis_Error.General_Okay)
+              if (iRes == (int)Defines_GoVis.GoVis_RetValue.ret_OK)
               {
                 if (type == 0)
                 {
@@ -3509,11 +3508,11 @@ namespace GoHMI
         {
           if (_elemVTK_IDs[i] > -1)
           {
-            if (_outputConfig.GetElement(i).Type == Types.ElementType.e_Surface)
+            if (_outputConfig.GetElement(i).Type == Types.ElementType.elem_Surface3D)
             {
               int type = 0;
               int iRes = Import_GoVis.GoVis_Element_GetType (_visualizerWinID, _elemVTK_IDs[i], out type);
-              if (iRes == (int)Defines_GoVis.GoVis_Error.General_Okay)
+              if (iRes == (int)Defines_GoVis.GoVis_RetValue.ret_OK)
               {
                 if (type == 0)
                 {
@@ -3655,7 +3654,7 @@ namespace GoHMI
 
       try
       {
-        _outputConfig.labelledFrame.RangeType = Types.LabelledFrameType.e_Fixed;
+        _outputConfig.labelledFrame.RangeType = Types.LabelledFrameType.lft_Fixed;
         _outputConfig.labelledFrame.LabelledFrameFixedRangeXMin = XMin;
         _outputConfig.labelledFrame.LabelledFrameFixedRangeXMax = XMax;
         _outputConfig.labelledFrame.LabelledFrameFixedRangeYMin = YMin;
@@ -3707,7 +3706,7 @@ namespace GoHMI
             {
               if (_elemVTK_IDs[i] > -1)
               {
-                if (_outputConfig.GetElement(i).Type == Types.ElementType.e_Surface)
+                if (_outputConfig.GetElement(i).Type == Types.ElementType.elem_Surface3D)
                 {
                   elID = _elemVTK_IDs[i];
                   elCount++;
@@ -3723,7 +3722,7 @@ namespace GoHMI
             if (elID > -1)
             {
               int iRes = Import_GoVis.GoVis_Window_ScalarBar_Add (_visualizerWinID, elID);
-              if (iRes != (int)Defines_GoVis.GoVis_Error.General_Okay)
+              if (iRes != (int)Defines_GoVis.GoVis_RetValue.ret_OK)
               {
                 if (Constants.MyLogLevel <= Types.LogLevel.Error)
                   Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Error, DateTime.Now, "Show3D: ShowHideZScale: Error on showing the z scale. Error code: " + iRes.ToString ());
@@ -3766,7 +3765,7 @@ namespace GoHMI
       {
         if (_elemVTK_IDs[i] > -1)
         {
-          if (_outputConfig.GetElement(i).Type == Types.ElementType.e_Surface)
+          if (_outputConfig.GetElement(i).Type == Types.ElementType.elem_Surface3D)
             elCount++;
         }
       }
@@ -3778,7 +3777,7 @@ namespace GoHMI
         {
           Byte iRes = 0;
           int iResErr = Import_GoVis.GoVis_Window_ScalarBar_IsShown (_visualizerWinID, out iRes);
-          if (iResErr == (int)Defines_GoVis.GoVis_Error.General_Okay)
+          if (iResErr == (int)Defines_GoVis.GoVis_RetValue.ret_OK)
           {
             this.ToolStripMenuItem_ShowHideZScale.Checked = (iRes != (byte)0);
           }
@@ -3946,8 +3945,8 @@ namespace GoHMI
 
               if (showFrame)
               {
-                if (Constants.MyLogLevel <= Types.LogLevel.Info)
-                  Loggers.Instance.GeneralLogInstance.AddMessageToLogView (Types.LogLevel.Info, DateTime.Now, "Show3DThread: OnData: Send FrameIndex: " + frameToShow.FrameData.GetStamp ().FrameIndex.ToString ());
+                if (Constants.MyLogLevel <= Types.LogLevel.Message)
+                  Loggers.Instance.GeneralLogInstance.AddMessageToLogView (Types.LogLevel.Message, DateTime.Now, "Show3DThread: OnData: Send FrameIndex: " + frameToShow.FrameData.GetStamp ().FrameIndex.ToString ());
                 // The VTK lock is held only while the work is posted. When called off the UI
                 // thread, ProcessFrameDataExternal returns after BeginInvoke and the drawing runs
                 // later on the UI thread.

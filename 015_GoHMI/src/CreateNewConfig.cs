@@ -1,5 +1,3 @@
-using GoHMI_MessageHandler;
-using GoHMI_Types;
 using System;
 using System.Windows.Forms;
 using System.Drawing;
@@ -55,7 +53,7 @@ namespace GoHMI
         {
             // The current parent, dock style and location are read at click time, so changes made
             // through the properties after construction are used.
-            OnCreateConfigVis(this, new MessageHandler_Data.General_EventArgs(Types.GeneralMessage_What.destroyVisualizer, _parentCreatedControl, _dockStyleCreatedControl, _locationCreatedControl));
+            OnCreateConfigVis(this, new MessageHandler_Data.General_EventArgs(Types.GeneralMessage_What.CreateNewVisualizerConfiguration, _parentCreatedControl, _dockStyleCreatedControl, _locationCreatedControl));
         }
         #endregion
 

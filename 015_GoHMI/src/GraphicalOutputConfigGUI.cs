@@ -313,9 +313,9 @@ namespace GoHMI
 
             // A new config decides the initial mode; the menu and visualizer are both built from
             // its VisualizerType.
-            InitContextMenu(_config.VisualizerType == Types.VisType.VT3DSurface);
+            InitContextMenu(_config.VisualizerType == Types.VisType.vis_3D);
 
-            InitVisualizer(_config.VisualizerType == Types.VisType.VT3DSurface);
+            InitVisualizer(_config.VisualizerType == Types.VisType.vis_3D);
         }
 
         private void InitContextMenu(bool is3D)
@@ -331,35 +331,35 @@ namespace GoHMI
                 contextMenuStripAddRemoveElement.Items.Add(subItem);
                 // The Tag carries the ElementType that the menu handler reads back; the visible
                 // text is only a label.
-                contextMenuStripAddRemoveElement.Items[contextMenuStripAddRemoveElement.Items.Count - 1].Tag = Types.ElementType.surface;
+                contextMenuStripAddRemoveElement.Items[contextMenuStripAddRemoveElement.Items.Count - 1].Tag = Types.ElementType.elem_Surface3D;
 
                 subItem = new ToolStripMenuItem("Add point");
                 contextMenuStripAddRemoveElement.Items.Add(subItem);
-                contextMenuStripAddRemoveElement.Items[contextMenuStripAddRemoveElement.Items.Count - 1].Tag = Types.ElementType.point;
+                contextMenuStripAddRemoveElement.Items[contextMenuStripAddRemoveElement.Items.Count - 1].Tag = Types.ElementType.elem_Point3D;
 
                 subItem = new ToolStripMenuItem("Add line");
                 contextMenuStripAddRemoveElement.Items.Add(subItem);
-                contextMenuStripAddRemoveElement.Items[contextMenuStripAddRemoveElement.Items.Count - 1].Tag = Types.ElementType.line;
+                contextMenuStripAddRemoveElement.Items[contextMenuStripAddRemoveElement.Items.Count - 1].Tag = Types.ElementType.elem_Line3D;
 
                 subItem = new ToolStripMenuItem("Add circle");
                 contextMenuStripAddRemoveElement.Items.Add(subItem);
-                contextMenuStripAddRemoveElement.Items[contextMenuStripAddRemoveElement.Items.Count - 1].Tag = Types.ElementType.circle;
+                contextMenuStripAddRemoveElement.Items[contextMenuStripAddRemoveElement.Items.Count - 1].Tag = Types.ElementType.elem_Circle3D;
 
                 subItem = new ToolStripMenuItem("Add plane");
                 contextMenuStripAddRemoveElement.Items.Add(subItem);
-                contextMenuStripAddRemoveElement.Items[contextMenuStripAddRemoveElement.Items.Count - 1].Tag = Types.ElementType.plane;
+                contextMenuStripAddRemoveElement.Items[contextMenuStripAddRemoveElement.Items.Count - 1].Tag = Types.ElementType.elem_Plane3D;
 
                 subItem = new ToolStripMenuItem("Add sphere");
                 contextMenuStripAddRemoveElement.Items.Add(subItem);
-                contextMenuStripAddRemoveElement.Items[contextMenuStripAddRemoveElement.Items.Count - 1].Tag = Types.ElementType.sphere;
+                contextMenuStripAddRemoveElement.Items[contextMenuStripAddRemoveElement.Items.Count - 1].Tag = Types.ElementType.elem_Sphere3D;
 
                 subItem = new ToolStripMenuItem("Add cube");
                 contextMenuStripAddRemoveElement.Items.Add(subItem);
-                contextMenuStripAddRemoveElement.Items[contextMenuStripAddRemoveElement.Items.Count - 1].Tag = Types.ElementType.cube;
+                contextMenuStripAddRemoveElement.Items[contextMenuStripAddRemoveElement.Items.Count - 1].Tag = Types.ElementType.elem_Cube3D;
 
                 subItem = new ToolStripMenuItem("Add cylinder");
                 contextMenuStripAddRemoveElement.Items.Add(subItem);
-                contextMenuStripAddRemoveElement.Items[contextMenuStripAddRemoveElement.Items.Count - 1].Tag = Types.ElementType.cylinder;
+                contextMenuStripAddRemoveElement.Items[contextMenuStripAddRemoveElement.Items.Count - 1].Tag = Types.ElementType.elem_Cylinder3D;
             }
             else
             {
@@ -367,23 +367,23 @@ namespace GoHMI
                 // entries with the same text.
                 subItem = new ToolStripMenuItem("Add profile");
                 contextMenuStripAddRemoveElement.Items.Add(subItem);
-                contextMenuStripAddRemoveElement.Items[contextMenuStripAddRemoveElement.Items.Count - 1].Tag = Types.ElementType.profile;
+                contextMenuStripAddRemoveElement.Items[contextMenuStripAddRemoveElement.Items.Count - 1].Tag = Types.ElementType.elem_Profile2D;
 
                 subItem = new ToolStripMenuItem("Add point");
                 contextMenuStripAddRemoveElement.Items.Add(subItem);
-                contextMenuStripAddRemoveElement.Items[contextMenuStripAddRemoveElement.Items.Count - 1].Tag = Types.ElementType.point2D;
+                contextMenuStripAddRemoveElement.Items[contextMenuStripAddRemoveElement.Items.Count - 1].Tag = Types.ElementType.elem_Point2D;
 
                 subItem = new ToolStripMenuItem("Add line");
                 contextMenuStripAddRemoveElement.Items.Add(subItem);
-                contextMenuStripAddRemoveElement.Items[contextMenuStripAddRemoveElement.Items.Count - 1].Tag = Types.ElementType.line2D;
+                contextMenuStripAddRemoveElement.Items[contextMenuStripAddRemoveElement.Items.Count - 1].Tag = Types.ElementType.elem_Line2D;
 
                 subItem = new ToolStripMenuItem("Add circle");
                 contextMenuStripAddRemoveElement.Items.Add(subItem);
-                contextMenuStripAddRemoveElement.Items[contextMenuStripAddRemoveElement.Items.Count - 1].Tag = Types.ElementType.circle2D;
+                contextMenuStripAddRemoveElement.Items[contextMenuStripAddRemoveElement.Items.Count - 1].Tag = Types.ElementType.elem_Circle2D;
 
                 subItem = new ToolStripMenuItem("Add rectangle");
                 contextMenuStripAddRemoveElement.Items.Add(subItem);
-                contextMenuStripAddRemoveElement.Items[contextMenuStripAddRemoveElement.Items.Count - 1].Tag = Types.ElementType.rectangle;
+                contextMenuStripAddRemoveElement.Items[contextMenuStripAddRemoveElement.Items.Count - 1].Tag = Types.ElementType.elem_Rectangle2D;
             }
         }
 
@@ -458,15 +458,15 @@ namespace GoHMI
                 System.Threading.Monitor.Enter(_lockMessage);
                 // A sensor change carries only the serial; the job name and other fields are left
                 // empty or zero.
-                _queueBufferedMessages.Enqueue(new SensorSystem_MessageInfo(Types.SensorSystem_MessageType.SelectedSensorIsChanged,
+                _queueBufferedMessages.Enqueue(new SensorSystem_MessageInfo(Types.SensorSystem_MessageType.SensorIsChanged,
                                                                          e.Serial,
                                                                          "",
                                                                          0,
                                                                          ""));
                 // Logs only when the configured level is Information or finer.
-                if (Constants.MyLogLevel <= Types.LogLevel.Information)
+                if (Constants.MyLogLevel <= Types.LogLevel.Message)
                 {
-                    _generalLog.AddMessageToLogView(Types.LogLevel.Information, DateTime.Now, "GraphicalOutputConfigGUI: Notify: a changed sensor is initialized: Serial: " + e.Serial.ToString());
+                    _generalLog.AddMessageToLogView(Types.LogLevel.Message, DateTime.Now, "GraphicalOutputConfigGUI: Notify: a changed sensor is initialized: Serial: " + e.Serial.ToString());
                 }
 
             }
@@ -488,14 +488,14 @@ namespace GoHMI
                 System.Threading.Monitor.Enter(_lockMessage);
                 // The job name comes from e.StringParam and is passed on to
                 // HandleCurrentJobIsChanged by the worker thread.
-                _queueBufferedMessages.Enqueue(new SensorSystem_MessageInfo(Types.SensorSystem_MessageType.CurrentJobIsChanged,
+                _queueBufferedMessages.Enqueue(new SensorSystem_MessageInfo(Types.SensorSystem_MessageType.JobIsChanged,
                                                                          e.Serial,
                                                                          e.StringParam,
                                                                          0,
                                                                          ""));
-                if (Constants.MyLogLevel <= Types.LogLevel.Information)
+                if (Constants.MyLogLevel <= Types.LogLevel.Message)
                 {
-                    _generalLog.AddMessageToLogView(Types.LogLevel.Information, DateTime.Now, "GraphicalOutputConfigGUI: Notify: the current job is changed: Job name: " + e.StringParam);
+                    _generalLog.AddMessageToLogView(Types.LogLevel.Message, DateTime.Now, "GraphicalOutputConfigGUI: Notify: the current job is changed: Job name: " + e.StringParam);
                 }
             }
             finally
@@ -533,21 +533,19 @@ namespace GoHMI
                 Types.ElementType me = (Types.ElementType)obj;
                 switch (me)
                 {
-                    case Types.ElementType.surface:
-                    case Types.ElementType.cross:
-                    case Types.ElementType.point:
-                    case Types.ElementType.line:
-                    case Types.ElementType.circle:
-                    case Types.ElementType.plane:
-                    case Types.ElementType.sphere:
-                    case Types.ElementType.cube:
-                    case Types.ElementType.cylinder:
-                    case Types.ElementType.profile:
-                    case Types.ElementType.point2D:
-                    case Types.ElementType.line2D:
-                    case Types.ElementType.circle2D:
-                    case Types.ElementType.rectangle:
-                    case Types.ElementType.union:
+                    case Types.ElementType.elem_Surface3D:
+                    case Types.ElementType.elem_Point3D:
+                    case Types.ElementType.elem_Line3D:
+                    case Types.ElementType.elem_Circle3D:
+                    case Types.ElementType.elem_Plane3D:
+                    case Types.ElementType.elem_Sphere3D:
+                    case Types.ElementType.elem_Cube3D:
+                    case Types.ElementType.elem_Cylinder3D:
+                    case Types.ElementType.elem_Profile2D:
+                    case Types.ElementType.elem_Point2D:
+                    case Types.ElementType.elem_Line2D:
+                    case Types.ElementType.elem_Circle2D:
+                    case Types.ElementType.elem_Rectangle2D:
                         AttachElement((Types.ElementType)i.Tag);
                         break;
                     default:
@@ -560,23 +558,19 @@ namespace GoHMI
             // The index is read before AttachEmptyElement, so it refers to the element just
             // appended. With 3 elements, idx is 3 and GetElement(3) returns the new one.
             int idx = _config.ElementCount;
-            // cross and union are accepted here and in the menu handler, though neither context
-            // menu offers them.
-            if ((type == Types.ElementType.surface)
-                || (type == Types.ElementType.cross)
-                || (type == Types.ElementType.point)
-                || (type == Types.ElementType.line)
-                || (type == Types.ElementType.circle)
-                || (type == Types.ElementType.plane)
-                || (type == Types.ElementType.sphere)
-                || (type == Types.ElementType.cube)
-                || (type == Types.ElementType.cylinder)
-                || (type == Types.ElementType.profile)
-                || (type == Types.ElementType.point2D)
-                || (type == Types.ElementType.line2D)
-                || (type == Types.ElementType.circle2D)
-                || (type == Types.ElementType.rectangle)
-                || (type == Types.ElementType.union))
+            if ((type == Types.ElementType.elem_Surface3D)
+                || (type == Types.ElementType.elem_Point3D)
+                || (type == Types.ElementType.elem_Line3D)
+                || (type == Types.ElementType.elem_Circle3D)
+                || (type == Types.ElementType.elem_Plane3D)
+                || (type == Types.ElementType.elem_Sphere3D)
+                || (type == Types.ElementType.elem_Cube3D)
+                || (type == Types.ElementType.elem_Cylinder3D)
+                || (type == Types.ElementType.elem_Profile2D)
+                || (type == Types.ElementType.elem_Point2D)
+                || (type == Types.ElementType.elem_Line2D)
+                || (type == Types.ElementType.elem_Circle2D)
+                || (type == Types.ElementType.elem_Rectangle2D))
             {
                 this._config.AttachEmptyElement(type);
 
@@ -657,23 +651,23 @@ namespace GoHMI
         {
             switch (what)
             {
-                case Types.ChangedWhat.General_ConfigName:
+                case Types.ChangedWhat.cw_Name:
                     this._config.Name = this._guiGeneral.Config.Name;
                     break;
 
-                case Types.ChangedWhat.General_VisualizerType:
+                case Types.ChangedWhat.cw_2D3D:
                     this._config.VisualizerType = this._guiGeneral.Config.VisualizerType;
                     // Changing the view type discards all elements, because the 2D and 3D menus
                     // offer different element types.
                     Switch2D3D();
                     break;
 
-                case Types.ChangedWhat.General_RangeType:
+                case Types.ChangedWhat.cw_LabelRangeMethod:
                     this._config.labelledFrame.RangeType = this._guiGeneral.Config.labelledFrame.RangeType;
                     UpdateVisualizerConfig();
                     break;
 
-                case Types.ChangedWhat.General_RangeFixed:
+                case Types.ChangedWhat.cw_FixedLabelRange:
                     this._config.labelledFrame.LabelledFrameFixedRangeXMin = this._guiGeneral.Config.labelledFrame.LabelledFrameFixedRangeXMin;
                     _config.labelledFrame.LabelledFrameFixedRangeXMax = _guiGeneral.Config.labelledFrame.LabelledFrameFixedRangeXMax;
                     _config.labelledFrame.LabelledFrameFixedRangeYMin = _guiGeneral.Config.labelledFrame.LabelledFrameFixedRangeYMin;
@@ -683,12 +677,12 @@ namespace GoHMI
                     UpdateVisualizerConfig();
                     break;
 
-                case Types.ChangedWhat.General_ZScaling3D:
+                case Types.ChangedWhat.cw_LabelZScalingMethod:
                     this._config.labelledFrame.ZScaling3DMethod = this._guiGeneral.Config.labelledFrame.ZScaling3DMethod;
                     UpdateVisualizerConfig();
                     break;
 
-                case Types.ChangedWhat.General_ZScaling3DFixed:
+                case Types.ChangedWhat.cw_FixedZScalingRange:
                     this._config.labelledFrame.ZScaling3DFixed_ZMin = this._guiGeneral.Config.labelledFrame.ZScaling3DFixed_ZMin;
                     this._config.labelledFrame.ZScaling3DFixed_ZMax = this._guiGeneral.Config.labelledFrame.ZScaling3DFixed_ZMax;
                     UpdateVisualizerConfig();
@@ -703,11 +697,11 @@ namespace GoHMI
         {
             // Only the visualizer matching the current type exists, since InitVisualizer creates
             // just one. The save control gets the config whatever the type.
-            if(_config.VisualizerType == Types.VisType.VT3DSurface)
+            if(_config.VisualizerType == Types.VisType.vis_3D)
             {
                 visualize3D.SetOutputConfig(this._config);
             }
-            else if (_config.VisualizerType == Types.VisType.VT2DProfile)
+            else if (_config.VisualizerType == Types.VisType.vis_2D)
             {
                 visualize2D.SetOutputConfig(this._config);
             }
@@ -743,9 +737,9 @@ namespace GoHMI
         {
             RemoveAllElements();
 
-            InitContextMenu(_config.VisualizerType == Types.VisType.VT3DSurface);
+            InitContextMenu(_config.VisualizerType == Types.VisType.vis_3D);
 
-            InitVisualizer(_config.VisualizerType == Types.VisType.VT3DSurface);
+            InitVisualizer(_config.VisualizerType == Types.VisType.vis_3D);
         }
 
         /// <summary>
@@ -784,9 +778,9 @@ namespace GoHMI
                 _guiGeneral.Init(_config);
 
                 // Init 2D/3D
-                InitContextMenu(_config.VisualizerType == Types.VisType.VT3DSurface);
+                InitContextMenu(_config.VisualizerType == Types.VisType.vis_3D);
               
-                InitVisualizer(_config.VisualizerType == Types.VisType.VT3DSurface);
+                InitVisualizer(_config.VisualizerType == Types.VisType.vis_3D);
 
                 if (NewConfig)
                 {
@@ -808,11 +802,11 @@ namespace GoHMI
                             FillGUIElementList();
 
                             // Init 2D/3D
-                            InitContextMenu(_config.VisualizerType == Types.VisType.VT3DSurface);
+                            InitContextMenu(_config.VisualizerType == Types.VisType.vis_3D);
 
                             // The visualizer is recreated after the elements exist so it starts
                             // from the loaded config.
-                            InitVisualizer(_config.VisualizerType == Types.VisType.VT3DSurface);
+                            InitVisualizer(_config.VisualizerType == Types.VisType.vis_3D);
                         }
                     }
                 }
@@ -848,11 +842,11 @@ namespace GoHMI
                         while (_queueBufferedMessages.Count > 0)
                         {
                             SensorSystem_MessageInfo mi = _queueBufferedMessages.Dequeue();
-                            if (mi.What == Types.SensorSystem_MessageType.SelectedSensorIsChanged)
+                            if (mi.What == Types.SensorSystem_MessageType.SensorIsChanged)
                             {
                                 HandleSensorIsChanged(mi.Serial);
                             }
-                            if (mi.What == Types.SensorSystem_MessageType.CurrentJobIsChanged)
+                            if (mi.What == Types.SensorSystem_MessageType.JobIsChanged)
                             {
                                 HandleCurrentJobIsChanged(mi.Serial, mi.JobName);
                             }

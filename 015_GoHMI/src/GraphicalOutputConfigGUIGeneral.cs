@@ -90,39 +90,39 @@ namespace GoHMI
             }
             
 
-            if (this._config.VisualizerType == Types.VisType.undefined)
+            if (this._config.VisualizerType == Types.VisType.vis_Invalid)
             {//when the job was never started presumably
                 // This must come before the combo selection below. An undefined type matches
                 // neither branch and would leave the combo box and the 3D-only controls out of
                 // step.
-                this._config.VisualizerType = Types.VisType._3D;//default
+                this._config.VisualizerType = Types.VisType.vis_3D;//default
             }
             // Setting SelectedIndex to a different index raises SelectedIndexChanged. That runs
             // OnSelectedIndexChangedComboBox, which writes the same value back to _config and
             // notifies any registered handler while Init is still running. The same applies to the
             // range and Z-scaling combo boxes.
-            if (this._config.VisualizerType == Types.VisType._3D)
+            if (this._config.VisualizerType == Types.VisType.vis_3D)
             {
                 // The indices follow the designer item order: 0 = "2D", 1 = "3D".
                 this.comboBoxVisType.SelectedIndex = 1;
             }
-            else if (this._config.VisualizerType == Types.VisType._2D)
+            else if (this._config.VisualizerType == Types.VisType.vis_2D)
             {
                 this.comboBoxVisType.SelectedIndex = 0;
             }
 
 
             // The indices follow the designer item order: 0 = field of view, 1 = fixed range.
-            if (this._config.labelledFrame.RangeType == Types.LabelledFrameType.toGocatorFieldOfView)
+            if (this._config.labelledFrame.RangeType == Types.LabelledFrameType.lft_Gocator)
             {
                 this.comboBoxRangeType.SelectedIndex = 0;
             }
-            else if (this._config.labelledFrame.RangeType == Types.LabelledFrameType.fixed_)
+            else if (this._config.labelledFrame.RangeType == Types.LabelledFrameType.lft_Fixed)
             {
                 this.comboBoxRangeType.SelectedIndex = 1;
             }
 
-            this.groupBoxFixedRange.Visible = (this._config.labelledFrame.RangeType == Types.LabelledFrameType.fixed_
+            this.groupBoxFixedRange.Visible = (this._config.labelledFrame.RangeType == Types.LabelledFrameType.lft_Fixed
                                               );
             
             // Values are shown with three decimals, so 1.23456 appears as "1.235". When the box is
@@ -135,30 +135,30 @@ namespace GoHMI
             this.textBoxZMax.Text = this._config.labelledFrame.LabelledFrameFixedRangeZMax.ToString("F3");
             
             // The Y range only applies to the 3D view. In 2D only X and Z can be edited.
-            this.textBoxYMin.Visible = (this._config.VisualizerType == Types.VisType._3D);
-            this.textBoxYMax.Visible = (this._config.VisualizerType == Types.VisType._3D);
-            this.labelYAxis.Visible = (this._config.VisualizerType == Types.VisType._3D);
+            this.textBoxYMin.Visible = (this._config.VisualizerType == Types.VisType.vis_3D);
+            this.textBoxYMax.Visible = (this._config.VisualizerType == Types.VisType.vis_3D);
+            this.labelYAxis.Visible = (this._config.VisualizerType == Types.VisType.vis_3D);
 
-            this.panel3D.Visible = (this._config.VisualizerType == Types.VisType._3D);
+            this.panel3D.Visible = (this._config.VisualizerType == Types.VisType.vis_3D);
 
             // The indices follow the designer item order: 0 = own MinMax per surface, 1 = fixed
             // values, 2 = MinMax from all surfaces.
-            if (this._config.labelledFrame.ZScaling3DMethod == Types.ZScalingMethod_3D.EverySurface)
+            if (this._config.labelledFrame.ZScaling3DMethod == Types.ZScalingMethod_3D.zsm_Separated)
             {
                 this.comboBoxZScalingMethod.SelectedIndex = 0;
             }
-            else if (this._config.labelledFrame.ZScaling3DMethod == Types.ZScalingMethod_3D.TheFollowingValues)
+            else if (this._config.labelledFrame.ZScaling3DMethod == Types.ZScalingMethod_3D.zsm_FixedScaling)
             {
                 this.comboBoxZScalingMethod.SelectedIndex = 1;
             }
-            else if (this._config.labelledFrame.ZScaling3DMethod == Types.ZScalingMethod_3D.MinMaxOverAllSurfaces)
+            else if (this._config.labelledFrame.ZScaling3DMethod == Types.ZScalingMethod_3D.zsm_MinMaxAll)
             {
                 this.comboBoxZScalingMethod.SelectedIndex = 2;
             }
 
             // The fixed Z-min and Z-max boxes are only shown for the fixed-values method. Their
             // values are still loaded so that switching to that method shows them.
-            this.panel_ZScaling3DFixed.Visible = (this._config.labelledFrame.ZScaling3DMethod == Types.ZScalingMethod_3D.TheFollowingValues);
+            this.panel_ZScaling3DFixed.Visible = (this._config.labelledFrame.ZScaling3DMethod == Types.ZScalingMethod_3D.zsm_FixedScaling);
             this.textBox_ZMin.Text = this._config.labelledFrame.ZScaling3DFixed_ZMin.ToString("F3");
             this.textBox_ZMax.Text = this._config.labelledFrame.ZScaling3DFixed_ZMax.ToString("F3");
 
@@ -208,7 +208,7 @@ namespace GoHMI
                 }
 
                 //notify Visualizer-Output about the change
-                if (this.ChangedEventHandler_EventHandler != null) this.ChangedEventHandler_EventHandler(Types.ChangedWhat.chName);
+                if (this.ChangedEventHandler_EventHandler != null) this.ChangedEventHandler_EventHandler(Types.ChangedWhat.cw_Name);
             }
 
             else if (sender == this.textBoxXMin)
@@ -221,7 +221,7 @@ namespace GoHMI
                     this._config.labelledFrame.LabelledFrameFixedRangeXMin = value;
                     
                     //notify Visualizer-Output about the change
-                    if (this.ChangedEventHandler_EventHandler != null) this.ChangedEventHandler_EventHandler(Types.ChangedWhat.chFixedRange);
+                    if (this.ChangedEventHandler_EventHandler != null) this.ChangedEventHandler_EventHandler(Types.ChangedWhat.cw_FixedLabelRange);
                 }
                 catch (System.InvalidCastException) { }
                 catch (System.FormatException) { }
@@ -239,7 +239,7 @@ namespace GoHMI
                     this._config.labelledFrame.LabelledFrameFixedRangeXMax = value;
                     
                     //notify Visualizer-Output about the change
-                    if (this.ChangedEventHandler_EventHandler != null) this.ChangedEventHandler_EventHandler(Types.ChangedWhat.chFixedRange);
+                    if (this.ChangedEventHandler_EventHandler != null) this.ChangedEventHandler_EventHandler(Types.ChangedWhat.cw_FixedLabelRange);
                 }
                 catch (System.InvalidCastException) { }
                 catch (System.FormatException) { }
@@ -257,7 +257,7 @@ namespace GoHMI
                     this._config.labelledFrame.LabelledFrameFixedRangeYMin = value;
                     
                     //notify Visualizer-Output about the change
-                    if (this.ChangedEventHandler_EventHandler != null) this.ChangedEventHandler_EventHandler(Types.ChangedWhat.chFixedRange);
+                    if (this.ChangedEventHandler_EventHandler != null) this.ChangedEventHandler_EventHandler(Types.ChangedWhat.cw_FixedLabelRange);
                 }
                 catch (System.InvalidCastException) { }
                 catch (System.FormatException) { }
@@ -274,7 +274,7 @@ namespace GoHMI
                     this._config.labelledFrame.LabelledFrameFixedRangeYMax = value;
                     
                     //notify Visualizer-Output about the change
-                    if (this.ChangedEventHandler_EventHandler != null) this.ChangedEventHandler_EventHandler(Types.ChangedWhat.chFixedRange);
+                    if (this.ChangedEventHandler_EventHandler != null) this.ChangedEventHandler_EventHandler(Types.ChangedWhat.cw_FixedLabelRange);
                 }
                 catch (System.InvalidCastException) { }
                 catch (System.FormatException) { }
@@ -292,7 +292,7 @@ namespace GoHMI
                     this._config.labelledFrame.LabelledFrameFixedRangeZMin = value;
                     
                     //notify Visualizer-Output about the change
-                    if (this.ChangedEventHandler_EventHandler != null) this.ChangedEventHandler_EventHandler(Types.ChangedWhat.chFixedRange);
+                    if (this.ChangedEventHandler_EventHandler != null) this.ChangedEventHandler_EventHandler(Types.ChangedWhat.cw_FixedLabelRange);
                 }
                 catch (System.InvalidCastException) { }
                 catch (System.FormatException) { }
@@ -309,7 +309,7 @@ namespace GoHMI
                     this._config.labelledFrame.LabelledFrameFixedRangeZMax = value;
                     
                     //notify Visualizer-Output about the change
-                    if (this.ChangedEventHandler_EventHandler != null) this.ChangedEventHandler_EventHandler(Types.ChangedWhat.chFixedRange);
+                    if (this.ChangedEventHandler_EventHandler != null) this.ChangedEventHandler_EventHandler(Types.ChangedWhat.cw_FixedLabelRange);
                 }
                 catch (System.InvalidCastException) { }
                 catch (System.FormatException) { }
@@ -338,7 +338,7 @@ namespace GoHMI
                     this._config.labelledFrame.ZScaling3DFixed_ZMin = value;
 
                     //notify Visualizer-Output about the change
-                    if (this.ChangedEventHandler_EventHandler != null) this.ChangedEventHandler_EventHandler(Types.ChangedWhat.chZScaling3DFixed);
+                    if (this.ChangedEventHandler_EventHandler != null) this.ChangedEventHandler_EventHandler(Types.ChangedWhat.cw_FixedZScalingRange);
                 }
                 catch (System.InvalidCastException) { }
                 catch (System.FormatException) { }
@@ -364,7 +364,7 @@ namespace GoHMI
                     this._config.labelledFrame.ZScaling3DFixed_ZMax = value;
 
                     //notify Visualizer-Output about the change
-                    if (this.ChangedEventHandler_EventHandler != null) this.ChangedEventHandler_EventHandler(Types.ChangedWhat.chZScaling3DFixed);
+                    if (this.ChangedEventHandler_EventHandler != null) this.ChangedEventHandler_EventHandler(Types.ChangedWhat.cw_FixedZScalingRange);
                 }
                 catch (System.InvalidCastException) { }
                 catch (System.FormatException) { }
@@ -402,55 +402,55 @@ namespace GoHMI
             {
                 if (this.comboBoxVisType.SelectedIndex == 1)
                 {
-                    this._config.VisualizerType = Types.VisType._3D;
+                    this._config.VisualizerType = Types.VisType.vis_3D;
                 }
                 else if (this.comboBoxVisType.SelectedIndex == 0)
                 {
-                    this._config.VisualizerType = Types.VisType._2D;
+                    this._config.VisualizerType = Types.VisType.vis_2D;
                 }
-                this.textBoxYMin.Visible = (this._config.VisualizerType == Types.VisType._3D);
-                this.textBoxYMax.Visible = (this._config.VisualizerType == Types.VisType._3D);
-                this.labelYAxis.Visible = (this._config.VisualizerType == Types.VisType._3D);
+                this.textBoxYMin.Visible = (this._config.VisualizerType == Types.VisType.vis_3D);
+                this.textBoxYMax.Visible = (this._config.VisualizerType == Types.VisType.vis_3D);
+                this.labelYAxis.Visible = (this._config.VisualizerType == Types.VisType.vis_3D);
 
-                this.panel3D.Visible = (this._config.VisualizerType == Types.VisType._3D);
+                this.panel3D.Visible = (this._config.VisualizerType == Types.VisType.vis_3D);
 
                 //notify Visualizer-Output about the change
-                if (this.ChangedEventHandler_EventHandler != null) this.ChangedEventHandler_EventHandler(Types.ChangedWhat.chVisType);
+                if (this.ChangedEventHandler_EventHandler != null) this.ChangedEventHandler_EventHandler(Types.ChangedWhat.cw_2D3D);
             }
 
             else if (sender == this.comboBoxRangeType)
             {
                 if (this.comboBoxRangeType.SelectedIndex == 0)
                 {
-                    this._config.labelledFrame.RangeType = Types.LabelledFrameType.toGocatorFieldOfView;
+                    this._config.labelledFrame.RangeType = Types.LabelledFrameType.lft_Gocator;
                 }
                 else if (this.comboBoxRangeType.SelectedIndex == 1)
                 {
-                    this._config.labelledFrame.RangeType = Types.LabelledFrameType.fixed_;
+                    this._config.labelledFrame.RangeType = Types.LabelledFrameType.lft_Fixed;
                 }
-                this.groupBoxFixedRange.Visible = (this._config.labelledFrame.RangeType == Types.LabelledFrameType.fixed_);
+                this.groupBoxFixedRange.Visible = (this._config.labelledFrame.RangeType == Types.LabelledFrameType.lft_Fixed);
 
                 //notify Visualizer-Output about the change
-                if (this.ChangedEventHandler_EventHandler != null) this.ChangedEventHandler_EventHandler(Types.ChangedWhat.chRangeType);
+                if (this.ChangedEventHandler_EventHandler != null) this.ChangedEventHandler_EventHandler(Types.ChangedWhat.cw_LabelRangeMethod);
             }
             else if (sender == this.comboBoxZScalingMethod)
             {
                 if (this.comboBoxZScalingMethod.SelectedIndex == 0)
                 {
-                    this._config.labelledFrame.ZScaling3DMethod = Types.ZScalingMethod_3D.EverySurface;
+                    this._config.labelledFrame.ZScaling3DMethod = Types.ZScalingMethod_3D.zsm_Separated;
                 }
                 else if (this.comboBoxZScalingMethod.SelectedIndex == 1)
                 {
-                    this._config.labelledFrame.ZScaling3DMethod = Types.ZScalingMethod_3D.TheFollowingValues;
+                    this._config.labelledFrame.ZScaling3DMethod = Types.ZScalingMethod_3D.zsm_FixedScaling;
                 }
                 else if (this.comboBoxZScalingMethod.SelectedIndex == 2)
                 {
-                    this._config.labelledFrame.ZScaling3DMethod = Types.ZScalingMethod_3D.MinMaxOverAllSurfaces;
+                    this._config.labelledFrame.ZScaling3DMethod = Types.ZScalingMethod_3D.zsm_MinMaxAll;
                 }
-                this.panel_ZScaling3DFixed.Visible = (this._config.labelledFrame.ZScaling3DMethod == Types.ZScalingMethod_3D.TheFollowingValues);
+                this.panel_ZScaling3DFixed.Visible = (this._config.labelledFrame.ZScaling3DMethod == Types.ZScalingMethod_3D.zsm_FixedScaling);
 
                 //notify Visualizer-Output about the change
-                if (this.ChangedEventHandler_EventHandler != null) this.ChangedEventHandler_EventHandler(Types.ChangedWhat.chZScalingMethod_3D);
+                if (this.ChangedEventHandler_EventHandler != null) this.ChangedEventHandler_EventHandler(Types.ChangedWhat.cw_LabelZScalingMethod);
             }
         }
 

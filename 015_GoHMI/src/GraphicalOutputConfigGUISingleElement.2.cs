@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using GoHMI.MyVisualizerOutput;
-using GoSdk;
 
 namespace GoHMI
 {
@@ -24,7 +23,7 @@ namespace GoHMI
             // after the Clear above. It then has no checked item.
             switch (_element.Type)
             {
-                case Types.ElementType.Surface:
+                case Types.ElementType.elem_Surface3D:
                 {
                     // Surface and Profile are the only types offering raw-data and tool-data
                     // sources instead of features or measurements.
@@ -34,100 +33,100 @@ namespace GoHMI
                     // collection. The loop at the end of this method reads it back to match
                     // _element.Definition. Every item, including "Remove element", must carry a
                     // Tag here.
-                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.ValuesFromRawData;
+                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Surface_RawData;
 
                     item1 = new ToolStripMenuItem("Surface from tool data");
                     contextMenuStrip1.Items.Add(item1);
-                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.ValuesFromToolData;
+                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Surface_ToolData;
 
                     item1 = new ToolStripMenuItem("Remove element");
                     contextMenuStrip1.Items.Add(item1);
-                    // "Remove element" is tagged with ElementDefinitionMethod.None. When
+                    // "Remove element" is tagged with ElementDefinitionMethod.edm_RemoveElement. When
                     // _element.Definition is None, this is the item that shows as checked. Each
                     // element type with a menu ends with this item, so removal is always the last
                     // entry.
-                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.None;
+                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_RemoveElement;
                     break;
                 }
-                case Types.ElementType.Point:
+                case Types.ElementType.elem_Point3D:
                 {
                     ToolStripMenuItem item1 = new ToolStripMenuItem("Point from a point feature");
                     contextMenuStrip1.Items.Add(item1);
-                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.PointFromPointFeature;
+                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Point_Feat;
 
                     item1 = new ToolStripMenuItem("Point from 3 measurements");
                     contextMenuStrip1.Items.Add(item1);
-                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.PointFromMeasurements;
+                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Point_Meas;
 
                     item1 = new ToolStripMenuItem("Remove element");
                     contextMenuStrip1.Items.Add(item1);
-                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.None;
+                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_RemoveElement;
                     break;
                 }
-                case Types.ElementType.Line:
+                case Types.ElementType.elem_Line3D:
                 {
                     {
                         // The 3D Line menu has 7 definitions plus Remove. The inner braces only
                         // scope item1. The break inside them still leaves the switch.
                         ToolStripMenuItem item1 = new ToolStripMenuItem("Line from a line feature");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.LineFromLineFeature;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Line3D_Feature;
 
                         item1 = new ToolStripMenuItem("Line from 2 point features");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.LineFromTwoPointFeatures;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Line3D_P1FeatP2Feat;
 
                         item1 = new ToolStripMenuItem("Line from a point feature and a point with 3 measurements");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.LineFromPointFeatureAndPointMeasurements;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Line3D_P1FeatP2Meas;
 
                         item1 = new ToolStripMenuItem("Line from point with 3 measurements and a point feature");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.LineFromPointMeasurementsAndPointFeature;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Line3D_P1MeasP2Feat;
 
                         item1 = new ToolStripMenuItem("Line from 2 point with 3 measurements");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.LineFromTwoPointMeasurements;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Line3D_P1MeasP2Meas;
 
                         item1 = new ToolStripMenuItem("Line from a point feature and a direction with 3 measurements");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.LineFromPointFeatureAndDirectionFromMeasurements;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Line3D_P1FeatDirMeas;
 
                         item1 = new ToolStripMenuItem("Line from a point with 3 measurementsand a direction with 3 measurements");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.LineFromPointMeasurementsAndDirectionFromMeasurements;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Line3D_P1MeasDirMeas;
                         
                         item1 = new ToolStripMenuItem("Remove element");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.None;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_RemoveElement;
                         break;
                     }
                 }
-                case Types.ElementType.Circle:
+                case Types.ElementType.elem_Circle3D:
                 {
                     ToolStripMenuItem item1 = new ToolStripMenuItem("Circle from a circle feature");
                     contextMenuStrip1.Items.Add(item1);
-                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.CircleFromCircleFeature;
+                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Circle3D_Feature;
 
                     item1 = new ToolStripMenuItem("Circle from center point feature, radius measurement and a normal with 3 measurements");
                     contextMenuStrip1.Items.Add(item1);
-                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.CircleFromPointFeatureRadiusMeasurementNormalMeasurements;
+                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Circle3D_CenterFeatNormalMeas;
 
                     item1 = new ToolStripMenuItem("Circle from center point with 3 measurements, radius measurement and a normal with 3 measurements");
                     contextMenuStrip1.Items.Add(item1);
-                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.CircleFromPointMeasurementsRadiusMeasurementNormalMeasurements;
+                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Circle3D_CenterMeasNormalMeas;
 
                     item1 = new ToolStripMenuItem("Remove element");
                     contextMenuStrip1.Items.Add(item1);
-                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.None;
+                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_RemoveElement;
                     break;
                 }
-                case Types.ElementType.Plane:
+                case Types.ElementType.elem_Plane3D:
                 {
                     {
                         ToolStripMenuItem item1 = new ToolStripMenuItem("Plane from a plane feature");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.PlaneFromPlaneFeature;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Plane_Feature;
 
                         // The Plane menu has 11 entries. There are 3 non point-based methods above
                         // and below this block. The 8 P1/P2/P3 entries cover every choice of
@@ -135,92 +134,92 @@ namespace GoHMI
                         // entry is Remove.
                         item1 = new ToolStripMenuItem("Plane from the measurement shortest distance to origin and a normal with 3 measurements");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.PlaneFromShortestDistanceToOriginAndNormalMeasurements;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Plane_DistNormalMeas;
 
                         item1 = new ToolStripMenuItem("Plane from a feature point and a normal with 3 measurements");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.PlaneFromPointFeatureAndNormalMeasurements;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Plane_P1FeatNormalMeas;
 
                         item1 = new ToolStripMenuItem("Plane from a point with 3 measurements and a normal with 3 measurements");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.PlaneFromPointMeasurementsAndNormalMeasurements;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Plane_P1MeasNormalMeas;
 
                         // The 8 point combinations follow in binary order over P1, P2, P3, with
                         // feature before measurements. The A, B and C suffixes on the tags only
                         // keep combinations with the same count of features apart.
                         item1 = new ToolStripMenuItem("Plane from a P1 (feature), P2 (feature) and P3 (feature)");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.PlaneFromThreePointFeatures;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Plane_P1FeatP2FeatP3Feat;
 
                         item1 = new ToolStripMenuItem("Plane from a P1 (feature), P2 (feature) and P3 (3 measurements)");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.PlaneFromTwoPointFeaturesAndOnePointMeasurements;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Plane_P1FeatP2FeatP3Meas;
 
                         item1 = new ToolStripMenuItem("Plane from a P1 (feature), P2 (3 measurements) and P3 (feature)");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.PlaneFromTwoPointFeaturesAndOnePointMeasurementsB;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Plane_P1FeatP2MeasP3Feat;
 
                         item1 = new ToolStripMenuItem("Plane from a P1 (feature), P2(3 measurements) and P3(3 measurements)");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.PlaneFromOnePointFeatureAndTwoPointMeasurements;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Plane_P1FeatP2MeasP3Meas;
 
                         item1 = new ToolStripMenuItem("Plane from a P1 (3 measurements), P2 (feature) and P3 (feature)");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.PlaneFromTwoPointFeaturesAndOnePointMeasurementsC;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Plane_P1MeasP2FeatP3Feat;
 
                         item1 = new ToolStripMenuItem("Plane from a P1 (3 measurements), P2 (feature) and P3 (3 measurements)");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.PlaneFromOnePointFeatureAndTwoPointMeasurementsB;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Plane_P1MeasP2FeatP3Meas;
 
                         item1 = new ToolStripMenuItem("Plane from a P1 (3 measurements), P2 (3 measurements) and P3 (feature)");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.PlaneFromOnePointFeatureAndTwoPointMeasurementsC;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Plane_P1MeasP2MeasP3Feat;
 
                         item1 = new ToolStripMenuItem("Plane from a P1 (3 measurements), P2 (3 measurements) and P3 (3 measurements)");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.PlaneFromThreePointMeasurements;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Plane_P1MeasP2MeasP3Meas;
 
                         item1 = new ToolStripMenuItem("Remove element");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.None;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_RemoveElement;
                         break;
                     }
                 }
-                case Types.ElementType.Sphere:
+                case Types.ElementType.elem_Sphere3D:
                 {
                     ToolStripMenuItem item1 = new ToolStripMenuItem("Sphere from a circle feature");
                     contextMenuStrip1.Items.Add(item1);
-                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.SphereFromCircleFeature;
+                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Sphere_Feature;
 
                     item1 = new ToolStripMenuItem("Sphere from a center point feature and a radius measurement");
                     contextMenuStrip1.Items.Add(item1);
-                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.SphereFromPointFeatureAndRadiusMeasurement;
+                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Sphere_CenterFeat;
 
                     item1 = new ToolStripMenuItem("Sphere from a center point with 3 measurements and a radius measurement");
                     contextMenuStrip1.Items.Add(item1);
-                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.SphereFromPointMeasurementsAndRadiusMeasurements;
+                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Sphere_CenterMeas;
 
                     item1 = new ToolStripMenuItem("Remove element");
                     contextMenuStrip1.Items.Add(item1);
-                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.None;
+                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_RemoveElement;
                     break;
                 }
-                case Types.ElementType.Cube:
+                case Types.ElementType.elem_Cube3D:
                 {
                     ToolStripMenuItem item1 = new ToolStripMenuItem("Cube from a center point feature and the measurements height, width, length and z angle");
                     contextMenuStrip1.Items.Add(item1);
-                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.CubeFromPointFeatureAndSizeMeasurements;
+                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Cube_CenterFeat;
 
                     item1 = new ToolStripMenuItem("Cube from a point with 3 measurements and the measurements height, width, length and z angle");
                     contextMenuStrip1.Items.Add(item1);
-                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.CubeFromPointMeasurementsAndSizeMeasurements;
+                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Cube_CenterMeas;
 
                     item1 = new ToolStripMenuItem("Remove element");
                     contextMenuStrip1.Items.Add(item1);
-                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.None;
+                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_RemoveElement;
                     break;
                 }
-                case Types.ElementType.Cylinder:
+                case Types.ElementType.elem_Cylinder3D:
                 {
                     {
                         // The first 4 Cylinder entries cover base and tip as feature or 3
@@ -228,72 +227,72 @@ namespace GoHMI
                         // direction, radius and height. With Remove that makes 7 items.
                         ToolStripMenuItem item1 = new ToolStripMenuItem("Cylinder from a base point feature and a tip point feature and the measurement radius");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.CylinderFromTwoPointFeaturesAndRadiusMeasurement;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Cylinder_BaseFeatTipFeat;
 
                         item1 = new ToolStripMenuItem("Cylinder from a base point feature and a tip point with 3 measurements and the measurement radius");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.CylinderFromOnePointFeatureOnePointMeasurementsAndRadiusMeasurement;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Cylinder_BaseFeatTipMeas;
 
                         item1 = new ToolStripMenuItem("Cylinder from a base point with 3 measurements and a tip point feature and the measurement radius");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.CylinderFromOnePointMeasurementsOnePointFeatureAndRadiusMeasurement;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Cylinder_BaseMeasTipFeat;
 
                         item1 = new ToolStripMenuItem("Cylinder from a base point with 3 measurements and a tip point with 3 measurements and the measurement radius");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.CylinderFromTwoPointMeasurementsAndRadiusMeasurement;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Cylinder_BaseMeasTipMeas;
 
                         item1 = new ToolStripMenuItem("Cylinder from a center point feature, an axis direction from 3 measurements and the measurements radius and height");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.CylinderFromOnePointFeatureAndDimensionAndDirectionMeasurements;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Cylinder_CenterFeatAxisMeas;
 
                         item1 = new ToolStripMenuItem("Cylinder from a center point with 3 measurements, an axis direction from 3 measurements and the measurements radius and height");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.CylinderFromOnePointMeasurementsAndDimensionAndDirectionMeasurements;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Cylinder_CenterMeasAxisMeas;
 
                         item1 = new ToolStripMenuItem("Remove element");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.None;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_RemoveElement;
                         break;
                     }
                 }
                 
 
-                case Types.ElementType.Profile:
+                case Types.ElementType.elem_Profile2D:
                 {
                     ToolStripMenuItem item1 = new ToolStripMenuItem("Profile from raw data");
                     contextMenuStrip1.Items.Add(item1);
-                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.ProfileFromRawData;
+                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Profile_RawData;
 
                     item1 = new ToolStripMenuItem("Profile from tool data");
                     contextMenuStrip1.Items.Add(item1);
-                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.ProfileFromToolData;
+                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Profile_ToolData;
 
                     item1 = new ToolStripMenuItem("Remove element");
                     contextMenuStrip1.Items.Add(item1);
-                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.None;
+                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_RemoveElement;
                     break;
                 }
-                case Types.ElementType.PointPP:
+                case Types.ElementType.elem_Point2D:
                 {
                     // PointPP reuses the same PointFromPointFeature tag as Point. The Definition
                     // value alone does not tell the two element types apart.
                     ToolStripMenuItem item1 = new ToolStripMenuItem("Point from a point feature");
                     contextMenuStrip1.Items.Add(item1);
-                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.PointFromPointFeature;
+                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Point_Feat;
 
                     // This reuses the PointFromMeasurements tag of the 3D Point. Only the text
                     // differs, reading 2 measurements here and 3 there. A change to that enum
                     // value affects both element types.
                     item1 = new ToolStripMenuItem("Point from 2 measurements");
                     contextMenuStrip1.Items.Add(item1);
-                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.PointFromMeasurements;
+                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Point_Meas;
 
                     item1 = new ToolStripMenuItem("Remove element");
                     contextMenuStrip1.Items.Add(item1);
-                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.None;
+                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_RemoveElement;
                     break;
                 }
-                case Types.ElementType.LinePP:
+                case Types.ElementType.elem_Line2D:
                 {
                     {
                         // LinePP offers 12 definitions plus Remove, giving 13 items. The
@@ -304,80 +303,80 @@ namespace GoHMI
                         // LinePP uses its own B to E suffixed tags rather than the Line values.
                         // This keeps a profile line's definition distinct from a 3D line's, even
                         // where the menu text is the same.
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.LineFromLineFeatureB;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Line2D_Feature;
 
                         item1 = new ToolStripMenuItem("Line from 2 feature points");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.LineFromTwoPointFeaturesB;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Line2D_P1FeatP2Feat;
 
                         item1 = new ToolStripMenuItem("Line from a feature point and a point with 2 measurements");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.LineFromPointFeatureAndPointMeasurementsD;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Line2D_P1FeatP2Meas;
 
                         item1 = new ToolStripMenuItem("Line from a point with 2 measurements and a feature point");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.LineFromPointMeasurementsAndPointFeatureB;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Line2D_P1MeasP2Feat;
 
                         item1 = new ToolStripMenuItem("Line from 2 point with 2 measurements");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.LineFromTwoPointMeasurementsC;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Line2D_P1MeasP2Meas;
 
                         item1 = new ToolStripMenuItem("Line from a feature point and a direction with 2 measurements");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.LineFromPointFeatureAndDirectionFromMeasurementsD;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Line2D_P1FeatDirMeas;
 
                         item1 = new ToolStripMenuItem("Line from a point with 2 measurements and a direction with 2 measurements");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.LineFromPointMeasurementsAndDirectionFromMeasurementsE;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Line2D_P1MeasDirMeas;
 
                         item1 = new ToolStripMenuItem("Line from a feature point and a slope measurement");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.LineFromPointFeatureAndSlopeMeasurement;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Line2D_P1FeatSlope;
 
                         item1 = new ToolStripMenuItem("Line from a point with 2 measurements and a slope measurement");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.LineFromPointMeasurementsAndSlopeMeasurement;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Line2D_P1MeasSlope;
 
                         item1 = new ToolStripMenuItem("Line from a feature point and a angle measurement");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.LineFromPointFeatureAndAngleMeasurement;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Line2D_P1FeatAngle;
 
                         item1 = new ToolStripMenuItem("Line from a point with 2 measurements and a angle measurement");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.LineFromPointMeasurementsAndAngleMeasurement;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Line2D_P1MeasAngle;
 
                         item1 = new ToolStripMenuItem("Line from the measurement zero offset and a angle measurement");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.LineFromZeroOffsetAndAngleMeasurement;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Line2D_OffsetAngle;
 
                         item1 = new ToolStripMenuItem("Remove element");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.None;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_RemoveElement;
                         break;
                     }
                 }
-                case Types.ElementType.CirclePP:
+                case Types.ElementType.elem_Circle2D:
                 {
                     // CirclePP uses the B tag rather than Circle's CircleFromCircleFeature. The
                     // checked item therefore follows the element type, not only the text.
                     ToolStripMenuItem item1 = new ToolStripMenuItem("Circle from a circle feature");
                     contextMenuStrip1.Items.Add(item1);
-                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.CircleFromCircleFeatureB;
+                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Circle2D_Feature;
 
                     item1 = new ToolStripMenuItem("Circle from a center point feature and a radius measurement");
                     contextMenuStrip1.Items.Add(item1);
-                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.CircleFromPointFeatureAndNormalMeasurement;
+                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Circle2D_CenterFeat;
 
                     item1 = new ToolStripMenuItem("Circle from a center point with 2 measurements and a radius measurement");
                     contextMenuStrip1.Items.Add(item1);
-                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.CircleFromPointMeasurementsAndNormalMeasurement;
+                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Circle2D_CenterMeas;
 
                     item1 = new ToolStripMenuItem("Remove element");
                     contextMenuStrip1.Items.Add(item1);
-                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.None;
+                    contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_RemoveElement;
                     break;
                 }
-                case Types.ElementType.RectanglePP:
+                case Types.ElementType.elem_Rectangle2D:
                 {
                     {
                         // The Rectangle entries mirror Cylinder's pattern. Center and corner are
@@ -385,41 +384,41 @@ namespace GoHMI
                         // dimension-based entries, then Remove, for 7 items in all.
                         ToolStripMenuItem item1 = new ToolStripMenuItem("Rectangle from a center point feature and a corner point feature");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.RectangleFromTwoPointFeatures;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Rectangle_CenterFeatCornerFeat;
 
                         item1 = new ToolStripMenuItem("Rectangle from a center point feature and a corner point with 2 measurements");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.RectangleFromOnePointFeatureAndOnePointMeasurements;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Rectangle_CenterFeatCornerMeas;
 
                         item1 = new ToolStripMenuItem("Rectangle from a center point with 2 measurements and a corner point feature");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.RectangleFromOnePointMeasurementsAndOnePointFeature;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Rectangle_CenterMeasCornerFeat;
 
                         item1 = new ToolStripMenuItem("Rectangle from a center point with 2 measurements and a corner point with 2 measurements");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.RectangleFromTwoPointMeasurements;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Rectangle_CenterMeasCornerMeas;
 
                         item1 = new ToolStripMenuItem("Rectangle from a center point feature and the measurements width, height and an optional angle");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.RectangleFromOnePointFeatureAndDimensionMeasurementsAndOptionalAngle;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Rectangle_CenterFeatWH;
 
                         item1 = new ToolStripMenuItem("Rectangle from a center point with 2 measurements and the measurements width, height and an optional angle");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.RectangleFromOnePointMeasurementsAndDimensionMeasurementsAndOptionalAngle;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_Rectangle_CenterMeasWH;
 
                         item1 = new ToolStripMenuItem("Remove element");
                         contextMenuStrip1.Items.Add(item1);
-                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.None;
+                        contextMenuStrip1.Items[contextMenuStrip1.Items.Count - 1].Tag = Types.ElementDefinitionMethod.edm_RemoveElement;
                         break;
                     }
                 }
                 // Polygon and PolygonPrism get no menu items at all. The control shows an empty
                 // context menu for them, although SetIcon still assigns them an icon.
-                case Types.ElementType.Polygon:
+                case Types.ElementType.elem_Polygon2D:
                 {
                     break;
                 }
-                 case Types.ElementType.PolygonPrism:
+                 case Types.ElementType.elem_PolygonPrism3D:
                 {
                     break;
                 }
@@ -457,7 +456,7 @@ namespace GoHMI
             int index = 0;
             switch (_element.Type)
             {
-                case Types.ElementType.Surface:
+                case Types.ElementType.elem_Surface3D:
                 {
                     // IndexOfKey returns -1 when the key is not in the list. The check keeps the
                     // indexer from being called with -1, which would throw.
@@ -468,7 +467,7 @@ namespace GoHMI
                     }
                     break;
                 }
-                case Types.ElementType.Point:
+                case Types.ElementType.elem_Point3D:
                 {
                     index = imageList1.Images.IndexOfKey("Point.png");
                     if (index > -1)
@@ -477,7 +476,7 @@ namespace GoHMI
                     }
                     break;
                 }
-                case Types.ElementType.Line:
+                case Types.ElementType.elem_Line3D:
                 {
                     index = imageList1.Images.IndexOfKey("Line.png");
                     if (index > -1)
@@ -486,7 +485,7 @@ namespace GoHMI
                     }
                     break;
                 }
-                case Types.ElementType.Circle:
+                case Types.ElementType.elem_Circle3D:
                 {
                     index = imageList1.Images.IndexOfKey("Circle.png");
                     if (index > -1)
@@ -495,7 +494,7 @@ namespace GoHMI
                     }
                     break;
                 }
-                case Types.ElementType.Plane:
+                case Types.ElementType.elem_Plane3D:
                 {
                     index = imageList1.Images.IndexOfKey("Plane.png");
                     if (index > -1)
@@ -504,7 +503,7 @@ namespace GoHMI
                     }
                     break;
                 }
-                case Types.ElementType.Sphere:
+                case Types.ElementType.elem_Sphere3D:
                 {
                     index = imageList1.Images.IndexOfKey("Sphere.png");
                     if (index > -1)
@@ -513,7 +512,7 @@ namespace GoHMI
                     }
                     break;
                 }
-                case Types.ElementType.Cube:
+                case Types.ElementType.elem_Cube3D:
                 {
                     index = imageList1.Images.IndexOfKey("Cube.png");
                     if (index > -1)
@@ -522,7 +521,7 @@ namespace GoHMI
                     }
                     break;
                 }
-                case Types.ElementType.Cylinder:
+                case Types.ElementType.elem_Cylinder3D:
                 {
                     index = imageList1.Images.IndexOfKey("Cylinder.png");
                     if (index > -1)
@@ -532,7 +531,7 @@ namespace GoHMI
                     break;
                 }
                 // PolygonPrism gets an icon here even though its context menu stays empty.
-                case Types.ElementType.PolygonPrism:
+                case Types.ElementType.elem_PolygonPrism3D:
                 {
                     index = imageList1.Images.IndexOfKey("PolygonPrism.png");
                     if (index > -1)
@@ -542,7 +541,7 @@ namespace GoHMI
                     break;
                 }
 
-                case Types.ElementType.Profile:
+                case Types.ElementType.elem_Profile2D:
                 {
                     index = imageList1.Images.IndexOfKey("Profile.png");
                     if (index > -1)
@@ -553,7 +552,7 @@ namespace GoHMI
                 }
                 // PointPP reuses the 3D Point icon. LinePP and CirclePP below do the same with the
                 // Line and Circle icons. The profile and 3D variants look the same in this box.
-                case Types.ElementType.PointPP:
+                case Types.ElementType.elem_Point2D:
                 {
                     index = imageList1.Images.IndexOfKey("Point.png");
                     if (index > -1)
@@ -562,7 +561,7 @@ namespace GoHMI
                     }
                     break;
                 }
-                case Types.ElementType.LinePP:
+                case Types.ElementType.elem_Line2D:
                 {
                     index = imageList1.Images.IndexOfKey("Line.png");
                     if (index > -1)
@@ -571,7 +570,7 @@ namespace GoHMI
                     }
                     break;
                 }
-                case Types.ElementType.CirclePP:
+                case Types.ElementType.elem_Circle2D:
                 {
                     index = imageList1.Images.IndexOfKey("Circle.png");
                     if (index > -1)
@@ -581,7 +580,7 @@ namespace GoHMI
                     break;
                 }
                 // Only RectanglePP, Profile and Polygon use icons that no 3D type shares.
-                case Types.ElementType.RectanglePP:
+                case Types.ElementType.elem_Rectangle2D:
                 {
                     index = imageList1.Images.IndexOfKey("Rectangle.png");
                     if (index > -1)
@@ -590,7 +589,7 @@ namespace GoHMI
                     }
                     break;
                 }
-                case Types.ElementType.Polygon:
+                case Types.ElementType.elem_Polygon2D:
                 {
                     index = imageList1.Images.IndexOfKey("Polygon.png");
                     if (index > -1)

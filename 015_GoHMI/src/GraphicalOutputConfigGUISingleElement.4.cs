@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using GoHMI.MyVisualizerOutput;
-using GoHMI.Types;
+using static GoHMI.Types;
 
 namespace GoHMI
 {

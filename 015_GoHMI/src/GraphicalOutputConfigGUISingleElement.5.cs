@@ -35,7 +35,7 @@ namespace GoHMI
             // and row 1 feeds DataSource_IntensityRawData. The surface's row 2, its transparency,
             // fails the row test and goes to the numeric path, where case 2 of the LITERAL
             // definition handles it.
-            if (_element.Type == Types.ElementType.SURFACE && _element.Definition == Types.ElementDefinitionMethod.LITERAL && e.RowIndex < 2)
+            if (_element.Type == Types.ElementType.elem_Surface3D && _element.Definition == Types.ElementDefinitionMethod.edm_Surface_RawData && e.RowIndex < 2)
             {
                 // This cast expects an element whose Type is SURFACE to be an ElementSurface3D.
                 // Any other runtime type makes it throw InvalidCastException.
@@ -140,7 +140,7 @@ namespace GoHMI
                     }
                 }
             }
-            else if (_element.Type == Types.ElementType.PROFILE && _element.Definition == Types.ElementDefinitionMethod.PROFILE_LITERAL && e.RowIndex < 1)
+            else if (_element.Type == Types.ElementType.elem_Profile2D && _element.Definition == Types.ElementDefinitionMethod.edm_Profile_RawData && e.RowIndex < 1)
             {
                 // This cast expects an element whose Type is PROFILE to be an ElementProfile2D.
                 ElementProfile2D profile = (ElementProfile2D)_element;
@@ -230,7 +230,7 @@ namespace GoHMI
             switch ((Types.GocatorDataSourceType)dataGridViewTable.Rows[e.RowIndex].Tag)
             {
                 /* special cases */
-                case Types.GocatorDataSourceType.PARAM_DUMMY_DATASOURCE_COMBOBOX:
+                case Types.GocatorDataSourceType.gds_Invalid:
                     // Rows with this tag are skipped entirely: nothing is parsed, clamped or
                     // stored, and _changed is left as it was.
                     break;
@@ -253,7 +253,7 @@ namespace GoHMI
                     // The tag is read from the row again for each test. The kind of parse depends
                     // only on the tag, never on the element type or definition.
                     if ((Types.GocatorDataSourceType)dataGridViewTable.Rows[e.RowIndex].Tag == 
-                        Types.GocatorDataSourceType.PARAM_TOOL_LINEWIDTH)
+                        Types.GocatorDataSourceType.gds_Size)
                     {
                         try
                         {
@@ -285,7 +285,7 @@ namespace GoHMI
                         }
                     }
                     else if ((Types.GocatorDataSourceType)dataGridViewTable.Rows[e.RowIndex].Tag ==
-                        Types.GocatorDataSourceType.PARAM_TRANSPARENCY)
+                        Types.GocatorDataSourceType.gds_Transparency)
                     {
                         try
                         {
@@ -362,12 +362,8 @@ namespace GoHMI
                     // effect.
                     switch (_element.Type)
                     {
-                        // The output configuration has no property to store here. The parse and
-                        // clamp above still apply to its cell.
-                        case Types.ElementType.OUTPUT_CONFIG:
-                            break;
                         /* --- 3D elements --- */
-                        case Types.ElementType.SURFACE:
+                        case Types.ElementType.elem_Surface3D:
                         {
                             // As in the combo-box branch, this expects a SURFACE element to be an
                             // ElementSurface3D. The same pattern holds for each element type
@@ -378,7 +374,7 @@ namespace GoHMI
                                 // Rows 0 and 1 of a literal surface never reach this point,
                                 // because the combo-box branch above takes them. Only row 2, the
                                 // transparency, is handled here.
-                                case Types.ElementDefinitionMethod.LITERAL:
+                                case Types.ElementDefinitionMethod.edm_Surface_RawData:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -412,7 +408,7 @@ namespace GoHMI
                                 // Row layout for surfaces defined by tool data: 0 =
                                 // DataSource_ToolDataID, 1 = Transparency. Surfaces have no size
                                 // row in either definition.
-                                case Types.ElementDefinitionMethod.TOOL_DATA:
+                                case Types.ElementDefinitionMethod.edm_Surface_ToolData:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -460,14 +456,14 @@ namespace GoHMI
                         }
                         // 3D points have two definitions. In both, Transparency and Size are the
                         // last two rows.
-                        case Types.ElementType.POINT_3D:
+                        case Types.ElementType.elem_Point3D:
                         {
                             ElementPoint3D point = (ElementPoint3D)_element;
                             switch (point.Definition)
                             {
                                 // Row layout for POINT_TOOL: 0 = DataSource_PointFeatureID, 1 =
                                 // Transparency, 2 = Size.
-                                case Types.ElementDefinitionMethod.POINT_TOOL:
+                                case Types.ElementDefinitionMethod.edm_Point_Feat:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -527,7 +523,7 @@ namespace GoHMI
                                 // DataSource_YMeasID, 2 = DataSource_ZMeasID, 3 = Transparency, 4
                                 // = Size. The 2D point further down uses the same property names
                                 // but has no Y row, so its row 1 is the Z ID.
-                                case Types.ElementDefinitionMethod.POINT_XYZ_MEAS:
+                                case Types.ElementDefinitionMethod.edm_Point_Meas:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -608,14 +604,14 @@ namespace GoHMI
                         // 3D lines have seven definitions. In every one of them, Transparency and
                         // Size are the last two rows, so the row numbers of those two shift with
                         // the count of data-source rows in front of them.
-                        case Types.ElementType.LINE_3D:
+                        case Types.ElementType.elem_Line3D:
                         {
                             ElementLine3D line = (ElementLine3D)_element;
                             switch (line.Definition)
                             {
                                 // Row layout for LINE_TOOL: 0 = DataSource_LineFeatureID, 1 =
                                 // Transparency, 2 = Size.
-                                case Types.ElementDefinitionMethod.LINE_TOOL:
+                                case Types.ElementDefinitionMethod.edm_Line3D_Feature:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -670,7 +666,7 @@ namespace GoHMI
                                 // Row layout for LINE_POINT_TOOL_POINT_TOOL: 0 =
                                 // DataSource_Point1FeatureID, 1 = DataSource_Point2FeatureID, 2 =
                                 // Transparency, 3 = Size.
-                                case Types.ElementDefinitionMethod.LINE_POINT_TOOL_POINT_TOOL:
+                                case Types.ElementDefinitionMethod.edm_Line3D_P1FeatP2Feat:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -735,7 +731,7 @@ namespace GoHMI
                                 // Row layout for LINE_POINT_TOOL_POINT_XYZ_MEAS: 0 =
                                 // DataSource_Point1FeatureID, 1 to 3 = DataSource_Point2XMeasID,
                                 // Point2YMeasID and Point2ZMeasID, 4 = Transparency, 5 = Size.
-                                case Types.ElementDefinitionMethod.LINE_POINT_TOOL_POINT_XYZ_MEAS:
+                                case Types.ElementDefinitionMethod.edm_Line3D_P1FeatP2Meas:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -828,7 +824,7 @@ namespace GoHMI
                                 // DataSource_Point2FeatureID, 4 = Transparency, 5 = Size. This is
                                 // the mirror of the layout above: the measured point comes first
                                 // and the feature point second.
-                                case Types.ElementDefinitionMethod.LINE_XYZ_MEAS_POINT_TOOL:
+                                case Types.ElementDefinitionMethod.edm_Line3D_P1MeasP2Feat:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -919,7 +915,7 @@ namespace GoHMI
                                 // Row layout for LINE_XYZ_MEAS_XYZ_MEAS: 0 to 2 = Point1 X, Y and
                                 // Z measurement IDs, 3 to 5 = Point2 X, Y and Z measurement IDs, 6
                                 // = Transparency, 7 = Size.
-                                case Types.ElementDefinitionMethod.LINE_XYZ_MEAS_XYZ_MEAS:
+                                case Types.ElementDefinitionMethod.edm_Line3D_P1MeasP2Meas:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -1037,7 +1033,7 @@ namespace GoHMI
                                 // DataSource_Point1FeatureID, 1 to 3 =
                                 // DataSource_DirectionXMeasID, DirectionYMeasID and
                                 // DirectionZMeasID, 4 = Transparency, 5 = Size.
-                                case Types.ElementDefinitionMethod.LINE_POINT_TOOL_DIRECTION_XYZ_MEAS:
+                                case Types.ElementDefinitionMethod.edm_Line3D_P1FeatDirMeas:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -1128,7 +1124,7 @@ namespace GoHMI
                                 // Row layout for LINE_POINT_XYZ_MEAS_DIRECTION_XYZ_MEAS: 0 to 2 =
                                 // Point1 X, Y and Z measurement IDs, 3 to 5 = Direction X, Y and Z
                                 // measurement IDs, 6 = Transparency, 7 = Size.
-                                case Types.ElementDefinitionMethod.LINE_POINT_XYZ_MEAS_DIRECTION_XYZ_MEAS:
+                                case Types.ElementDefinitionMethod.edm_Line3D_P1MeasDirMeas:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -1247,14 +1243,14 @@ namespace GoHMI
                         }
                         // 3D circles have three definitions. In each, Transparency and Size are
                         // the last two rows.
-                        case Types.ElementType.CIRCLE_3D:
+                        case Types.ElementType.elem_Circle3D:
                         {
                             ElementCircle3D circle = (ElementCircle3D)_element;
                             switch (circle.Definition)
                             {
                                 // Row layout for CIRCLE_TOOL: 0 = DataSource_CircleFeatureID, 1 =
                                 // Transparency, 2 = Size.
-                                case Types.ElementDefinitionMethod.CIRCLE_TOOL:
+                                case Types.ElementDefinitionMethod.edm_Circle3D_Feature:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -1309,7 +1305,7 @@ namespace GoHMI
                                 // and NormalDirectionZMeasID, 5 = Transparency, 6 = Size. The
                                 // radius row comes before the direction rows, even though the
                                 // definition name lists the direction first.
-                                case Types.ElementDefinitionMethod.CIRCLE_POINT_TOOL_DIRECTION_XYZ_MEAS_RADIUS_XYZ_MEAS:
+                                case Types.ElementDefinitionMethod.edm_Circle3D_CenterFeatNormalMeas:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -1416,7 +1412,7 @@ namespace GoHMI
                                 // NormalDirection X, Y and Z measurement IDs, 7 = Transparency, 8
                                 // = Size. As in the definition above, the radius precedes the
                                 // direction.
-                                case Types.ElementDefinitionMethod.CIRCLE_XYZ_MEAS_DIRECTION_XYZ_MEAS_RADIUS_XYZ_MEAS:
+                                case Types.ElementDefinitionMethod.edm_Circle3D_CenterMeasNormalMeas:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -1550,14 +1546,14 @@ namespace GoHMI
                         // the last two rows. The definitions built from three points share the
                         // Point1, Point2 and Point3 properties, so the same property can sit at a
                         // different row index from one definition to the next.
-                        case Types.ElementType.PLANE_3D:
+                        case Types.ElementType.elem_Plane3D:
                         {
                             ElementPlane3D plane = (ElementPlane3D)_element;
                             switch (plane.Definition)
                             {
                                 // Row layout for PLANE_TOOL: 0 = DataSource_PlaneFeatureID, 1 =
                                 // Transparency, 2 = Size.
-                                case Types.ElementDefinitionMethod.PLANE_TOOL:
+                                case Types.ElementDefinitionMethod.edm_Plane_Feature:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -1611,7 +1607,7 @@ namespace GoHMI
                                 // DataSource_NormalDirectionXMeasID, NormalDirectionYMeasID and
                                 // NormalDirectionZMeasID, 4 = Transparency, 5 = Size. Row 0 of
                                 // this definition stores a distance measurement ID.
-                                case Types.ElementDefinitionMethod.PLANE_POINT_TOOL_DIRECTION_XYZ_MEAS:
+                                case Types.ElementDefinitionMethod.edm_Plane_DistNormalMeas:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -1702,7 +1698,7 @@ namespace GoHMI
                                 // Row layout for PLANE_POINT_TOOL_DIRECTION_POINT_TOOL: 0 =
                                 // DataSource_Point1FeatureID, 1 to 3 = NormalDirection X, Y and Z
                                 // measurement IDs, 4 = Transparency, 5 = Size.
-                                case Types.ElementDefinitionMethod.PLANE_POINT_TOOL_DIRECTION_POINT_TOOL:
+                                case Types.ElementDefinitionMethod.edm_Plane_P1FeatNormalMeas:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -1793,7 +1789,7 @@ namespace GoHMI
                                 // Row layout for PLANE_POINT_XYZ_MEAS_DIRECTION_XYZ_MEAS: 0 to 2 =
                                 // Point1 X, Y and Z measurement IDs, 3 to 5 = NormalDirection X, Y
                                 // and Z measurement IDs, 6 = Transparency, 7 = Size.
-                                case Types.ElementDefinitionMethod.PLANE_POINT_XYZ_MEAS_DIRECTION_XYZ_MEAS:
+                                case Types.ElementDefinitionMethod.edm_Plane_P1MeasNormalMeas:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -1910,7 +1906,7 @@ namespace GoHMI
                                 // Row layout for PLANE_POINT_TOOL_POINT_TOOL_POINT_TOOL: 0 to 2 =
                                 // DataSource_Point1FeatureID, Point2FeatureID and Point3FeatureID,
                                 // 3 = Transparency, 4 = Size.
-                                case Types.ElementDefinitionMethod.PLANE_POINT_TOOL_POINT_TOOL_POINT_TOOL:
+                                case Types.ElementDefinitionMethod.edm_Plane_P1FeatP2FeatP3Feat:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -1989,7 +1985,7 @@ namespace GoHMI
                                 // Point1 feature ID, 1 = Point2 feature ID, 2 to 4 =
                                 // DataSource_Point3XMeasID, Point3YMeasID and Point3ZMeasID, 5 =
                                 // Transparency, 6 = Size.
-                                case Types.ElementDefinitionMethod.PLANE_POINT_TOOL_POINT_TOOL_POINT_XYZ_MEAS:
+                                case Types.ElementDefinitionMethod.edm_Plane_P1FeatP2FeatP3Meas:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -2094,7 +2090,7 @@ namespace GoHMI
                                 // = Point1 feature ID, 1 to 3 = Point2 X, Y and Z measurement IDs,
                                 // 4 = DataSource_Point3FeatureID, 5 = Transparency, 6 = Size. Row
                                 // 4 takes the third point from a feature ID.
-                                case Types.ElementDefinitionMethod.PLANE_POINT_TOOL_POINT_XYZ_MEAS_POINT_XYZ_MEAS:
+                                case Types.ElementDefinitionMethod.edm_Plane_P1FeatP2MeasP3Feat:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -2200,7 +2196,7 @@ namespace GoHMI
                                 // = Point1 feature ID, 1 to 3 = Point2 X, Y and Z measurement IDs,
                                 // 4 to 6 = Point3 X, Y and Z measurement IDs, 7 = Transparency, 8
                                 // = Size.
-                                case Types.ElementDefinitionMethod.PLANE_POINT_TOOL_POINT_XYZ_MEAS_POINT_XYZ_MEAS_POINT_XYZ_MEAS:
+                                case Types.ElementDefinitionMethod.edm_Plane_P1FeatP2MeasP3Meas:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -2331,7 +2327,7 @@ namespace GoHMI
                                 // 2 = Point1 X, Y and Z measurement IDs, 3 =
                                 // DataSource_Point2FeatureID, 4 = DataSource_Point3FeatureID, 5 =
                                 // Transparency, 6 = Size.
-                                case Types.ElementDefinitionMethod.PLANE_POINT_XYZ_MEAS_POINT_TOOL_POINT_TOOL:
+                                case Types.ElementDefinitionMethod.edm_Plane_P1MeasP2FeatP3Feat:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -2436,7 +2432,7 @@ namespace GoHMI
                                 // to 2 = Point1 X, Y and Z measurement IDs, 3 = Point2 feature ID,
                                 // 4 to 6 = Point3 X, Y and Z measurement IDs, 7 = Transparency, 8
                                 // = Size.
-                                case Types.ElementDefinitionMethod.PLANE_POINT_XYZ_MEAS_POINT_TOOL_POINT_XYZ_MEAS:
+                                case Types.ElementDefinitionMethod.edm_Plane_P1MeasP2FeatP3Meas:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -2567,7 +2563,7 @@ namespace GoHMI
                                 // to 2 = Point1 X, Y and Z measurement IDs, 3 to 5 = Point2 X, Y
                                 // and Z measurement IDs, 6 = Point3 feature ID, 7 = Transparency,
                                 // 8 = Size.
-                                case Types.ElementDefinitionMethod.PLANE_POINT_XYZ_MEAS_POINT_XYZ_MEAS_POINT_TOOL:
+                                case Types.ElementDefinitionMethod.edm_Plane_P1MeasP2MeasP3Feat:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -2699,7 +2695,7 @@ namespace GoHMI
                                 // 5 and 6 to 8 = X, Y and Z measurement IDs of Point1, Point2 and
                                 // Point3, 9 = Transparency, 10 = Size. At eleven rows this is the
                                 // longest layout in the method.
-                                case Types.ElementDefinitionMethod.PLANE_POINT_XYZ_MEAS_POINT_XYZ_MEAS_POINT_XYZ_MEAS:
+                                case Types.ElementDefinitionMethod.edm_Plane_P1MeasP2MeasP3Meas:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -2857,7 +2853,7 @@ namespace GoHMI
                         }
                         // Spheres have no size row in any definition; their last handled row is
                         // the transparency. Any row index past it stores nothing.
-                        case Types.ElementType.SPHERE_3D:
+                        case Types.ElementType.elem_Sphere3D:
                         {
                             ElementSphere3D sphere = (ElementSphere3D)_element;
                             switch (sphere.Definition)
@@ -2865,7 +2861,7 @@ namespace GoHMI
                                 // Row layout for SPHERE_TOOL: 0 = DataSource_CircleFeatureID, 1 =
                                 // Transparency. The sphere keeps its feature in a property named
                                 // CircleFeatureID.
-                                case Types.ElementDefinitionMethod.SPHERE_TOOL:
+                                case Types.ElementDefinitionMethod.edm_Sphere_Feature:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -2901,7 +2897,7 @@ namespace GoHMI
                                 // Row layout for SPHERE_POINT_TOOL_RADIUS_XYZ_MEAS: 0 =
                                 // DataSource_CenterPointFeatureID, 1 = DataSource_RadiusMeasID, 2
                                 // = Transparency.
-                                case Types.ElementDefinitionMethod.SPHERE_POINT_TOOL_RADIUS_XYZ_MEAS:
+                                case Types.ElementDefinitionMethod.edm_Sphere_CenterFeat:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -2951,7 +2947,7 @@ namespace GoHMI
                                 // DataSource_CenterPointXMeasID, CenterPointYMeasID and
                                 // CenterPointZMeasID, 3 = DataSource_RadiusMeasID, 4 =
                                 // Transparency.
-                                case Types.ElementDefinitionMethod.SPHERE_XYZ_MEAS_RADIUS_XYZ_MEAS:
+                                case Types.ElementDefinitionMethod.edm_Sphere_CenterMeas:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -3030,7 +3026,7 @@ namespace GoHMI
                         // measurement IDs name data sources. The Size property is the value typed
                         // in the last row. Each definition sets only one angle ID,
                         // DataSource_AngleZMeasID.
-                        case Types.ElementType.CUBE_3D:
+                        case Types.ElementType.elem_Cube3D:
                         {
                             ElementCube3D cube = (ElementCube3D)_element;
                             switch (cube.Definition)
@@ -3038,7 +3034,7 @@ namespace GoHMI
                                 // Row layout for CUBE_TOOL: 0 = DataSource_CenterPointFeatureID, 1
                                 // to 3 = DataSource_SizeXMeasID, SizeYMeasID and SizeZMeasID, 4 =
                                 // DataSource_AngleZMeasID, 5 = Transparency, 6 = Size.
-                                case Types.ElementDefinitionMethod.CUBE_TOOL:
+                                case Types.ElementDefinitionMethod.edm_Cube_CenterFeat:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -3143,7 +3139,7 @@ namespace GoHMI
                                 // 2 = CenterPoint X, Y and Z measurement IDs, 3 to 5 = Size X, Y
                                 // and Z measurement IDs, 6 = DataSource_AngleZMeasID, 7 =
                                 // Transparency, 8 = Size.
-                                case Types.ElementDefinitionMethod.CUBE_XYZ_MEAS_SIZE_XYZ_MEAS_ANGLE_XYZ_MEAS:
+                                case Types.ElementDefinitionMethod.edm_Cube_CenterMeas:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -3277,7 +3273,7 @@ namespace GoHMI
                         // points plus a radius. Two use a center point, an axis direction, a
                         // radius and a height. In every cylinder definition, Transparency and Size
                         // are the last two rows.
-                        case Types.ElementType.CYLINDER_3D:
+                        case Types.ElementType.elem_Cylinder3D:
                         {
                             ElementCylinder3D cylinder = (ElementCylinder3D)_element;
                             switch (cylinder.Definition)
@@ -3286,7 +3282,7 @@ namespace GoHMI
                                 // = DataSource_BasePointFeatureID, 1 =
                                 // DataSource_TipPointFeatureID, 2 = DataSource_RadiusMeasID, 3 =
                                 // Transparency, 4 = Size.
-                                case Types.ElementDefinitionMethod.CYLINDER_POINT_TOOL_POINT_TOOL_RADIUS_XYZ_MEAS:
+                                case Types.ElementDefinitionMethod.edm_Cylinder_BaseFeatTipFeat:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -3366,7 +3362,7 @@ namespace GoHMI
                                 // point feature ID, 1 to 3 = DataSource_TipPointXMeasID,
                                 // TipPointYMeasID and TipPointZMeasID, 4 = radius measurement ID,
                                 // 5 = Transparency, 6 = Size.
-                                case Types.ElementDefinitionMethod.CYLINDER_POINT_TOOL_POINT_XYZ_MEAS_RADIUS_XYZ_MEAS:
+                                case Types.ElementDefinitionMethod.edm_Cylinder_BaseFeatTipMeas:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -3472,7 +3468,7 @@ namespace GoHMI
                                 // = DataSource_BasePointXMeasID, BasePointYMeasID and
                                 // BasePointZMeasID, 3 = DataSource_TipPointFeatureID, 4 = radius
                                 // measurement ID, 5 = Transparency, 6 = Size.
-                                case Types.ElementDefinitionMethod.CYLINDER_XYZ_MEAS_POINT_TOOL_POINT_TOOL_RADIUS_XYZ_MEAS:
+                                case Types.ElementDefinitionMethod.edm_Cylinder_BaseMeasTipFeat:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -3577,7 +3573,7 @@ namespace GoHMI
                                 // 0 to 2 = BasePoint X, Y and Z measurement IDs, 3 to 5 = TipPoint
                                 // X, Y and Z measurement IDs, 6 = radius measurement ID, 7 =
                                 // Transparency, 8 = Size.
-                                case Types.ElementDefinitionMethod.CYLINDER_XYZ_MEAS_POINT_XYZ_MEAS_RADIUS_XYZ_MEAS:
+                                case Types.ElementDefinitionMethod.edm_Cylinder_BaseMeasTipMeas:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -3709,7 +3705,7 @@ namespace GoHMI
                                 // DataSource_AxisDirectionXMeasID, AxisDirectionYMeasID and
                                 // AxisDirectionZMeasID, 4 = DataSource_RadiusMeasID, 5 =
                                 // DataSource_HeightMeasID, 6 = Transparency, 7 = Size.
-                                case Types.ElementDefinitionMethod.CYLINDER_POINT_TOOL_DIRECTION_XYZ_MEAS_RADIUS_XYZ_MEAS_HEIGHT_XYZ_MEAS:
+                                case Types.ElementDefinitionMethod.edm_Cylinder_CenterFeatAxisMeas:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -3827,7 +3823,7 @@ namespace GoHMI
                                 // measurement IDs, 3 to 5 = AxisDirection X, Y and Z measurement
                                 // IDs, 6 = radius measurement ID, 7 = height measurement ID, 8 =
                                 // Transparency, 9 = Size.
-                                case Types.ElementDefinitionMethod.CYLINDER_XYZ_MEAS_DIRECTION_XYZ_MEAS_RADIUS_XYZ_MEAS_HEIGHT_XYZ_MEAS:
+                                case Types.ElementDefinitionMethod.edm_Cylinder_CenterMeasAxisMeas:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -3971,7 +3967,7 @@ namespace GoHMI
                             break;
                         }
                         /* --- 2D elements --- */
-                        case Types.ElementType.PROFILE:
+                        case Types.ElementType.elem_Profile2D:
                         {
                             // From here on the elements are 2D. None of them has a transparency
                             // row; the last handled row of each definition is the Size.
@@ -3981,7 +3977,7 @@ namespace GoHMI
                             {
                                 // Row layout for PROFILE_TOOL: 0 = DataSource_ToolDataID, 1 =
                                 // Size.
-                                case Types.ElementDefinitionMethod.PROFILE_TOOL:
+                                case Types.ElementDefinitionMethod.edm_Profile_ToolData:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -4019,7 +4015,7 @@ namespace GoHMI
                                 }
                                 // Row 0 of a literal profile is the data-source combo box handled
                                 // above, so only row 1, the Size, is handled here.
-                                case Types.ElementDefinitionMethod.PROFILE_LITERAL:
+                                case Types.ElementDefinitionMethod.edm_Profile_RawData:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -4046,14 +4042,14 @@ namespace GoHMI
                             break;
                         }
                         // 2D points have two definitions. Both end with the Size row.
-                        case Types.ElementType.POINT_2D:
+                        case Types.ElementType.elem_Point2D:
                         {
                             ElementPoint2D point = (ElementPoint2D)_element;
                             switch (point.Definition)
                             {
                                 // Row layout for POINT_TOOL on a 2D point: 0 =
                                 // DataSource_PointFeatureID, 1 = Size.
-                                case Types.ElementDefinitionMethod.POINT_TOOL:
+                                case Types.ElementDefinitionMethod.edm_Point_Feat:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -4092,7 +4088,7 @@ namespace GoHMI
                                 // Row layout for POINT_XYZ_MEAS on a 2D point: 0 =
                                 // DataSource_XMeasID, 1 = DataSource_ZMeasID, 2 = Size. Row 1 here
                                 // is the Z ID, whereas row 1 of the 3D point is the Y ID.
-                                case Types.ElementDefinitionMethod.POINT_XYZ_MEAS:
+                                case Types.ElementDefinitionMethod.edm_Point_Meas:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -4147,14 +4143,14 @@ namespace GoHMI
                         // 2D lines have eleven definitions. They reuse the property names of the
                         // 3D line (Point1/Point2 feature and measurement IDs, direction IDs), but
                         // only the X and Z variants, and they add slope, angle and offset sources.
-                        case Types.ElementType.LINE_2D:
+                        case Types.ElementType.elem_Line2D:
                         {
                             ElementLine2D line = (ElementLine2D)_element;
                             switch (line.Definition)
                             {
                                 // Row layout for LINE_2D_TOOL: 0 = DataSource_LineFeatureID, 1 =
                                 // Size.
-                                case Types.ElementDefinitionMethod.LINE_2D_TOOL:
+                                case Types.ElementDefinitionMethod.edm_Line2D_Feature:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -4193,7 +4189,7 @@ namespace GoHMI
                                 // Row layout for LINE_2D_POINT_TOOL_POINT_TOOL: 0 =
                                 // DataSource_Point1FeatureID, 1 = DataSource_Point2FeatureID, 2 =
                                 // Size.
-                                case Types.ElementDefinitionMethod.LINE_2D_POINT_TOOL_POINT_TOOL:
+                                case Types.ElementDefinitionMethod.edm_Line2D_P1FeatP2Feat:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -4245,7 +4241,7 @@ namespace GoHMI
                                 // Row layout for LINE_POINT_TOOL_POINT_XZ_MEAS: 0 = Point1 feature
                                 // ID, 1 = DataSource_Point2XMeasID, 2 = DataSource_Point2ZMeasID,
                                 // 3 = Size.
-                                case Types.ElementDefinitionMethod.LINE_POINT_TOOL_POINT_XZ_MEAS:
+                                case Types.ElementDefinitionMethod.edm_Line2D_P1FeatP2Meas:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -4310,7 +4306,7 @@ namespace GoHMI
                                 // Row layout for LINE_POINT_XZ_MEAS_POINT_TOOL: 0 =
                                 // DataSource_Point1XMeasID, 1 = DataSource_Point1ZMeasID, 2 =
                                 // Point2 feature ID, 3 = Size.
-                                case Types.ElementDefinitionMethod.LINE_POINT_XZ_MEAS_POINT_TOOL:
+                                case Types.ElementDefinitionMethod.edm_Line2D_P1MeasP2Feat:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -4375,7 +4371,7 @@ namespace GoHMI
                                 // Row layout for LINE_POINT_XZ_MEAS_POINT_XZ_MEAS: 0 and 1 =
                                 // Point1 X and Z measurement IDs, 2 and 3 = Point2 X and Z
                                 // measurement IDs, 4 = Size.
-                                case Types.ElementDefinitionMethod.LINE_POINT_XZ_MEAS_POINT_XZ_MEAS:
+                                case Types.ElementDefinitionMethod.edm_Line2D_P1MeasP2Meas:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -4453,7 +4449,7 @@ namespace GoHMI
                                 // Row layout for LINE_POINT_TOOL_DIRECTION_XZ_MEAS: 0 = Point1
                                 // feature ID, 1 = DataSource_DirectionXMeasID, 2 =
                                 // DataSource_DirectionZMeasID, 3 = Size.
-                                case Types.ElementDefinitionMethod.LINE_POINT_TOOL_DIRECTION_XZ_MEAS:
+                                case Types.ElementDefinitionMethod.edm_Line2D_P1FeatDirMeas:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -4518,7 +4514,7 @@ namespace GoHMI
                                 // Row layout for LINE_POINT_XZ_MEAS_DIRECTION_XZ_MEAS: 0 and 1 =
                                 // Point1 X and Z measurement IDs, 2 and 3 = Direction X and Z
                                 // measurement IDs, 4 = Size.
-                                case Types.ElementDefinitionMethod.LINE_POINT_XZ_MEAS_DIRECTION_XZ_MEAS:
+                                case Types.ElementDefinitionMethod.edm_Line2D_P1MeasDirMeas:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -4596,7 +4592,7 @@ namespace GoHMI
                                 // Row layout for LINE_POINT_TOOL_SLOPE_XZ_MEAS: 0 = Point1 feature
                                 // ID, 1 = DataSource_SlopeMeasID, 2 = Size. The slope comes from a
                                 // single measurement ID.
-                                case Types.ElementDefinitionMethod.LINE_POINT_TOOL_SLOPE_XZ_MEAS:
+                                case Types.ElementDefinitionMethod.edm_Line2D_P1FeatSlope:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -4648,7 +4644,7 @@ namespace GoHMI
                                 // Row layout for LINE_POINT_XZ_MEAS_SLOPE_XZ_MEAS: 0 and 1 =
                                 // Point1 X and Z measurement IDs, 2 = DataSource_SlopeMeasID, 3 =
                                 // Size.
-                                case Types.ElementDefinitionMethod.LINE_POINT_XZ_MEAS_SLOPE_XZ_MEAS:
+                                case Types.ElementDefinitionMethod.edm_Line2D_P1MeasSlope:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -4712,7 +4708,7 @@ namespace GoHMI
                                 }
                                 // Row layout for LINE_POINT_TOOL_ANGLE_MEAS: 0 = Point1 feature
                                 // ID, 1 = DataSource_AngleMeasID, 2 = Size.
-                                case Types.ElementDefinitionMethod.LINE_POINT_TOOL_ANGLE_MEAS:
+                                case Types.ElementDefinitionMethod.edm_Line2D_P1FeatAngle:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -4763,7 +4759,7 @@ namespace GoHMI
                                 }
                                 // Row layout for LINE_POINT_XZ_MEAS_ANGLE_MEAS: 0 and 1 = Point1 X
                                 // and Z measurement IDs, 2 = DataSource_AngleMeasID, 3 = Size.
-                                case Types.ElementDefinitionMethod.LINE_POINT_XZ_MEAS_ANGLE_MEAS:
+                                case Types.ElementDefinitionMethod.edm_Line2D_P1MeasAngle:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -4829,7 +4825,7 @@ namespace GoHMI
                                 // DataSource_OffsetMeasID, 1 = DataSource_AngleMeasID, 2 = Size.
                                 // The angle is stored in the same property used by the two angle
                                 // definitions above.
-                                case Types.ElementDefinitionMethod.LINE_OFFSET_MEAS_ANGLE_MEAS:
+                                case Types.ElementDefinitionMethod.edm_Line2D_OffsetAngle:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -4882,14 +4878,14 @@ namespace GoHMI
                             break;
                         }
                         // 2D circles have three definitions, each ending with the Size row.
-                        case Types.ElementType.CIRCLE_2D:
+                        case Types.ElementType.elem_Circle2D:
                         {
                             ElementCircle2D circle = (ElementCircle2D)_element;
                             switch (circle.Definition)
                             {
                                 // Row layout for CIRCLE_2D_TOOL: 0 = DataSource_CircleFeatureID, 1
                                 // = Size.
-                                case Types.ElementDefinitionMethod.CIRCLE_2D_TOOL:
+                                case Types.ElementDefinitionMethod.edm_Circle2D_Feature:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -4928,7 +4924,7 @@ namespace GoHMI
                                 // Row layout for CIRCLE_POINT_TOOL_RADIUS_XYZ_MEAS on a 2D circle:
                                 // 0 = DataSource_CenterPointFeatureID, 1 =
                                 // DataSource_RadiusMeasID, 2 = Size.
-                                case Types.ElementDefinitionMethod.CIRCLE_POINT_TOOL_RADIUS_XYZ_MEAS:
+                                case Types.ElementDefinitionMethod.edm_Circle2D_CenterFeat:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -4981,7 +4977,7 @@ namespace GoHMI
                                 // = DataSource_CenterPointXMeasID, 1 =
                                 // DataSource_CenterPointZMeasID, 2 = DataSource_RadiusMeasID, 3 =
                                 // Size. Only X and Z are set, whatever the definition name says.
-                                case Types.ElementDefinitionMethod.CIRCLE_XYZ_MEAS_RADIUS_XYZ_MEAS:
+                                case Types.ElementDefinitionMethod.edm_Circle2D_CenterMeas:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -5048,7 +5044,7 @@ namespace GoHMI
                         }
                         // 2D rectangles have six definitions. Each ends with the Size row, which
                         // is separate from the SizeX and SizeZ measurement IDs some of them use.
-                        case Types.ElementType.RECTANGLE_2D:
+                        case Types.ElementType.elem_Rectangle2D:
                         {
                             ElementRectangle2D rectangle = (ElementRectangle2D)_element;
                             switch (rectangle.Definition)
@@ -5056,7 +5052,7 @@ namespace GoHMI
                                 // Row layout for RECTANGLE_POINT_TOOL_POINT_TOOL: 0 =
                                 // DataSource_CenterPointFeatureID, 1 =
                                 // DataSource_CornerPointFeatureID, 2 = Size.
-                                case Types.ElementDefinitionMethod.RECTANGLE_POINT_TOOL_POINT_TOOL:
+                                case Types.ElementDefinitionMethod.edm_Rectangle_CenterFeatCornerFeat:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -5108,7 +5104,7 @@ namespace GoHMI
                                 // Row layout for RECTANGLE_POINT_TOOL_POINT_XZ_MEAS: 0 = center
                                 // point feature ID, 1 = DataSource_CornerPointXMeasID, 2 =
                                 // DataSource_CornerPointZMeasID, 3 = Size.
-                                case Types.ElementDefinitionMethod.RECTANGLE_POINT_TOOL_POINT_XZ_MEAS:
+                                case Types.ElementDefinitionMethod.edm_Rectangle_CenterFeatCornerMeas:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -5176,7 +5172,7 @@ namespace GoHMI
                                 // DataSource_CornerPointFeatureID, 3 = Size. Here the corner comes
                                 // from a single feature ID; the _2 variant below takes it from two
                                 // measurement IDs instead.
-                                case Types.ElementDefinitionMethod.RECTANGLE_XZ_MEAS_POINT_XZ_MEAS:
+                                case Types.ElementDefinitionMethod.edm_Rectangle_CenterMeasCornerFeat:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -5241,7 +5237,7 @@ namespace GoHMI
                                 // Row layout for RECTANGLE_XZ_MEAS_POINT_XZ_MEAS_2: 0 and 1 =
                                 // CenterPoint X and Z measurement IDs, 2 and 3 = CornerPoint X and
                                 // Z measurement IDs, 4 = Size.
-                                case Types.ElementDefinitionMethod.RECTANGLE_XZ_MEAS_POINT_XZ_MEAS_2:
+                                case Types.ElementDefinitionMethod.edm_Rectangle_CenterMeasCornerMeas:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -5319,7 +5315,7 @@ namespace GoHMI
                                 // Row layout for RECTANGLE_POINT_TOOL_SIZE_XZ_MEAS_ANGLE_MEAS: 0 =
                                 // center point feature ID, 1 = DataSource_SizeXMeasID, 2 =
                                 // DataSource_SizeZMeasID, 3 = DataSource_AngleMeasID, 4 = Size.
-                                case Types.ElementDefinitionMethod.RECTANGLE_POINT_TOOL_SIZE_XZ_MEAS_ANGLE_MEAS:
+                                case Types.ElementDefinitionMethod.edm_Rectangle_CenterFeatWH:
                                 {
                                     switch (e.RowIndex)
                                     {
@@ -5397,7 +5393,7 @@ namespace GoHMI
                                 // Row layout for RECTANGLE_XZ_MEAS_SIZE_XZ_MEAS_ANGLE_MEAS: 0 and
                                 // 1 = CenterPoint X and Z measurement IDs, 2 and 3 = Size X and Z
                                 // measurement IDs, 4 = DataSource_AngleMeasID, 5 = Size.
-                                case Types.ElementDefinitionMethod.RECTANGLE_XZ_MEAS_SIZE_XZ_MEAS_ANGLE_MEAS:
+                                case Types.ElementDefinitionMethod.edm_Rectangle_CenterMeasWH:
                                 {
                                     switch (e.RowIndex)
                                     {

@@ -2,8 +2,7 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using GoSdkNet;
-using Types;
+using static GoHMI.Types;
 
 namespace GoHMI
 {
@@ -16,7 +15,7 @@ namespace GoHMI
             {
                 // Every row's Tag must hold a GocatorDataSourceType value; a row without one would
                 // make this cast throw.
-                if ((GocatorDataSourceType)dataGridViewTable.Rows[iRow].Tag == GocatorDataSourceType.DisplayColor)
+                if ((GocatorDataSourceType)dataGridViewTable.Rows[iRow].Tag == GocatorDataSourceType.gds_Color)
                 {
                     // Seed the dialog with the current colour so cancelling or confirming
                     // unchanged keeps the same value.
@@ -53,7 +52,7 @@ namespace GoHMI
             {
                 // A single click would otherwise select the colour cell and hide its back colour
                 // behind the selection highlight.
-                if ((GocatorDataSourceType)dataGridViewTable.Rows[iRow].Tag == GocatorDataSourceType.DisplayColor)
+                if ((GocatorDataSourceType)dataGridViewTable.Rows[iRow].Tag == GocatorDataSourceType.gds_Color)
                 {
                     dataGridViewTable.Rows[iRow].Cells[1].Selected = false;
                 }
@@ -65,7 +64,7 @@ namespace GoHMI
         {
             // The colour row is changed only through the colour dialog, so in-place text editing
             // of it is blocked.
-            if ((GocatorDataSourceType)dataGridViewTable.Rows[e.RowIndex].Tag == GocatorDataSourceType.DisplayColor)
+            if ((GocatorDataSourceType)dataGridViewTable.Rows[e.RowIndex].Tag == GocatorDataSourceType.gds_Color)
             {
                 e.Cancel = true;
             }
@@ -113,32 +112,32 @@ namespace GoHMI
             if (iRowIndex > -1)
             {
                 // dataset types
-                if ((MyCanDropSurface == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.Surface) ||
-                    (MyCanDropSurfaceInt == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.SurfaceIntensity) ||
-                    (MyCanDropProfile == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.Profile))
+                if ((MyCanDropSurface == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.gds_RawData_Surface) ||
+                    (MyCanDropSurfaceInt == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.gds_RawData_Intensity) ||
+                    (MyCanDropProfile == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.gds_RawData_Profile))
                 {
                     // Copy makes the cursor show a valid target and allows OnDragDrop to be
                     // raised; None refuses the drop.
                     e.Effect = DragDropEffects.Copy;    // indicate a copy means we're dropping on a valid data set element
                 }
                 // dataset element types
-                else if ((MyCanDropMeasData == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.Measurement))
+                else if ((MyCanDropMeasData == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.gds_Measurement))
                 {
                     e.Effect = DragDropEffects.Copy;    // indicate a copy means we're dropping on a valid element
                 }
-                else if ((MyCanDropPointFeature == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.PointFeature) ||
-                         (MyCanDropLineFeature == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.LineFeature) ||
-                         (MyCanDropCircleFeature == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.CircleFeature) ||
-                         (MyCanDropPlaneFeature == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.PlaneFeature))
+                else if ((MyCanDropPointFeature == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.gds_Feature_Point) ||
+                         (MyCanDropLineFeature == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.gds_Feature_Line) ||
+                         (MyCanDropCircleFeature == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.gds_Feature_Circle) ||
+                         (MyCanDropPlaneFeature == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.gds_Feature_Plane))
                 {
                     e.Effect = DragDropEffects.Copy;    // indicate a copy means we're dropping on a valid element
                 }
                 // tooldata data types
-                else if ((MyCanDropTDProfUni || MyCanDropTDProfNonUni) && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.ToolDataProfile)
+                else if ((MyCanDropTDProfUni || MyCanDropTDProfNonUni) && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.gds_ToolData_Profile)
                 {
                     e.Effect = DragDropEffects.Copy;    // indicate a copy means we're dropping on a valid element
                 }
-                else if ((MyCanDropTDSurfUni || MyCanDropTDSurfNonUni) && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.ToolDataSurface)
+                else if ((MyCanDropTDSurfUni || MyCanDropTDSurfNonUni) && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.gds_ToolData_Surface)
                 {
                     e.Effect = DragDropEffects.Copy;    // indicate a copy means we're dropping on a valid element
                 }
@@ -177,30 +176,30 @@ namespace GoHMI
             if (iRowIndex > -1)
             {
                 // dataset types
-                if ((MyCanDropSurface == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.Surface) ||
-                    (MyCanDropSurfaceInt == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.SurfaceIntensity) ||
-                    (MyCanDropProfile == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.Profile))
+                if ((MyCanDropSurface == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.gds_RawData_Surface) ||
+                    (MyCanDropSurfaceInt == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.gds_RawData_Intensity) ||
+                    (MyCanDropProfile == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.gds_RawData_Profile))
                 {
                     e.Effect = DragDropEffects.Copy;    // indicate a copy means we're dropping on a valid data set element
                 }
                 // dataset element types
-                else if ((MyCanDropMeasData == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.Measurement))
+                else if ((MyCanDropMeasData == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.gds_Measurement))
                 {
                     e.Effect = DragDropEffects.Copy;    // indicate a copy means we're dropping on a valid element
                 }
-                else if ((MyCanDropPointFeature == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.PointFeature) ||
-                         (MyCanDropLineFeature == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.LineFeature) ||
-                         (MyCanDropCircleFeature == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.CircleFeature) ||
-                         (MyCanDropPlaneFeature == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.PlaneFeature))
+                else if ((MyCanDropPointFeature == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.gds_Feature_Point) ||
+                         (MyCanDropLineFeature == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.gds_Feature_Line) ||
+                         (MyCanDropCircleFeature == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.gds_Feature_Circle) ||
+                         (MyCanDropPlaneFeature == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.gds_Feature_Plane))
                 {
                     e.Effect = DragDropEffects.Copy;    // indicate a copy means we're dropping on a valid element
                 }
                 // tooldata data types
-                else if ((MyCanDropTDProfUni || MyCanDropTDProfNonUni) && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.ToolDataProfile)
+                else if ((MyCanDropTDProfUni || MyCanDropTDProfNonUni) && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.gds_ToolData_Profile)
                 {
                     e.Effect = DragDropEffects.Copy;    // indicate a copy means we're dropping on a valid element
                 }
-                else if ((MyCanDropTDSurfUni || MyCanDropTDSurfNonUni) && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.ToolDataSurface)
+                else if ((MyCanDropTDSurfUni || MyCanDropTDSurfNonUni) && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.gds_ToolData_Surface)
                 {
                     e.Effect = DragDropEffects.Copy;    // indicate a copy means we're dropping on a valid element
                 }
@@ -238,7 +237,7 @@ namespace GoHMI
             if (iRowIndex > -1)
             {
                 // dataset types
-                if (MyCanDropSurface == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.Surface)
+                if (MyCanDropSurface == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.gds_RawData_Surface)
                 {
                     // GetData may return null when the stored object cannot be read back, so every
                     // branch checks for null before binding.
@@ -250,7 +249,7 @@ namespace GoHMI
                         this.SetNewRawData(iRowIndex, MyDropData);
                     }
                 }
-                else if (MyCanDropSurfaceInt == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.SurfaceIntensity)
+                else if (MyCanDropSurfaceInt == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.gds_RawData_Intensity)
                 {
                     MyJobData.RawData MyDropData = (MyJobData.RawData)Clipboard.GetData("SurfaceIntensity");
                     if (MyDropData != null)
@@ -258,7 +257,7 @@ namespace GoHMI
                         this.SetNewRawData(iRowIndex, MyDropData);
                     }
                 }
-                else if (MyCanDropProfile == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.Profile)
+                else if (MyCanDropProfile == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.gds_RawData_Profile)
                 {
                     MyJobData.RawData MyDropData = (MyJobData.RawData)Clipboard.GetData("Profile");
                     if (MyDropData != null)
@@ -267,7 +266,7 @@ namespace GoHMI
                     }
                 }
                 // dataset element types
-                else if (MyCanDropMeasData == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.Measurement)
+                else if (MyCanDropMeasData == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.gds_Measurement)
                 {
                     // Measurements are bound by their ID on the target row.
                     MyJobData.Measurement MyDropData = (MyJobData.Measurement)Clipboard.GetData("Measurement");
@@ -276,7 +275,7 @@ namespace GoHMI
                         SetNewMeasurementID(iRowIndex, MyDropData);
                     }
                 }
-                else if (MyCanDropPointFeature == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.PointFeature)
+                else if (MyCanDropPointFeature == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.gds_Feature_Point)
                 {
                     // All four feature types share one setter; the row type alone keeps a point
                     // feature from landing on a line row and the like.
@@ -286,7 +285,7 @@ namespace GoHMI
                         SetNewFeatureID(iRowIndex, MyDropData);
                     }
                 }
-                else if (MyCanDropLineFeature == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.LineFeature)
+                else if (MyCanDropLineFeature == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.gds_Feature_Line)
                 {
                     MyJobData.Feature MyDropData = (MyJobData.Feature)Clipboard.GetData("LineFeature");
                     if (MyDropData != null)
@@ -294,7 +293,7 @@ namespace GoHMI
                         SetNewFeatureID(iRowIndex, MyDropData);
                     }
                 }
-                else if (MyCanDropCircleFeature == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.CircleFeature)
+                else if (MyCanDropCircleFeature == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.gds_Feature_Circle)
                 {
                     MyJobData.Feature MyDropData = (MyJobData.Feature)Clipboard.GetData("CircleFeature");
                     if (MyDropData != null)
@@ -302,7 +301,7 @@ namespace GoHMI
                         SetNewFeatureID(iRowIndex, MyDropData);
                     }
                 }
-                else if (MyCanDropPlaneFeature == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.PlaneFeature)
+                else if (MyCanDropPlaneFeature == true && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.gds_Feature_Plane)
                 {
                     MyJobData.Feature MyDropData = (MyJobData.Feature)Clipboard.GetData("PlaneFeature");
                     if (MyDropData != null)
@@ -311,7 +310,7 @@ namespace GoHMI
                     }
                 }
                 // tooldata data types
-                else if ((MyCanDropTDProfUni || MyCanDropTDProfNonUni) && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.ToolDataProfile)
+                else if ((MyCanDropTDProfUni || MyCanDropTDProfNonUni) && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.gds_ToolData_Profile)
                 {
                     MyJobData.ToolData MyDropData = null;
 
@@ -331,7 +330,7 @@ namespace GoHMI
                         SetNewToolDataID(iRowIndex, MyDropData);
                     }
                 }
-                else if ((MyCanDropTDSurfUni || MyCanDropTDSurfNonUni) && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.ToolDataSurface)
+                else if ((MyCanDropTDSurfUni || MyCanDropTDSurfNonUni) && (GocatorDataSourceType)dataGridViewTable.Rows[iRowIndex].Tag == GocatorDataSourceType.gds_ToolData_Surface)
                 {
                     MyJobData.ToolData MyDropData = null;
                     // Likewise for surfaces, uniform tool data takes precedence over non-uniform.

@@ -30,7 +30,7 @@ namespace GoHMI
                 // mirror the ID into the grid and raise the flag. Picking the measurement that is
                 // already assigned therefore leaves the element, the cell text and the flag
                 // untouched.
-                case Types.ElementType.Point3D:
+                case Types.ElementType.elem_Point3D:
                     // This cast relies on Type agreeing with the runtime class of _element. If
                     // they disagree, InvalidCastException is thrown here, before any field or cell
                     // is touched. Every other shape branch below casts the same way.
@@ -40,7 +40,7 @@ namespace GoHMI
                     // definition, a pick on a 3D point writes nothing.
                     switch (point3D.Definition)
                     {
-                        case Types.ElementDefinitionMethod.Standard:
+                        case Types.ElementDefinitionMethod.edm_Point_Meas:
                             // Rows 0, 1 and 2 write X, Y and Z in that order. Any other row index
                             // falls to default and changes nothing.
                             switch (RowIndex)
@@ -92,14 +92,14 @@ namespace GoHMI
                             break;
                     }
                     break;
-                case Types.ElementType.Line3D:
+                case Types.ElementType.elem_Line3D:
                     MyVisualizerOutput.ElementLine3D line3D = (MyVisualizerOutput.ElementLine3D)_element;
 
                     switch (line3D.Definition)
                     {
                         // Row 0 has no case, so point 1 cannot be reassigned from this table. Rows
                         // 1 to 3 write X, Y and Z of point 2.
-                        case Types.ElementDefinitionMethod.TwoPoints:
+                        case Types.ElementDefinitionMethod.edm_Line3D_P1FeatP2Meas:
                             switch (RowIndex)
                             {
                                 case 1:
@@ -132,7 +132,7 @@ namespace GoHMI
                             break;
                         // Rows 0 to 2 write X, Y and Z of point 1. Later rows of this layout are
                         // not handled here, so picks on them change nothing.
-                        case Types.ElementDefinitionMethod.OnePointAndDirection:
+                        case Types.ElementDefinitionMethod.edm_Line3D_P1MeasP2Feat:
                             switch (RowIndex)
                             {
                                 case 0:
@@ -166,7 +166,7 @@ namespace GoHMI
                         // Rows 0 to 2 are point 1 and rows 3 to 5 are point 2, both in X, Y, Z
                         // order. The same axis of the two points is three rows apart; for example,
                         // point 2 Y is row 1 + 3 = 4.
-                        case Types.ElementDefinitionMethod.TwoPointsAndDirection:
+                        case Types.ElementDefinitionMethod.edm_Line3D_P1MeasP2Meas:
                             switch (RowIndex)
                             {
                                 case 0:
@@ -222,7 +222,7 @@ namespace GoHMI
                             }
                             break;
                         // Row 0 has no case. Rows 1 to 3 write the direction X, Y, Z.
-                        case Types.ElementDefinitionMethod.DirectionAndIntensity:
+                        case Types.ElementDefinitionMethod.edm_Line3D_P1FeatDirMeas:
                             switch (RowIndex)
                             {
                                 case 1:
@@ -255,7 +255,7 @@ namespace GoHMI
                             break;
                         // Rows 0 to 2 are point 1 X, Y, Z and rows 3 to 5 the direction X, Y, Z.
                         // Rows above 5 change nothing.
-                        case Types.ElementDefinitionMethod.PointAndDirectionAndIntensity:
+                        case Types.ElementDefinitionMethod.edm_Line3D_P1MeasDirMeas:
                             switch (RowIndex)
                             {
                                 case 0:
@@ -315,14 +315,14 @@ namespace GoHMI
                     }
 
                     break;
-                case Types.ElementType.Circle3D:
+                case Types.ElementType.elem_Circle3D:
                     MyVisualizerOutput.ElementCircle3D circle3D = (MyVisualizerOutput.ElementCircle3D)_element;
 
                     switch (circle3D.Definition)
                     {
                         // Row 0 has no case, so a pick there changes nothing. Row 1 is the radius
                         // and rows 2 to 4 are the normal direction X, Y, Z.
-                        case Types.ElementDefinitionMethod.CenterPointAndNormalDirection:
+                        case Types.ElementDefinitionMethod.edm_Circle3D_CenterFeatNormalMeas:
                             switch (RowIndex)
                             {
                                 case 1:
@@ -365,7 +365,7 @@ namespace GoHMI
                         // the normal direction X, Y, Z. The radius and normal direction sit two
                         // rows lower than in CenterPointAndNormalDirection, where the radius is
                         // row 1.
-                        case Types.ElementDefinitionMethod.CenterPointAndRadiusAndNormalDirection:
+                        case Types.ElementDefinitionMethod.edm_Circle3D_CenterMeasNormalMeas:
                             switch (RowIndex)
                             {
                                 case 0:
@@ -433,13 +433,13 @@ namespace GoHMI
                             break;
                     }
                     break;
-                case Types.ElementType.Plane3D:
+                case Types.ElementType.elem_Plane3D:
                     MyVisualizerOutput.ElementPlane3D plane3D = (MyVisualizerOutput.ElementPlane3D)_element;
 
                     switch (plane3D.Definition)
                     {
                         // Row 0 is the distance and rows 1 to 3 the normal direction X, Y, Z.
-                        case Types.ElementDefinitionMethod.DistanceAndNormalDirection:
+                        case Types.ElementDefinitionMethod.edm_Plane_DistNormalMeas:
                             switch (RowIndex)
                             {
                                 case 0:
@@ -481,7 +481,7 @@ namespace GoHMI
                         // The normal direction uses the same rows 1 to 3 as in
                         // DistanceAndNormalDirection. Here row 0 has no case, so a pick on it
                         // writes nothing.
-                        case Types.ElementDefinitionMethod.PointAndNormalDirection:
+                        case Types.ElementDefinitionMethod.edm_Plane_P1FeatNormalMeas:
                             switch (RowIndex)
                             {
                                 case 1:
@@ -514,7 +514,7 @@ namespace GoHMI
                             break;
                         // Rows 0 to 2 write X, Y and Z of point 1. Rows 3 to 5 write the
                         // normal-direction fields, not a second point. Any other row is ignored.
-                        case Types.ElementDefinitionMethod.ThreePoints:
+                        case Types.ElementDefinitionMethod.edm_Plane_P1MeasNormalMeas:
                             switch (RowIndex)
                             {
                                 case 0:
@@ -571,7 +571,7 @@ namespace GoHMI
                             break;
                         // Only rows 2, 3 and 4 are mapped, and they write X, Y and Z of point 3.
                         // Rows 0 and 1, and anything above 4, change nothing.
-                        case Types.ElementDefinitionMethod.ThreePointsCoordinates:
+                        case Types.ElementDefinitionMethod.edm_Plane_P1FeatP2FeatP3Meas:
                             switch (RowIndex)
                             {
                                 case 2:
@@ -604,7 +604,7 @@ namespace GoHMI
                             break;
                         // Only rows 1 to 3 are mapped, writing point 2 X, Y, Z. Points 1 and 3 are
                         // not reachable from this definition.
-                        case Types.ElementDefinitionMethod.ThreePointsAndNormalDirection:
+                        case Types.ElementDefinitionMethod.edm_Plane_P1FeatP2MeasP3Feat:
                             switch (RowIndex)
                             {
                                 case 1:
@@ -637,7 +637,7 @@ namespace GoHMI
                             break;
                         // Rows 1 to 3 are point 2 X, Y, Z and rows 4 to 6 point 3 X, Y, Z. Row 0
                         // has no case.
-                        case Types.ElementDefinitionMethod.ThreePointsAndNormalDirectionCoordinates:
+                        case Types.ElementDefinitionMethod.edm_Plane_P1FeatP2MeasP3Meas:
                             switch (RowIndex)
                             {
                                 case 1:
@@ -693,7 +693,7 @@ namespace GoHMI
                             }
                             break;
                         // Only rows 0 to 2 are mapped, writing point 1 X, Y, Z.
-                        case Types.ElementDefinitionMethod.TransformationMatrix:
+                        case Types.ElementDefinitionMethod.edm_Plane_P1MeasP2FeatP3Feat:
                             switch (RowIndex)
                             {
                                 case 0:
@@ -725,7 +725,7 @@ namespace GoHMI
                             }
                             break;
                         // Rows 0 to 2 write point 1 X, Y, Z and rows 4 to 6 write point 3 X, Y, Z.
-                        case Types.ElementDefinitionMethod.TransformationMatrixCoordinates:
+                        case Types.ElementDefinitionMethod.edm_Plane_P1MeasP2FeatP3Meas:
                             switch (RowIndex)
                             {
                                 case 0:
@@ -782,7 +782,7 @@ namespace GoHMI
                             break;
                         // Rows 0 to 2 are point 1 and rows 3 to 5 are point 2, each in X, Y, Z
                         // order. Point 3 is not reachable from this definition.
-                        case Types.ElementDefinitionMethod.TwoPointRotatedCoordinates:
+                        case Types.ElementDefinitionMethod.edm_Plane_P1MeasP2MeasP3Feat:
                             switch (RowIndex)
                             {
                                 case 0:
@@ -840,7 +840,7 @@ namespace GoHMI
                         // Nine rows hold three points in blocks of three, in X, Y, Z order. The
                         // row is 3 × (point number − 1) + axis, with X = 0, Y = 1, Z = 2. For
                         // example, point 3 Y is 3 × 2 + 1 = row 7, and point 2 X is row 3.
-                        case Types.ElementDefinitionMethod.ThreePointRotatedCoordinates:
+                        case Types.ElementDefinitionMethod.edm_Plane_P1MeasP2MeasP3Meas:
                             switch (RowIndex)
                             {
                                 case 0:
@@ -925,14 +925,14 @@ namespace GoHMI
 
 
                     break;
-                case Types.ElementType.Sphere3D:
+                case Types.ElementType.elem_Sphere3D:
                     MyVisualizerOutput.ElementSphere3D sphere3D = (MyVisualizerOutput.ElementSphere3D)_element;
 
                     switch (sphere3D.Definition)
                     {
                         // Only row 1 is mapped, and it writes the radius. The center rows change
                         // nothing under this definition.
-                        case Types.ElementDefinitionMethod.CenterPoint:
+                        case Types.ElementDefinitionMethod.edm_Sphere_CenterFeat:
                             switch (RowIndex)
                             {
                                 case 1:
@@ -949,7 +949,7 @@ namespace GoHMI
                             break;
                         // Rows 0 to 2 are the center X, Y, Z and row 3 the radius. The radius here
                         // is row 3, not row 1 as under CenterPoint.
-                        case Types.ElementDefinitionMethod.CenterPointAndRadius:
+                        case Types.ElementDefinitionMethod.edm_Sphere_CenterMeas:
                             switch (RowIndex)
                             {
                                 case 0:
@@ -994,14 +994,14 @@ namespace GoHMI
 
 
                     break;
-                case Types.ElementType.Cube3D:
+                case Types.ElementType.elem_Cube3D:
                     MyVisualizerOutput.ElementCube3D cube3D = (MyVisualizerOutput.ElementCube3D)_element;
 
                     switch (cube3D.Definition)
                     {
                         // Row 0 has no case. Rows 1 to 3 are the size X, Y, Z and row 4 the angle
                         // around Z.
-                        case Types.ElementDefinitionMethod.CenterPoint:
+                        case Types.ElementDefinitionMethod.edm_Cube_CenterFeat:
                             switch (RowIndex)
                             {
                                 case 1:
@@ -1043,7 +1043,7 @@ namespace GoHMI
                         // Rows 0 to 2 are the center X, Y, Z, rows 3 to 5 the size X, Y, Z, and
                         // row 6 the angle around Z. Each size or angle row is its row under
                         // CenterPoint plus 2; for example, size Y moves from row 2 to row 4.
-                        case Types.ElementDefinitionMethod.CenterPointAndExtend:
+                        case Types.ElementDefinitionMethod.edm_Cube_CenterMeas:
                             switch (RowIndex)
                             {
                                 case 0:
@@ -1112,14 +1112,14 @@ namespace GoHMI
 
 
                     break;
-                case Types.ElementType.Cylinder3D:
+                case Types.ElementType.elem_Cylinder3D:
                     MyVisualizerOutput.ElementCylinder3D cylinder3D = (MyVisualizerOutput.ElementCylinder3D)_element;
 
                     switch (cylinder3D.Definition)
                     {
                         // Only row 2 is mapped, and it writes the radius. A pick on any other row
                         // changes nothing.
-                        case Types.ElementDefinitionMethod.TerminationSurface:
+                        case Types.ElementDefinitionMethod.edm_Cylinder_BaseFeatTipFeat:
                             switch (RowIndex)
                             {
                                 case 2:
@@ -1136,7 +1136,7 @@ namespace GoHMI
                             break;
                         // Row 0 has no case. Rows 1 to 3 write the tip point X, Y, Z and row 4 the
                         // radius.
-                        case Types.ElementDefinitionMethod.BaseSurface:
+                        case Types.ElementDefinitionMethod.edm_Cylinder_BaseFeatTipMeas:
                             switch (RowIndex)
                             {
                                 case 1:
@@ -1176,7 +1176,7 @@ namespace GoHMI
                             }
                             break;
                         // Rows 0 to 2 write the base point X, Y, Z and row 4 the radius.
-                        case Types.ElementDefinitionMethod.BaseAndTipPoints:
+                        case Types.ElementDefinitionMethod.edm_Cylinder_BaseMeasTipFeat:
                             switch (RowIndex)
                             {
                                 case 0:
@@ -1218,7 +1218,7 @@ namespace GoHMI
                         // Rows 0 to 2 are the base point, rows 3 to 5 the tip point, and row 6 the
                         // radius. The tip rows are the base rows plus 3; for example, tip Z is row
                         // 2 + 3 = 5.
-                        case Types.ElementDefinitionMethod.FourPoints:
+                        case Types.ElementDefinitionMethod.edm_Cylinder_BaseMeasTipMeas:
                             switch (RowIndex)
                             {
                                 case 0:
@@ -1283,7 +1283,7 @@ namespace GoHMI
                             break;
                         // Row 0 has no case. Rows 1 to 3 are the axis direction X, Y, Z, row 4 the
                         // radius and row 5 the height.
-                        case Types.ElementDefinitionMethod.BasePointAndAxisDirection:
+                        case Types.ElementDefinitionMethod.edm_Cylinder_CenterFeatAxisMeas:
                             switch (RowIndex)
                             {
                                 case 1:
@@ -1333,7 +1333,7 @@ namespace GoHMI
                         // Rows 0 to 2 are the center X, Y, Z, rows 3 to 5 the axis direction, row
                         // 6 the radius and row 7 the height. Each of the last five rows is two
                         // higher than under BasePointAndAxisDirection.
-                        case Types.ElementDefinitionMethod.CenterPointAndAxisDirection:
+                        case Types.ElementDefinitionMethod.edm_Cylinder_CenterMeasAxisMeas:
                             switch (RowIndex)
                             {
                                 case 0:
@@ -1411,7 +1411,7 @@ namespace GoHMI
                 // The 2D branches mirror the 3D ones but drop the Y axis. Every coordinate block
                 // shrinks from three rows to two, so the same field usually sits at a lower row
                 // than in its 3D counterpart.
-                case Types.ElementType.Point2D:
+                case Types.ElementType.elem_Point2D:
                     MyVisualizerOutput.ElementPoint2D point2D = (MyVisualizerOutput.ElementPoint2D)_element;
 
                     switch (point2D.Definition)
@@ -1419,7 +1419,7 @@ namespace GoHMI
                         // The 2D shapes are addressed through X and Z fields only, with no Y. A 2D
                         // point therefore uses two rows: row 0 for X and row 1 for Z. Any other
                         // row is ignored.
-                        case Types.ElementDefinitionMethod.Standard:
+                        case Types.ElementDefinitionMethod.edm_Point_Meas:
                             switch (RowIndex)
                             {
                                 case 0:
@@ -1446,13 +1446,13 @@ namespace GoHMI
                             break;
                     }
                     break;
-                case Types.ElementType.Line2D:
+                case Types.ElementType.elem_Line2D:
                     MyVisualizerOutput.ElementLine2D line2D = (MyVisualizerOutput.ElementLine2D)_element;
 
                     switch (line2D.Definition)
                     {
                         // Row 0 has no case. Rows 1 and 2 write point 2 X and Z.
-                        case Types.ElementDefinitionMethod.TwoPoints:
+                        case Types.ElementDefinitionMethod.edm_Line2D_P1FeatP2Meas:
                             switch (RowIndex)
                             {
                                 case 1:
@@ -1476,7 +1476,7 @@ namespace GoHMI
                             }
                             break;
                         // Rows 0 and 1 write point 1 X and Z. Later rows change nothing.
-                        case Types.ElementDefinitionMethod.OnePointAndDirection:
+                        case Types.ElementDefinitionMethod.edm_Line2D_P1MeasP2Feat:
                             switch (RowIndex)
                             {
                                 case 0:
@@ -1501,7 +1501,7 @@ namespace GoHMI
                             break;
                         // Rows 0 and 1 are point 1 and rows 2 and 3 are point 2, each in X, Z
                         // order.
-                        case Types.ElementDefinitionMethod.TwoPointsAndDirection:
+                        case Types.ElementDefinitionMethod.edm_Line2D_P1MeasP2Meas:
                             switch (RowIndex)
                             {
                                 case 0:
@@ -1541,7 +1541,7 @@ namespace GoHMI
                             }
                             break;
                         // Row 0 has no case. Rows 1 and 2 write the direction X and Z.
-                        case Types.ElementDefinitionMethod.DirectionAndIntensity:
+                        case Types.ElementDefinitionMethod.edm_Line2D_P1FeatDirMeas:
                             switch (RowIndex)
                             {
                                 case 1:
@@ -1565,7 +1565,7 @@ namespace GoHMI
                             }
                             break;
                         // Rows 0 and 1 are point 1 X, Z and rows 2 and 3 the direction X, Z.
-                        case Types.ElementDefinitionMethod.PointAndDirectionAndIntensity:
+                        case Types.ElementDefinitionMethod.edm_Line2D_P1MeasDirMeas:
                             switch (RowIndex)
                             {
                                 case 0:
@@ -1605,7 +1605,7 @@ namespace GoHMI
                             }
                             break;
                         // Only row 1 is mapped, and it writes the slope.
-                        case Types.ElementDefinitionMethod.SlopeAndIntercept:
+                        case Types.ElementDefinitionMethod.edm_Line2D_P1FeatSlope:
                             switch (RowIndex)
                             {
                                 case 1:
@@ -1622,7 +1622,7 @@ namespace GoHMI
                             break;
                         // Rows 0 and 1 are point 1 X and Z, and row 2 is the slope. The slope row
                         // differs from SlopeAndIntercept, where it is row 1.
-                        case Types.ElementDefinitionMethod.OnePointAndSlope:
+                        case Types.ElementDefinitionMethod.edm_Line2D_P1MeasSlope:
                             switch (RowIndex)
                             {
                                 case 0:
@@ -1654,7 +1654,7 @@ namespace GoHMI
                             }
                             break;
                         // Only row 1 is mapped, and it writes the angle.
-                        case Types.ElementDefinitionMethod.AngleAndNormal:
+                        case Types.ElementDefinitionMethod.edm_Line2D_P1FeatAngle:
                             switch (RowIndex)
                             {
                                 case 1:
@@ -1670,7 +1670,7 @@ namespace GoHMI
                             }
                             break;
                         // Rows 0 and 1 are point 1 X and Z, and row 2 is the angle.
-                        case Types.ElementDefinitionMethod.OnePointAndAngle:
+                        case Types.ElementDefinitionMethod.edm_Line2D_P1MeasAngle:
                             switch (RowIndex)
                             {
                                 case 0:
@@ -1703,7 +1703,7 @@ namespace GoHMI
                             break;
                         // Row 0 is the offset and row 1 the angle. Here the angle is on row 1,
                         // while under OnePointAndAngle it is on row 2.
-                        case Types.ElementDefinitionMethod.OffsetAndAngle:
+                        case Types.ElementDefinitionMethod.edm_Line2D_OffsetAngle:
                             switch (RowIndex)
                             {
                                 case 0:
@@ -1730,14 +1730,14 @@ namespace GoHMI
                             break;
                     }
                     break;
-                case Types.ElementType.Circle2D:
+                case Types.ElementType.elem_Circle2D:
                     MyVisualizerOutput.ElementCircle2D circle2D = (MyVisualizerOutput.ElementCircle2D)_element;
 
                     switch (circle2D.Definition)
                     {
                         // Only row 1 is mapped, and it writes the radius. The center cannot be
                         // reassigned under this definition.
-                        case Types.ElementDefinitionMethod.CenterPointAndNormalDirection:
+                        case Types.ElementDefinitionMethod.edm_Circle2D_CenterFeat:
                             switch (RowIndex)
                             {
                                 case 1:
@@ -1753,7 +1753,7 @@ namespace GoHMI
                             }
                             break;
                         // Rows 0 and 1 are the center X and Z, and row 2 the radius.
-                        case Types.ElementDefinitionMethod.CenterPointAndRadiusAndNormalDirection:
+                        case Types.ElementDefinitionMethod.edm_Circle2D_CenterMeas:
                             switch (RowIndex)
                             {
                                 case 0:
@@ -1788,13 +1788,13 @@ namespace GoHMI
                             break;
                     }
                     break;
-                case Types.ElementType.Rectangle2D:
+                case Types.ElementType.elem_Rectangle2D:
                     MyVisualizerOutput.ElementRectangle2D rectangle2D = (MyVisualizerOutput.ElementRectangle2D)_element;
 
                     switch (rectangle2D.Definition)
                     {
                         // Row 0 has no case. Rows 1 and 2 write the corner point X and Z.
-                        case Types.ElementDefinitionMethod.CornerPointAndAngle:
+                        case Types.ElementDefinitionMethod.edm_Rectangle_CenterFeatCornerMeas:
                             switch (RowIndex)
                             {
                                 case 1:
@@ -1818,7 +1818,7 @@ namespace GoHMI
                             }
                             break;
                         // Only rows 0 and 1 are mapped, writing the center X and Z.
-                        case Types.ElementDefinitionMethod.CenterPointAndAngle:
+                        case Types.ElementDefinitionMethod.edm_Rectangle_CenterMeasCornerFeat:
                             switch (RowIndex)
                             {
                                 case 0:
@@ -1843,7 +1843,7 @@ namespace GoHMI
                             break;
                         // Rows 0 and 1 are the center X and Z, and rows 2 and 3 the corner point X
                         // and Z.
-                        case Types.ElementDefinitionMethod.CenterPointAndAngleAndCornerPoint:
+                        case Types.ElementDefinitionMethod.edm_Rectangle_CenterMeasCornerMeas:
                             switch (RowIndex)
                             {
                                 case 0:
@@ -1884,7 +1884,7 @@ namespace GoHMI
                             break;
                         // Row 0 has no case. Rows 1 and 2 are the size X and Z, and row 3 the
                         // angle.
-                        case Types.ElementDefinitionMethod.CenterPointAndSizeAndAngle:
+                        case Types.ElementDefinitionMethod.edm_Rectangle_CenterFeatWH:
                             switch (RowIndex)
                             {
                                 case 1:
@@ -1918,7 +1918,7 @@ namespace GoHMI
                         // Rows 0 and 1 are the center X and Z, rows 2 and 3 the size X and Z, and
                         // row 4 the angle. Size and angle sit one row higher than under
                         // CenterPointAndSizeAndAngle.
-                        case Types.ElementDefinitionMethod.CenterPointAndSizeAndAngleCoordinates:
+                        case Types.ElementDefinitionMethod.edm_Rectangle_CenterMeasWH:
                             switch (RowIndex)
                             {
                                 case 0:

@@ -15,13 +15,13 @@ namespace GoHMI {
             // Each case casts _element to the class named by its Type, so Type must agree with the
             // concrete class; if they disagree, the cast throws InvalidCastException.
             switch (this._element.Type) {
-                case Types.ElementType.Point3D:
+                case Types.ElementType.elem_Point3D:
                     GoHMI.MyVisualizerOutput.ElementPoint3D elementPoint3D =
                         (GoHMI.MyVisualizerOutput.ElementPoint3D)(this._element);
                     // A definition with no case here has no feature row, so a feature picked for
                     // it changes nothing.
                     switch (elementPoint3D.Definition) {
-                        case Types.ElementDefinitionMethod.Point3D_Definition1:
+                        case Types.ElementDefinitionMethod.edm_Point_Feat:
                             if (RowIndex == 0) {
                                 // A point slot accepts only a feature with DataType 0. Every point
                                 // slot in this method makes the same check.
@@ -39,11 +39,11 @@ namespace GoHMI {
                             break;
                     }
                     break;
-                case Types.ElementType.Line3D:
+                case Types.ElementType.elem_Line3D:
                     GoHMI.MyVisualizerOutput.ElementLine3D elementLine3D =
                         (GoHMI.MyVisualizerOutput.ElementLine3D)(this._element);
                     switch (elementLine3D.Definition) {
-                        case Types.ElementDefinitionMethod.Line3D_Definition1:
+                        case Types.ElementDefinitionMethod.edm_Line3D_Feature:
                             if (RowIndex == 0) {
                                 // A line slot accepts only a feature with DataType 1.
                                 if (feat.DataType == 1
@@ -54,7 +54,7 @@ namespace GoHMI {
                                 }
                             }
                             break;
-                        case Types.ElementDefinitionMethod.Line3D_Definition2:
+                        case Types.ElementDefinitionMethod.edm_Line3D_P1FeatP2Feat:
                             // Row 0 feeds Point1 and row 1 feeds Point2. Any other row is ignored.
                             switch (RowIndex) {
                                 case 0:
@@ -75,7 +75,7 @@ namespace GoHMI {
                                     break;
                             }
                             break;
-                        case Types.ElementDefinitionMethod.Line3D_Definition3:
+                        case Types.ElementDefinitionMethod.edm_Line3D_P1FeatP2Meas:
                             if (RowIndex == 0) {
                                 if (feat.DataType == 0
                                     && elementLine3D.DataSource_Point1FeatureID != feat.ID) {
@@ -85,7 +85,7 @@ namespace GoHMI {
                                 }
                             }
                             break;
-                        case Types.ElementDefinitionMethod.Line3D_Definition4:
+                        case Types.ElementDefinitionMethod.edm_Line3D_P1MeasP2Feat:
                             // In this definition only row 3 takes a feature, and it feeds Point2.
                             // Rows before it are not handled here.
                             if (RowIndex == 3) {
@@ -97,7 +97,7 @@ namespace GoHMI {
                                 }
                             }
                             break;
-                        case Types.ElementDefinitionMethod.Line3D_Definition6:
+                        case Types.ElementDefinitionMethod.edm_Line3D_P1FeatDirMeas:
                             if (RowIndex == 0) {
                                 if (feat.DataType == 0
                                     && elementLine3D.DataSource_Point1FeatureID != feat.ID) {
@@ -109,11 +109,11 @@ namespace GoHMI {
                             break;
                     }
                     break;
-                case Types.ElementType.Circle3D:
+                case Types.ElementType.elem_Circle3D:
                     GoHMI.MyVisualizerOutput.ElementCircle3D elementCircle3D =
                         (GoHMI.MyVisualizerOutput.ElementCircle3D)(this._element);
                     switch (elementCircle3D.Definition) {
-                        case Types.ElementDefinitionMethod.Circle3D_Definition1:
+                        case Types.ElementDefinitionMethod.edm_Circle3D_Feature:
                             if (RowIndex == 0) {
                                 // A circle slot accepts only a feature with DataType 2.
                                 if (feat.DataType == 2
@@ -124,7 +124,7 @@ namespace GoHMI {
                                 }
                             }
                             break;
-                        case Types.ElementDefinitionMethod.Circle3D_Definition2:
+                        case Types.ElementDefinitionMethod.edm_Circle3D_CenterFeatNormalMeas:
                             if (RowIndex == 0) {
                                 // In this definition the same circle element takes a point feature
                                 // as its centre instead of a circle feature.
@@ -138,11 +138,11 @@ namespace GoHMI {
                             break;
                     }
                     break;
-                case Types.ElementType.Plane3D:
+                case Types.ElementType.elem_Plane3D:
                     GoHMI.MyVisualizerOutput.ElementPlane3D elementPlane3D =
                         (GoHMI.MyVisualizerOutput.ElementPlane3D)(this._element);
                     switch (elementPlane3D.Definition) {
-                        case Types.ElementDefinitionMethod.Plane3D_Definition1:
+                        case Types.ElementDefinitionMethod.edm_Plane_Feature:
                             if (RowIndex == 0) {
                                 // A plane slot accepts only a feature with DataType 3.
                                 if (feat.DataType == 3
@@ -153,7 +153,7 @@ namespace GoHMI {
                                 }
                             }
                             break;
-                        case Types.ElementDefinitionMethod.Plane3D_Definition3:
+                        case Types.ElementDefinitionMethod.edm_Plane_P1FeatNormalMeas:
                             if (RowIndex == 0) {
                                 if (feat.DataType == 0
                                     && elementPlane3D.DataSource_Point1FeatureID != feat.ID) {
@@ -163,7 +163,7 @@ namespace GoHMI {
                                 }
                             }
                             break;
-                        case Types.ElementDefinitionMethod.Plane3D_Definition5:
+                        case Types.ElementDefinitionMethod.edm_Plane_P1FeatP2FeatP3Feat:
                             // Rows 0, 1 and 2 feed Point1, Point2 and Point3 in that order.
                             switch (RowIndex) {
                                 case 0:
@@ -192,7 +192,7 @@ namespace GoHMI {
                                     break;
                             }
                             break;
-                        case Types.ElementDefinitionMethod.Plane3D_Definition6:
+                        case Types.ElementDefinitionMethod.edm_Plane_P1FeatP2FeatP3Meas:
                             switch (RowIndex) {
                                 case 0:
                                     if (feat.DataType == 0
@@ -212,7 +212,7 @@ namespace GoHMI {
                                     break;
                             }
                             break;
-                        case Types.ElementDefinitionMethod.Plane3D_Definition7:
+                        case Types.ElementDefinitionMethod.edm_Plane_P1FeatP2MeasP3Feat:
                             switch (RowIndex) {
                                 case 0:
                                     if (feat.DataType == 0
@@ -233,7 +233,7 @@ namespace GoHMI {
                                     break;
                             }
                             break;
-                        case Types.ElementDefinitionMethod.Plane3D_Definition8:
+                        case Types.ElementDefinitionMethod.edm_Plane_P1FeatP2MeasP3Meas:
                             if (RowIndex == 0) {
                                 if (feat.DataType == 0
                                     && elementPlane3D.DataSource_Point1FeatureID != feat.ID) {
@@ -243,7 +243,7 @@ namespace GoHMI {
                                 }
                             }
                             break;
-                        case Types.ElementDefinitionMethod.Plane3D_Definition9:
+                        case Types.ElementDefinitionMethod.edm_Plane_P1MeasP2FeatP3Feat:
                             switch (RowIndex) {
                                 // Rows 3 and 4 feed Point2 and Point3. Row 0 is not bound in this
                                 // definition.
@@ -265,7 +265,7 @@ namespace GoHMI {
                                     break;
                             }
                             break;
-                        case Types.ElementDefinitionMethod.Plane3D_Definition10:
+                        case Types.ElementDefinitionMethod.edm_Plane_P1MeasP2FeatP3Meas:
                             // Only row 3 takes a feature, and it feeds Point2.
                             if (RowIndex == 3) {
                                 if (feat.DataType == 0
@@ -276,7 +276,7 @@ namespace GoHMI {
                                 }
                             }
                             break;
-                        case Types.ElementDefinitionMethod.Plane3D_Definition11:
+                        case Types.ElementDefinitionMethod.edm_Plane_P1MeasP2MeasP3Feat:
                             // Only row 6 takes a feature, and it feeds Point3.
                             if (RowIndex == 6) {
                                 if (feat.DataType == 0
@@ -289,11 +289,11 @@ namespace GoHMI {
                             break;
                     }
                     break;
-                case Types.ElementType.Sphere3D:
+                case Types.ElementType.elem_Sphere3D:
                     GoHMI.MyVisualizerOutput.ElementSphere3D elementSphere3D =
                         (GoHMI.MyVisualizerOutput.ElementSphere3D)(this._element);
                     switch (elementSphere3D.Definition) {
-                        case Types.ElementDefinitionMethod.Sphere3D_Definition1:
+                        case Types.ElementDefinitionMethod.edm_Sphere_Feature:
                             if (RowIndex == 0) {
                                 // The sphere takes a circle feature (DataType 2) in this
                                 // definition and a point feature as centre in Definition2.
@@ -305,7 +305,7 @@ namespace GoHMI {
                                 }
                             }
                             break;
-                        case Types.ElementDefinitionMethod.Sphere3D_Definition2:
+                        case Types.ElementDefinitionMethod.edm_Sphere_CenterFeat:
                             if (RowIndex == 0) {
                                 if (feat.DataType == 0
                                     && elementSphere3D.DataSource_CenterPointFeatureID != feat.ID) {
@@ -317,11 +317,11 @@ namespace GoHMI {
                             break;
                     }
                     break;
-                case Types.ElementType.Cube3D:
+                case Types.ElementType.elem_Cube3D:
                     GoHMI.MyVisualizerOutput.ElementCube3D elementCube3D =
                         (GoHMI.MyVisualizerOutput.ElementCube3D)(this._element);
                     switch (elementCube3D.Definition) {
-                        case Types.ElementDefinitionMethod.Cube3D_Definition1:
+                        case Types.ElementDefinitionMethod.edm_Cube_CenterFeat:
                             if (RowIndex == 0) {
                                 if (feat.DataType == 0
                                     && elementCube3D.DataSource_CenterPointFeatureID != feat.ID) {
@@ -333,11 +333,11 @@ namespace GoHMI {
                             break;
                     }
                     break;
-                case Types.ElementType.Cylinder3D:
+                case Types.ElementType.elem_Cylinder3D:
                     GoHMI.MyVisualizerOutput.ElementCylinder3D elementCylinder3D =
                         (GoHMI.MyVisualizerOutput.ElementCylinder3D)(this._element);
                     switch (elementCylinder3D.Definition) {
-                        case Types.ElementDefinitionMethod.Cylinder3D_Definition1:
+                        case Types.ElementDefinitionMethod.edm_Cylinder_BaseFeatTipFeat:
                             // Row 0 feeds the base point and row 1 feeds the tip point.
                             switch (RowIndex) {
                                 case 0:
@@ -358,7 +358,7 @@ namespace GoHMI {
                                     break;
                             }
                             break;
-                        case Types.ElementDefinitionMethod.Cylinder3D_Definition2:
+                        case Types.ElementDefinitionMethod.edm_Cylinder_BaseFeatTipMeas:
                             if (RowIndex == 0) {
                                 if (feat.DataType == 0
                                     && elementCylinder3D.DataSource_BasePointFeatureID != feat.ID) {
@@ -368,7 +368,7 @@ namespace GoHMI {
                                 }
                             }
                             break;
-                        case Types.ElementDefinitionMethod.Cylinder3D_Definition3:
+                        case Types.ElementDefinitionMethod.edm_Cylinder_BaseMeasTipFeat:
                             // Only row 3 takes a feature here, and it feeds the tip point.
                             if (RowIndex == 3) {
                                 if (feat.DataType == 0
@@ -379,7 +379,7 @@ namespace GoHMI {
                                 }
                             }
                             break;
-                        case Types.ElementDefinitionMethod.Cylinder3D_Definition5:
+                        case Types.ElementDefinitionMethod.edm_Cylinder_CenterFeatAxisMeas:
                             if (RowIndex == 0) {
                                 if (feat.DataType == 0
                                     && elementCylinder3D.DataSource_CenterPointFeatureID != feat.ID) {
@@ -391,11 +391,11 @@ namespace GoHMI {
                             break;
                     }
                     break;
-                case Types.ElementType.Point2D:
+                case Types.ElementType.elem_Point2D:
                     GoHMI.MyVisualizerOutput.ElementPoint2D elementPoint2D =
                         (GoHMI.MyVisualizerOutput.ElementPoint2D)(this._element);
                     switch (elementPoint2D.Definition) {
-                        case Types.ElementDefinitionMethod.Point3D_Definition1:
+                        case Types.ElementDefinitionMethod.edm_Point_Feat:
                             if (RowIndex == 0) {
                                 if (feat.DataType == 0
                                     && elementPoint2D.DataSource_PointFeatureID != feat.ID) {
@@ -407,11 +407,11 @@ namespace GoHMI {
                             break;
                     }
                     break;
-                case Types.ElementType.Line2D:
+                case Types.ElementType.elem_Line2D:
                     GoHMI.MyVisualizerOutput.ElementLine2D elementLine2D =
                         (GoHMI.MyVisualizerOutput.ElementLine2D)(this._element);
                     switch (elementLine2D.Definition) {
-                        case Types.ElementDefinitionMethod.Line2D_Definition1:
+                        case Types.ElementDefinitionMethod.edm_Line2D_Feature:
                             if (RowIndex == 0) {
                                 if (feat.DataType == 1
                                     && elementLine2D.DataSource_LineFeatureID != feat.ID) {
@@ -421,7 +421,7 @@ namespace GoHMI {
                                 }
                             }
                             break;
-                        case Types.ElementDefinitionMethod.Line2D_Definition2:
+                        case Types.ElementDefinitionMethod.edm_Line2D_P1FeatP2Feat:
                             switch (RowIndex) {
                                 case 0:
                                     if (feat.DataType == 0
@@ -441,7 +441,7 @@ namespace GoHMI {
                                     break;
                             }
                             break;
-                        case Types.ElementDefinitionMethod.Line2D_Definition3:
+                        case Types.ElementDefinitionMethod.edm_Line2D_P1FeatP2Meas:
                             if (RowIndex == 0) {
                                 if (feat.DataType == 0
                                     && elementLine2D.DataSource_Point1FeatureID != feat.ID) {
@@ -451,7 +451,7 @@ namespace GoHMI {
                                 }
                             }
                             break;
-                        case Types.ElementDefinitionMethod.Line2D_Definition4:
+                        case Types.ElementDefinitionMethod.edm_Line2D_P1MeasP2Feat:
                             // Only row 1 takes a feature here, and it feeds Point2.
                             if (RowIndex == 1) {
                                 if (feat.DataType == 0
@@ -462,7 +462,7 @@ namespace GoHMI {
                                 }
                             }
                             break;
-                        case Types.ElementDefinitionMethod.Line2D_Definition6:
+                        case Types.ElementDefinitionMethod.edm_Line2D_P1FeatDirMeas:
                             if (RowIndex == 0) {
                                 if (feat.DataType == 0
                                     && elementLine2D.DataSource_Point1FeatureID != feat.ID) {
@@ -472,7 +472,7 @@ namespace GoHMI {
                                 }
                             }
                             break;
-                        case Types.ElementDefinitionMethod.Line2D_Definition8:
+                        case Types.ElementDefinitionMethod.edm_Line2D_P1FeatSlope:
                             if (RowIndex == 0) {
                                 if (feat.DataType == 0
                                     && elementLine2D.DataSource_Point1FeatureID != feat.ID) {
@@ -482,7 +482,7 @@ namespace GoHMI {
                                 }
                             }
                             break;
-                        case Types.ElementDefinitionMethod.Line2D_Definition10:
+                        case Types.ElementDefinitionMethod.edm_Line2D_P1FeatAngle:
                             if (RowIndex == 0) {
                                 if (feat.DataType == 0
                                     && elementLine2D.DataSource_Point1FeatureID != feat.ID) {
@@ -494,11 +494,11 @@ namespace GoHMI {
                             break;
                     }
                     break;
-                case Types.ElementType.Circle2D:
+                case Types.ElementType.elem_Circle2D:
                     GoHMI.MyVisualizerOutput.ElementCircle2D elementCircle2D =
                         (GoHMI.MyVisualizerOutput.ElementCircle2D)(this._element);
                     switch (elementCircle2D.Definition) {
-                        case Types.ElementDefinitionMethod.Circle2D_Definition1:
+                        case Types.ElementDefinitionMethod.edm_Circle2D_Feature:
                             if (RowIndex == 0) {
                                 if (feat.DataType == 2
                                     && elementCircle2D.DataSource_CircleFeatureID != feat.ID) {
@@ -508,7 +508,7 @@ namespace GoHMI {
                                 }
                             }
                             break;
-                        case Types.ElementDefinitionMethod.Circle2D_Definition2:
+                        case Types.ElementDefinitionMethod.edm_Circle2D_CenterFeat:
                             if (RowIndex == 0) {
                                 if (feat.DataType == 0
                                     && elementCircle2D.DataSource_CenterPointFeatureID != feat.ID) {
@@ -520,11 +520,11 @@ namespace GoHMI {
                             break;
                     }
                     break;
-                case Types.ElementType.Rectangle2D:
+                case Types.ElementType.elem_Rectangle2D:
                     GoHMI.MyVisualizerOutput.ElementRectangle2D elementRectangle2D =
                         (GoHMI.MyVisualizerOutput.ElementRectangle2D)(this._element);
                     switch (elementRectangle2D.Definition) {
-                        case Types.ElementDefinitionMethod.Rectangle2D_Definition1:
+                        case Types.ElementDefinitionMethod.edm_Rectangle_CenterFeatCornerFeat:
                             // Row 0 feeds the centre point and row 1 feeds the corner point.
                             switch (RowIndex) {
                                 case 0:
@@ -545,7 +545,7 @@ namespace GoHMI {
                                     break;
                             }
                             break;
-                        case Types.ElementDefinitionMethod.Rectangle2D_Definition2:
+                        case Types.ElementDefinitionMethod.edm_Rectangle_CenterFeatCornerMeas:
                             if (RowIndex == 0) {
                                 if (feat.DataType == 0
                                     && elementRectangle2D.DataSource_CenterPointFeatureID != feat.ID) {
@@ -555,7 +555,7 @@ namespace GoHMI {
                                 }
                             }
                             break;
-                        case Types.ElementDefinitionMethod.Rectangle2D_Definition3:
+                        case Types.ElementDefinitionMethod.edm_Rectangle_CenterMeasCornerFeat:
                             // Only row 2 takes a feature here, and it feeds the corner point.
                             if (RowIndex == 2) {
                                 if (feat.DataType == 0
@@ -566,7 +566,7 @@ namespace GoHMI {
                                 }
                             }
                             break;
-                        case Types.ElementDefinitionMethod.Rectangle2D_Definition5:
+                        case Types.ElementDefinitionMethod.edm_Rectangle_CenterFeatWH:
                             if (RowIndex == 0) {
                                 if (feat.DataType == 0
                                     && elementRectangle2D.DataSource_CenterPointFeatureID != feat.ID) {
@@ -580,9 +580,9 @@ namespace GoHMI {
                     break;
                 // Surface3D and Profile2D have no feature slots. They are bound only through
                 // SetNewToolDataID or SetNewRawData.
-                case Types.ElementType.Surface3D:
+                case Types.ElementType.elem_Surface3D:
                     break;
-                case Types.ElementType.Profile2D:
+                case Types.ElementType.elem_Profile2D:
                     break;
             }//switch (this._element.Type)
             // The flag is not cleared in this method. The event fires whenever the flag is set,
@@ -602,11 +602,11 @@ namespace GoHMI {
         /// </summary>
         void SetNewToolDataID(int RowIndex, MyJobData.ToolData toolData) {
             switch (this._element.Type) {
-                case Types.ElementType.Surface3D:
+                case Types.ElementType.elem_Surface3D:
                     GoHMI.MyVisualizerOutput.ElementSurface3D elementSurface3D =
                         (GoHMI.MyVisualizerOutput.ElementSurface3D)(this._element);
                     switch (elementSurface3D.Definition) {
-                        case Types.ElementDefinitionMethod.Surface3D_Definition1:
+                        case Types.ElementDefinitionMethod.edm_Surface_ToolData:
                             if (RowIndex == 0) {
                                 // The ID is written only when it differs from the one already
                                 // bound, so reselecting does not mark a change.
@@ -619,11 +619,11 @@ namespace GoHMI {
                             break;
                     }
                     break;
-                case Types.ElementType.Profile2D:
+                case Types.ElementType.elem_Profile2D:
                     GoHMI.MyVisualizerOutput.ElementProfile2D elementProfile2D =
                         (GoHMI.MyVisualizerOutput.ElementProfile2D)(this._element);
                     switch (elementProfile2D.Definition) {
-                        case Types.ElementDefinitionMethod.Profile2D_Definition0:
+                        case Types.ElementDefinitionMethod.edm_Profile_ToolData:
                             if (RowIndex == 0) {
                                 if (elementProfile2D.DataSource_ToolDataID != toolData.ID) {
                                     elementProfile2D.DataSource_ToolDataID = toolData.ID;
@@ -648,11 +648,11 @@ namespace GoHMI {
         /// </summary>
         void SetNewRawData(int RowIndex, MyJobData.RawData rawData) {
             switch (this._element.Type) {
-                case Types.ElementType.Surface3D:
+                case Types.ElementType.elem_Surface3D:
                     GoHMI.MyVisualizerOutput.ElementSurface3D elementSurface3D =
                         (GoHMI.MyVisualizerOutput.ElementSurface3D)(this._element);
                     switch (elementSurface3D.Definition) {
-                        case Types.ElementDefinitionMethod.Surface3D_Definition0:
+                        case Types.ElementDefinitionMethod.edm_Surface_RawData:
                             switch (RowIndex) {
                                 case 0:
                                     // Row 0 of Surface3D_Definition0 accepts only raw data whose
@@ -751,11 +751,11 @@ namespace GoHMI {
                             break;
                     }//switch (elementSurface3D.Definition)
                     break;
-                case Types.ElementType.Profile2D:
+                case Types.ElementType.elem_Profile2D:
                     GoHMI.MyVisualizerOutput.ElementProfile2D elementProfile2D =
                         (GoHMI.MyVisualizerOutput.ElementProfile2D)(this._element);
                     switch (elementProfile2D.Definition) {
-                        case Types.ElementDefinitionMethod.Profile2D_Definition1:
+                        case Types.ElementDefinitionMethod.edm_Profile_RawData:
                             if (RowIndex == 0) {
                                 // A Profile2D_Definition1 element takes raw data only from
                                 // OutputSource 3, and only on row 0.

@@ -56,97 +56,97 @@ namespace GoHMI
             // element's Type does not match its actual class.
             switch (element.Type)
             {
-                case Types.ElementType.Surface3D:
+                case Types.ElementType.elem_Surface3D:
                     this._element = new MyVisualizerOutput.ElementSurface3D();
                     this._element.AssignFromBase((MyVisualizerOutput.ElementSurface3D)element);
                     // An element arriving with an Invalid definition gets the default method for
                     // its shape, so the table and context menu always see a usable definition.
-                    if (((MyVisualizerOutput.ElementSurface3D)this._element).Definition == Types.ElementDefinitionMethod.Invalid)
-                        ((MyVisualizerOutput.ElementSurface3D)this._element).Definition = Types.ElementDefinitionMethod.Default;
+                    if (((MyVisualizerOutput.ElementSurface3D)this._element).Definition == Types.ElementDefinitionMethod.edm_Undefined)
+                        ((MyVisualizerOutput.ElementSurface3D)this._element).Definition = Types.ElementDefinitionMethod.edm_Surface_RawData;
                     break;
-                case Types.ElementType.Point3D:
+                case Types.ElementType.elem_Point3D:
                     this._element = new MyVisualizerOutput.ElementPoint3D();
                     this._element.AssignFromBase((MyVisualizerOutput.ElementPoint3D)element);
-                    if (((MyVisualizerOutput.ElementPoint3D)this._element).Definition == Types.ElementDefinitionMethod.Invalid)
-                        ((MyVisualizerOutput.ElementPoint3D)this._element).Definition = Types.ElementDefinitionMethod.Point;
+                    if (((MyVisualizerOutput.ElementPoint3D)this._element).Definition == Types.ElementDefinitionMethod.edm_Undefined)
+                        ((MyVisualizerOutput.ElementPoint3D)this._element).Definition = Types.ElementDefinitionMethod.edm_Point_Feat;
                     break;
-                case Types.ElementType.Line3D:
+                case Types.ElementType.elem_Line3D:
                     this._element = new MyVisualizerOutput.ElementLine3D();
                     this._element.AssignFromBase((MyVisualizerOutput.ElementLine3D)element);
-                    if (((MyVisualizerOutput.ElementLine3D)this._element).Definition == Types.ElementDefinitionMethod.Invalid)
-                        ((MyVisualizerOutput.ElementLine3D)this._element).Definition = Types.ElementDefinitionMethod.Line;
+                    if (((MyVisualizerOutput.ElementLine3D)this._element).Definition == Types.ElementDefinitionMethod.edm_Undefined)
+                        ((MyVisualizerOutput.ElementLine3D)this._element).Definition = Types.ElementDefinitionMethod.edm_Line3D_Feature;
                     break;
-                case Types.ElementType.Circle3D:
+                case Types.ElementType.elem_Circle3D:
                     this._element = new MyVisualizerOutput.ElementCircle3D();
                     this._element.AssignFromBase((MyVisualizerOutput.ElementCircle3D)element);
-                    if (((MyVisualizerOutput.ElementCircle3D)this._element).Definition == Types.ElementDefinitionMethod.Invalid)
-                        ((MyVisualizerOutput.ElementCircle3D)this._element).Definition = Types.ElementDefinitionMethod.Circle;
+                    if (((MyVisualizerOutput.ElementCircle3D)this._element).Definition == Types.ElementDefinitionMethod.edm_Undefined)
+                        ((MyVisualizerOutput.ElementCircle3D)this._element).Definition = Types.ElementDefinitionMethod.edm_Circle3D_Feature;
                     break;
-                case Types.ElementType.Plane3D:
+                case Types.ElementType.elem_Plane3D:
                     this._element = new MyVisualizerOutput.ElementPlane3D();
                     this._element.AssignFromBase((MyVisualizerOutput.ElementPlane3D)element);
-                    if (((MyVisualizerOutput.ElementPlane3D)this._element).Definition == Types.ElementDefinitionMethod.Invalid)
-                        ((MyVisualizerOutput.ElementPlane3D)this._element).Definition = Types.ElementDefinitionMethod.Plane;
+                    if (((MyVisualizerOutput.ElementPlane3D)this._element).Definition == Types.ElementDefinitionMethod.edm_Undefined)
+                        ((MyVisualizerOutput.ElementPlane3D)this._element).Definition = Types.ElementDefinitionMethod.edm_Plane_Feature;
                     break;
-                case Types.ElementType.Sphere3D:
+                case Types.ElementType.elem_Sphere3D:
                     this._element = new MyVisualizerOutput.ElementSphere3D();
                     this._element.AssignFromBase((MyVisualizerOutput.ElementSphere3D)element);
-                    if (((MyVisualizerOutput.ElementSphere3D)this._element).Definition == Types.ElementDefinitionMethod.Invalid)
-                        ((MyVisualizerOutput.ElementSphere3D)this._element).Definition = Types.ElementDefinitionMethod.Sphere;
+                    if (((MyVisualizerOutput.ElementSphere3D)this._element).Definition == Types.ElementDefinitionMethod.edm_Undefined)
+                        ((MyVisualizerOutput.ElementSphere3D)this._element).Definition = Types.ElementDefinitionMethod.edm_Sphere_Feature;
                     break;
-                case Types.ElementType.Cube3D:
+                case Types.ElementType.elem_Cube3D:
                     this._element = new MyVisualizerOutput.ElementCube3D();
                     this._element.AssignFromBase((MyVisualizerOutput.ElementCube3D)element);
-                    if (((MyVisualizerOutput.ElementCube3D)this._element).Definition == Types.ElementDefinitionMethod.Invalid)
-                        ((MyVisualizerOutput.ElementCube3D)this._element).Definition = Types.ElementDefinitionMethod.Cube;
+                    if (((MyVisualizerOutput.ElementCube3D)this._element).Definition == Types.ElementDefinitionMethod.edm_Undefined)
+                        ((MyVisualizerOutput.ElementCube3D)this._element).Definition = Types.ElementDefinitionMethod.edm_Cube_CenterFeat;
                     break;
-                case Types.ElementType.Cylinder3D:
+                case Types.ElementType.elem_Cylinder3D:
                     this._element = new MyVisualizerOutput.ElementCylinder3D();
                     this._element.AssignFromBase((MyVisualizerOutput.ElementCylinder3D)element);
-                    if (((MyVisualizerOutput.ElementCylinder3D)this._element).Definition == Types.ElementDefinitionMethod.Invalid)
-                        ((MyVisualizerOutput.ElementCylinder3D)this._element).Definition = Types.ElementDefinitionMethod.Cylinder;
+                    if (((MyVisualizerOutput.ElementCylinder3D)this._element).Definition == Types.ElementDefinitionMethod.edm_Undefined)
+                        ((MyVisualizerOutput.ElementCylinder3D)this._element).Definition = Types.ElementDefinitionMethod.edm_Cylinder_BaseFeatTipFeat;
                     break;
-                case Types.ElementType.PolygonPrism3D:
+                case Types.ElementType.elem_PolygonPrism3D:
                     this._element = new MyVisualizerOutput.ElementPolygonPrism3D();
                     this._element.AssignFromBase((MyVisualizerOutput.ElementPolygonPrism3D)element);
-                    if (((MyVisualizerOutput.ElementPolygonPrism3D)this._element).Definition == Types.ElementDefinitionMethod.Invalid)
-                        ((MyVisualizerOutput.ElementPolygonPrism3D)this._element).Definition = Types.ElementDefinitionMethod.PrismRegularOuter;
+                    if (((MyVisualizerOutput.ElementPolygonPrism3D)this._element).Definition == Types.ElementDefinitionMethod.edm_Undefined)
+                        ((MyVisualizerOutput.ElementPolygonPrism3D)this._element).Definition = Types.ElementDefinitionMethod.edm_PolygonPrism_AllPointsFeat;
                     break;
-                case Types.ElementType.Profile2D:
+                case Types.ElementType.elem_Profile2D:
                     this._element = new MyVisualizerOutput.ElementProfile2D();
                     this._element.AssignFromBase((MyVisualizerOutput.ElementProfile2D)element);
-                    if (((MyVisualizerOutput.ElementProfile2D)this._element).Definition == Types.ElementDefinitionMethod.Invalid)
-                        ((MyVisualizerOutput.ElementProfile2D)this._element).Definition = Types.ElementDefinitionMethod.Profile;
+                    if (((MyVisualizerOutput.ElementProfile2D)this._element).Definition == Types.ElementDefinitionMethod.edm_Undefined)
+                        ((MyVisualizerOutput.ElementProfile2D)this._element).Definition = Types.ElementDefinitionMethod.edm_Profile_RawData;
                     break;
-                case Types.ElementType.Point2D:
+                case Types.ElementType.elem_Point2D:
                     this._element = new MyVisualizerOutput.ElementPoint2D();
                     this._element.AssignFromBase((MyVisualizerOutput.ElementPoint2D)element);
-                    if (((MyVisualizerOutput.ElementPoint2D)this._element).Definition == Types.ElementDefinitionMethod.Invalid)
-                        ((MyVisualizerOutput.ElementPoint2D)this._element).Definition = Types.ElementDefinitionMethod.Point;
+                    if (((MyVisualizerOutput.ElementPoint2D)this._element).Definition == Types.ElementDefinitionMethod.edm_Undefined)
+                        ((MyVisualizerOutput.ElementPoint2D)this._element).Definition = Types.ElementDefinitionMethod.edm_Point_Feat;
                     break;
-                case Types.ElementType.Line2D:
+                case Types.ElementType.elem_Line2D:
                     this._element = new MyVisualizerOutput.ElementLine2D();
                     this._element.AssignFromBase((MyVisualizerOutput.ElementLine2D)element);
-                    if (((MyVisualizerOutput.ElementLine2D)this._element).Definition == Types.ElementDefinitionMethod.Invalid)
-                        ((MyVisualizerOutput.ElementLine2D)this._element).Definition = Types.ElementDefinitionMethod.Line2D;
+                    if (((MyVisualizerOutput.ElementLine2D)this._element).Definition == Types.ElementDefinitionMethod.edm_Undefined)
+                        ((MyVisualizerOutput.ElementLine2D)this._element).Definition = Types.ElementDefinitionMethod.edm_Line2D_Feature;
                     break;
-                case Types.ElementType.Circle2D:
+                case Types.ElementType.elem_Circle2D:
                     this._element = new MyVisualizerOutput.ElementCircle2D();
                     this._element.AssignFromBase((MyVisualizerOutput.ElementCircle2D)element);
-                    if (((MyVisualizerOutput.ElementCircle2D)this._element).Definition == Types.ElementDefinitionMethod.Invalid)
-                        ((MyVisualizerOutput.ElementCircle2D)this._element).Definition = Types.ElementDefinitionMethod.Circle2D;
+                    if (((MyVisualizerOutput.ElementCircle2D)this._element).Definition == Types.ElementDefinitionMethod.edm_Undefined)
+                        ((MyVisualizerOutput.ElementCircle2D)this._element).Definition = Types.ElementDefinitionMethod.edm_Circle2D_Feature;
                     break;
-                case Types.ElementType.Rectangle2D:
+                case Types.ElementType.elem_Rectangle2D:
                     this._element = new MyVisualizerOutput.ElementRectangle2D();
                     this._element.AssignFromBase((MyVisualizerOutput.ElementRectangle2D)element);
-                    if (((MyVisualizerOutput.ElementRectangle2D)this._element).Definition == Types.ElementDefinitionMethod.Invalid)
-                        ((MyVisualizerOutput.ElementRectangle2D)this._element).Definition = Types.ElementDefinitionMethod.Rectangle;
+                    if (((MyVisualizerOutput.ElementRectangle2D)this._element).Definition == Types.ElementDefinitionMethod.edm_Undefined)
+                        ((MyVisualizerOutput.ElementRectangle2D)this._element).Definition = Types.ElementDefinitionMethod.edm_Rectangle_CenterFeatCornerFeat;
                     break;
-                case Types.ElementType.Polygon2D:
+                case Types.ElementType.elem_Polygon2D:
                     this._element = new MyVisualizerOutput.ElementPolygon2D();
                     this._element.AssignFromBase((MyVisualizerOutput.ElementPolygon2D)element);
-                    if (((MyVisualizerOutput.ElementPolygon2D)this._element).Definition == Types.ElementDefinitionMethod.Invalid)
-                        ((MyVisualizerOutput.ElementPolygon2D)this._element).Definition = Types.ElementDefinitionMethod.PolygonRegular;
+                    if (((MyVisualizerOutput.ElementPolygon2D)this._element).Definition == Types.ElementDefinitionMethod.edm_Undefined)
+                        ((MyVisualizerOutput.ElementPolygon2D)this._element).Definition = Types.ElementDefinitionMethod.edm_Polygon_AllPointsFeat;
                     break;
                 // An unlisted type leaves _element null, and the icon, table and menu setup below
                 // then run with no element.
@@ -160,10 +160,6 @@ namespace GoHMI
             this.InitContextMenu();
         }
 
-        /// <summary>
-        /// Receives this panel, so the listener can take the whole control out of its container.
-        /// </summary>
-        public delegate void RemoveElement_EventHandler(GraphicalOutputConfigGUISingleElement element);
         /// <summary>
         /// Handlers are combined, so registering the same method twice makes it run twice per
         /// notice.
@@ -180,10 +176,6 @@ namespace GoHMI
             removeElement_EventHandler -= func;
         }
 
-        /// <summary>
-        /// Passes the panel's edited copy of the element to the listener.
-        /// </summary>
-        public delegate void ElementChanged_EventHandler(object sender, MyVisualizerOutput.ElementBase element);
         public void Register_ElementChangedHandler(ElementChanged_EventHandler func)
         {
             changedElement_EventHandler += func;

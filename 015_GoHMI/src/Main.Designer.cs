@@ -7,8 +7,8 @@ namespace GoHMI {
     using System.Threading;
     using System.Windows.Forms;
 
-    using Types;
-    using MessageHandler_Data;
+    using static GoHMI.Types;
+    using GoHMI.MessageHandler_Data;
 
 
     public class Main : IDisposable {
@@ -79,8 +79,8 @@ namespace GoHMI {
             this._openConfigs = new List<GraphicalOutputConfigGUI>();
 
             // write into the GeneralLogInstance
-            if (LogLevel.INFO >= Constants.MyLogLevel) {
-                GeneralLogInstance.AddMessageToLogView(LogLevel.INFO, DateTime.Now, "Main: Constructer: end");
+            if (LogLevel.Message >= Constants.MyLogLevel) {
+                GeneralLogInstance.AddMessageToLogView(LogLevel.Message, DateTime.Now, "Main: Constructer: end");
             }
         }
 
@@ -135,13 +135,13 @@ namespace GoHMI {
             MessageHandler.Instance = null;
 
             // write into the HealthLogInstance
-            if (LogLevel.INFO >= Constants.MyLogLevel) {
-                HealthLogInstance.AddMessageToLogView(LogLevel.INFO, DateTime.Now, "Log end");
+            if (LogLevel.Message >= Constants.MyLogLevel) {
+                HealthLogInstance.AddMessageToLogView(LogLevel.Message, DateTime.Now, "Log end");
             }
 
             // write into the GeneralLogInstance
-            if (LogLevel.INFO >= Constants.MyLogLevel) {
-                GeneralLogInstance.AddMessageToLogView(LogLevel.INFO, DateTime.Now, "Log end");
+            if (LogLevel.Message >= Constants.MyLogLevel) {
+                GeneralLogInstance.AddMessageToLogView(LogLevel.Message, DateTime.Now, "Log end");
             }
 
             // release loggers
@@ -165,8 +165,8 @@ namespace GoHMI {
                     // use only values, because the source may be changed or invalidated by the handler
                     this.queueBufferedMessages_CreateWindow.Enqueue(new General_EventArgs(e.What, e.Parent, e.DockStyle, e.Location));
 
-                    if (LogLevel.INFO >= Constants.MyLogLevel)
-                        GeneralLogInstance.AddMessageToLogView(LogLevel.INFO, DateTime.Now, "Main: Notify: create window for visualizer output config: Parent used: " + ((e.Parent != null) ? "yes" : "no") + "    DockStyle:" + e.DockStyle.ToString() + "    PosX: " + e.Location.X.ToString() + "    PosY: " + e.Location.Y.ToString());
+                    if (LogLevel.Message >= Constants.MyLogLevel)
+                        GeneralLogInstance.AddMessageToLogView(LogLevel.Message, DateTime.Now, "Main: Notify: create window for visualizer output config: Parent used: " + ((e.Parent != null) ? "yes" : "no") + "    DockStyle:" + e.DockStyle.ToString() + "    PosX: " + e.Location.X.ToString() + "    PosY: " + e.Location.Y.ToString());
 
                     Monitor.Exit(_lockMessage);
                     bSigLock = false;
@@ -218,7 +218,7 @@ namespace GoHMI {
                 }
 
                 // check config type
-                if (Config.VisualizerType != VisType._2D) {
+                if (Config.VisualizerType != VisType.vis_2D) {
                     throw new Exception("The config file contains settings for 3D. File name: " + fileName);
                 }
 
@@ -229,8 +229,8 @@ namespace GoHMI {
                 _ok = false;
                 show2D = null;
                 // write into the GeneralLogInstance
-                if (LogLevel.WARNING >= Constants.MyLogLevel) {
-                    GeneralLogInstance.AddMessageToLogView(LogLevel.WARNING, DateTime.Now, "Main: LoadConfig_Create2DControl: Exception: " + ex.Message);
+                if (LogLevel.Warning >= Constants.MyLogLevel) {
+                    GeneralLogInstance.AddMessageToLogView(LogLevel.Warning, DateTime.Now, "Main: LoadConfig_Create2DControl: Exception: " + ex.Message);
                 }
             }
             return _ok;
@@ -256,7 +256,7 @@ namespace GoHMI {
                 }
 
                 // check config type
-                if (Config.VisualizerType != VisType._3D) {
+                if (Config.VisualizerType != VisType.vis_3D) {
                     throw new Exception("The config file contains settings for 2D. File name: " + fileName);
                 }
 
@@ -267,8 +267,8 @@ namespace GoHMI {
                 _ok = false;
                 show3D = null;
                 // write into the GeneralLogInstance
-                if (LogLevel.WARNING >= Constants.MyLogLevel) {
-                    GeneralLogInstance.AddMessageToLogView(LogLevel.WARNING, DateTime.Now, "Main: LoadConfig_Create3DControl: Exception: " + ex.Message);
+                if (LogLevel.Warning >= Constants.MyLogLevel) {
+                    GeneralLogInstance.AddMessageToLogView(LogLevel.Warning, DateTime.Now, "Main: LoadConfig_Create3DControl: Exception: " + ex.Message);
                 }
             }
             return _ok;
@@ -287,7 +287,7 @@ namespace GoHMI {
                         while (this.queueBufferedMessages_CreateWindow.Count > 0) {
                             General_EventArgs e = this.queueBufferedMessages_CreateWindow.Dequeue();
                             switch (e.What) {
-                                case GeneralMessage_What.CREATE_CONFIG_VIS:
+                                case GeneralMessage_What.CreateNewVisualizerConfiguration:
                                     this.ProcessMessage_CreateConfigVis(e);
                                     break;
                             }

@@ -239,7 +239,7 @@ namespace GoHMI
             _statsLabelLock = new object();
 
             // Get sensor serial
-            _requestCurrSerial(this, new Messages.SensorParams_EventArgs(Types.SensorParamRequestMessage_What.Current_Serial));
+            _requestCurrSerial(this, new Messages.SensorParams_EventArgs(Types.SensorParamRequestMessage_What.CurrSerial));
         }
 
         /// <summary>
@@ -547,9 +547,9 @@ namespace GoHMI
                     // The job name current at arrival is stored with the frame, not the one
                     // current when the frame is processed.
                     _frameData_Args.Enqueue(new FrameData_MessageInfo(e.Serial, _jobNameCurrent, e.Data));
-                    if (Constants.MyLogLevel <= Types.LogLevel.Info)
+                    if (Constants.MyLogLevel <= Types.LogLevel.Message)
                     {
-                        Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Info, DateTime.Now, "RunStats: NewFrameData: Notify");
+                        Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Message, DateTime.Now, "RunStats: NewFrameData: Notify");
                     }
                 }
             }
@@ -576,9 +576,9 @@ namespace GoHMI
                 if (lockTaken)
                 {
                     _sensorParams_Args.Enqueue(new MessageHandler_Data.SensorParams_EventArgs(e.Serial, e.What));
-                    if (Constants.MyLogLevel <= Types.LogLevel.Info)
+                    if (Constants.MyLogLevel <= Types.LogLevel.Message)
                     {
-                        Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Info, DateTime.Now, "RunStats: AnswerRequestSerial: Notify");
+                        Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Message, DateTime.Now, "RunStats: AnswerRequestSerial: Notify");
                     }
                 }
             }
@@ -600,9 +600,9 @@ namespace GoHMI
                 if (lockTaken)
                 {
                     _sensorParams_Args.Enqueue(new MessageHandler_Data.SensorParams_EventArgs(e.Serial, e.What, e.StringParam));
-                    if (Constants.MyLogLevel <= Types.LogLevel.Info)
+                    if (Constants.MyLogLevel <= Types.LogLevel.Message)
                     {
-                        Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Info, DateTime.Now, "RunStats: AnswerRequestJobName: Notify");
+                        Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Message, DateTime.Now, "RunStats: AnswerRequestJobName: Notify");
                     }
                 }
             }
@@ -624,9 +624,9 @@ namespace GoHMI
                 if (lockTaken)
                 {
                     _sensorParams_Args.Enqueue(new MessageHandler_Data.SensorParams_EventArgs(e.Serial, e.What, e.IntParam));
-                    if (Constants.MyLogLevel <= Types.LogLevel.Info)
+                    if (Constants.MyLogLevel <= Types.LogLevel.Message)
                     {
-                        Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Info, DateTime.Now, "RunStats: AnswerRequestSensorState: Notify");
+                        Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Message, DateTime.Now, "RunStats: AnswerRequestSensorState: Notify");
                     }
                 }
             }
@@ -648,9 +648,9 @@ namespace GoHMI
                 if (lockTaken)
                 {
                     _sensorParamsStateChanged_Args.Enqueue(new MessageHandler_Data.SensorParams_EventArgs(e.Serial, e.StringParam, e.IntParam));
-                    if (Constants.MyLogLevel <= Types.LogLevel.Info)
+                    if (Constants.MyLogLevel <= Types.LogLevel.Message)
                     {
-                        Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Info, DateTime.Now, "RunStats: SensorStateIsChanged: Notify");
+                        Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Message, DateTime.Now, "RunStats: SensorStateIsChanged: Notify");
                     }
                 }
             }
@@ -672,9 +672,9 @@ namespace GoHMI
                 if (lockTaken)
                 {
                     _sensorParamsSensorChanged_Args.Enqueue(new MessageHandler_Data.SensorSerial_EventArgs(e.Serial));
-                    if (Constants.MyLogLevel <= Types.LogLevel.Info)
+                    if (Constants.MyLogLevel <= Types.LogLevel.Message)
                     {
-                        Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Info, DateTime.Now, "RunStats: SensorIsChanged: Notify");
+                        Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Message, DateTime.Now, "RunStats: SensorIsChanged: Notify");
                     }
                 }
             }
@@ -696,9 +696,9 @@ namespace GoHMI
                 if (lockTaken)
                 {
                     _sensorParamsJobChanged_Args.Enqueue(new MessageHandler_Data.SensorParams_EventArgs(e.Serial, e.StringParam));
-                    if (Constants.MyLogLevel <= Types.LogLevel.Info)
+                    if (Constants.MyLogLevel <= Types.LogLevel.Message)
                     {
-                        Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Info, DateTime.Now, "RunStats: JobIsChanged: Notify");
+                        Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Message, DateTime.Now, "RunStats: JobIsChanged: Notify");
                     }
                 }
             }
@@ -720,9 +720,9 @@ namespace GoHMI
                 if (lockTaken)
                 {
                     _sensorParams_Args.Enqueue(new MessageHandler_Data.SensorParams_EventArgs(e.Serial, e.What, e.IntParam, e.DoubleParam1, e.DoubleParam2, e.StringParam));
-                    if (Constants.MyLogLevel <= Types.LogLevel.Info)
+                    if (Constants.MyLogLevel <= Types.LogLevel.Message)
                     {
-                        Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Info, DateTime.Now, "RunStats: AnswerRequestDecisionLimits: Notify");
+                        Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Message, DateTime.Now, "RunStats: AnswerRequestDecisionLimits: Notify");
                     }
                 }
             }
@@ -749,18 +749,18 @@ namespace GoHMI
                 {
                     if (_jobNameCurrent == "_")
                     {
-                        _requestCurrJobName(this, new Messages.SensorParams_EventArgs(_serialCurrent, Types.SensorParamRequestMessage_What.Current_JobName));
+                        _requestCurrJobName(this, new Messages.SensorParams_EventArgs(_serialCurrent, Types.SensorParamRequestMessage_What.CurrJobName));
                     }
                     else if (_sensorState_Last == -2)
                     {
-                        _requestSensorState(this, new Messages.SensorParams_EventArgs(_serialCurrent, Types.SensorParamRequestMessage_What.Sensor_State));
+                        _requestSensorState(this, new Messages.SensorParams_EventArgs(_serialCurrent, Types.SensorParamRequestMessage_What.CurrSensorState));
                     }
                     else if (!_isInit)
                     {
                         _isInit = true;
-                        if (Constants.MyLogLevel <= Types.LogLevel.Info)
+                        if (Constants.MyLogLevel <= Types.LogLevel.Message)
                         {
-                            Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Info, DateTime.Now, "RunStats: Initialized");
+                            Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Message, DateTime.Now, "RunStats: Initialized");
                         }
                     }
                 }
@@ -779,18 +779,18 @@ namespace GoHMI
                 _jobNameCurrent = jobName;
                 if (_sensorState_Last == -2)
                 {
-                    _requestSensorState(this, new Messages.SensorParams_EventArgs(_serialCurrent, Types.SensorParamRequestMessage_What.Sensor_State));
+                    _requestSensorState(this, new Messages.SensorParams_EventArgs(_serialCurrent, Types.SensorParamRequestMessage_What.CurrSensorState));
                 }
                 else if (_serialCurrent == -1)
                 {
-                    _requestCurrSerial(this, new Messages.SensorParams_EventArgs(Types.SensorParamRequestMessage_What.Current_Serial));
+                    _requestCurrSerial(this, new Messages.SensorParams_EventArgs(Types.SensorParamRequestMessage_What.CurrSerial));
                 }
                 else if (!_isInit)
                 {
                     _isInit = true;
-                    if (Constants.MyLogLevel <= Types.LogLevel.Info)
+                    if (Constants.MyLogLevel <= Types.LogLevel.Message)
                     {
-                        Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Info, DateTime.Now, "RunStats: Initialized");
+                        Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Message, DateTime.Now, "RunStats: Initialized");
                     }
                 }
             }
@@ -807,18 +807,18 @@ namespace GoHMI
             {
                 if (_jobNameCurrent == "_")
                 {
-                    _requestCurrJobName(this, new Messages.SensorParams_EventArgs(_serialCurrent, Types.SensorParamRequestMessage_What.Current_JobName));
+                    _requestCurrJobName(this, new Messages.SensorParams_EventArgs(_serialCurrent, Types.SensorParamRequestMessage_What.CurrJobName));
                 }
                 else if (_serialCurrent == -1)
                 {
-                    _requestCurrSerial(this, new Messages.SensorParams_EventArgs(Types.SensorParamRequestMessage_What.Current_Serial));
+                    _requestCurrSerial(this, new Messages.SensorParams_EventArgs(Types.SensorParamRequestMessage_What.CurrSerial));
                 }
                 else if (!_isInit)
                 {
                     _isInit = true;
-                    if (Constants.MyLogLevel <= Types.LogLevel.Info)
+                    if (Constants.MyLogLevel <= Types.LogLevel.Message)
                     {
-                        Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Info, DateTime.Now, "RunStats: Initialized");
+                        Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Message, DateTime.Now, "RunStats: Initialized");
                     }
                 }
             }
@@ -851,7 +851,7 @@ namespace GoHMI
                             int index = -1;
                             for (int j = 0; j < _configList.Count; j++)
                             {
-                                if (measID == _configList[j].MeasID && _configList[j].LimitType == Types.LimitConfig.LimitFromGocator)
+                                if (measID == _configList[j].MeasID && _configList[j].LimitType == Types.LimitConfig.lc_Gocator)
                                 {
                                     index = j;
                                     break;
@@ -922,11 +922,11 @@ namespace GoHMI
             AttachCalcStat(stat);
 
             //// update decision limits for graph
-            if (stat.LimitType == Types.LimitConfig.LimitFromGocator)
+            if (stat.LimitType == Types.LimitConfig.lc_Gocator)
             {
                 // Stats with sensor-supplied limits ask the sensor for their current limits. The
                 // answer arrives through AnswerRequestDecisionLimits.
-                _requestMeasurementDecisionLimits(this, new Messages.SensorParams_EventArgs(_serialCurrent, Types.SensorParamRequestMessage_What.MeasurementDecisionLimits, stat.MeasID));
+                _requestMeasurementDecisionLimits(this, new Messages.SensorParams_EventArgs(_serialCurrent, Types.SensorParamRequestMessage_What.DecisionLimits, stat.MeasID));
             }
 
             return true;
@@ -942,23 +942,24 @@ namespace GoHMI
             try
             {
                 // Option flags handed to StatsConfigItem. The fixed part adds up to 399
-                // (1+2+4+8+128+256). CalcStdDev alone gives 415. UseLimits alone gives 447.
+                // (1+2+4+8+128+256). CalcStdDev alone gives 415. UseLimits alone gives 447, as do
+                // both: pass shares bit 16 with std dev (Types.StatsCalc), so it is added once.
                 int usedVals = 0;
                 usedVals += 1;
                 usedVals += 2;
                 usedVals += 4;
                 usedVals += 8;
                 if (CalcStdDev) { usedVals += 16; }
-                if (UseLimits) { usedVals += 16; }
+                if (UseLimits && !CalcStdDev) { usedVals += 16; }
                 if (UseLimits) { usedVals += 32; }
                 usedVals += 128;
                 usedVals += 256;
 
                 // With UseLimits false, UseLimitsFromGocator is ignored and no limits apply.
-                Types.LimitConfig UsedLimitType = Types.LimitConfig.NoLimit;
+                Types.LimitConfig UsedLimitType = Types.LimitConfig.lc_None;
                 if (UseLimits)
                 {
-                    UsedLimitType = UseLimitsFromGocator ? Types.LimitConfig.LimitFromGocator : Types.LimitConfig.LimitUser;
+                    UsedLimitType = UseLimitsFromGocator ? Types.LimitConfig.lc_Gocator : Types.LimitConfig.lc_UserValues;
                 }
                 // A null or empty name becomes "Meas-ID " plus the ID, for example "Meas-ID 5".
                 if (name == null || name == "")
@@ -1035,9 +1036,9 @@ namespace GoHMI
             InsertCalcStat(index, stat);
 
             //// update decision limits for graph
-            if (stat.LimitType == Types.LimitConfig.LimitFromGocator)
+            if (stat.LimitType == Types.LimitConfig.lc_Gocator)
             {
-                _requestMeasurementDecisionLimits(this, new Messages.SensorParams_EventArgs(_serialCurrent, Types.SensorParamRequestMessage_What.MeasurementDecisionLimits, stat.MeasID));
+                _requestMeasurementDecisionLimits(this, new Messages.SensorParams_EventArgs(_serialCurrent, Types.SensorParamRequestMessage_What.DecisionLimits, stat.MeasID));
             }
             return true;
         }
@@ -1162,9 +1163,9 @@ namespace GoHMI
             SetCalcStat(index, stat);
 
             //// update decision limits for graph
-            if (stat.LimitType == Types.LimitConfig.LimitFromGocator)
+            if (stat.LimitType == Types.LimitConfig.lc_Gocator)
             {
-                _requestMeasurementDecisionLimits(this, new Messages.SensorParams_EventArgs(_serialCurrent, Types.SensorParamRequestMessage_What.MeasurementDecisionLimits, stat.MeasID));
+                _requestMeasurementDecisionLimits(this, new Messages.SensorParams_EventArgs(_serialCurrent, Types.SensorParamRequestMessage_What.DecisionLimits, stat.MeasID));
             }
             return true;
         }
@@ -1560,9 +1561,9 @@ namespace GoHMI
                 //// update decision limits for graph
                 for (int i = 0; i < _configList.Count; i++)
                 {
-                    if (_configList[i].LimitType == Types.LimitConfig.LimitFromGocator)
+                    if (_configList[i].LimitType == Types.LimitConfig.lc_Gocator)
                     {
-                        _requestMeasurementDecisionLimits(this, new Messages.SensorParams_EventArgs(_serialCurrent, Types.SensorParamRequestMessage_What.MeasurementDecisionLimits, _configList[i].MeasID));
+                        _requestMeasurementDecisionLimits(this, new Messages.SensorParams_EventArgs(_serialCurrent, Types.SensorParamRequestMessage_What.DecisionLimits, _configList[i].MeasID));
                     }
                 }
             }
@@ -1963,9 +1964,9 @@ namespace GoHMI
                 // the method returns false.
                 if (frameIndezes == null)
                 {
-                    if (Constants.MyLogLevel <= Types.LogLevel.Warn)
+                    if (Constants.MyLogLevel <= Types.LogLevel.Warning)
                     {
-                        Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Warn, DateTime.Now, "RunStats: SaveSingleValuesCSV: No values present");
+                        Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Warning, DateTime.Now, "RunStats: SaveSingleValuesCSV: No values present");
                     }
 
                     throw new Exception("No values are present.");
@@ -2194,46 +2195,46 @@ namespace GoHMI
                             bool hasValidValue = false;
                             switch (type)
                             {
-                                case Types.StatsLabelType.Average:
+                                case Types.StatsLabelType.slt_Average:
                                     hasValidValue = validCounts[i] > 0;
                                     if (hasValidValue) { value = averages[i]; }
                                     break;
-                                case Types.StatsLabelType.Minimum:
+                                case Types.StatsLabelType.slt_Minimum:
                                     hasValidValue = validCounts[i] > 0;
                                     if (hasValidValue) { value = mins[i]; }
                                     break;
-                                case Types.StatsLabelType.Maximum:
+                                case Types.StatsLabelType.slt_Maximum:
                                     hasValidValue = validCounts[i] > 0;
                                     if (hasValidValue) { value = maxs[i]; }
                                     break;
-                                case Types.StatsLabelType.Range:
+                                case Types.StatsLabelType.slt_Range:
                                     hasValidValue = validCounts[i] > 0;
                                     if (hasValidValue) { value = ranges[i]; }
                                     break;
-                                case Types.StatsLabelType.StdDeviation:
+                                case Types.StatsLabelType.slt_StdDev:
                                     // Standard deviation is shown only with at least two valid
                                     // values and only when the stat calculates it. The counts are
                                     // always shown as valid, even when they are 0.
                                     hasValidValue = validCounts[i] > 1 && _configList[i].CalcStdDev;
                                     if (hasValidValue) { value = (double)stdDevs[i]; }
                                     break;
-                                case Types.StatsLabelType.TotalCount:
+                                case Types.StatsLabelType.slt_TotalCount:
                                     hasValidValue = true;
                                     value = (double)totalCounts[i];
                                     break;
-                                case Types.StatsLabelType.PassCount:
+                                case Types.StatsLabelType.slt_PassCount:
                                     hasValidValue = true;
                                     value = (double)passCounts[i];
                                     break;
-                                case Types.StatsLabelType.FailCount:
+                                case Types.StatsLabelType.slt_FailCount:
                                     hasValidValue = true;
                                     value = (double)failCounts[i];
                                     break;
-                                case Types.StatsLabelType.InvalidCount:
+                                case Types.StatsLabelType.slt_InvalidCount:
                                     hasValidValue = true;
                                     value = (double)invalidCounts[i];
                                     break;
-                                case Types.StatsLabelType.OverflowCount:
+                                case Types.StatsLabelType.slt_OverflowCount:
                                     hasValidValue = true;
                                     value = (double)overflowCounts[i];
                                     break;
@@ -2475,9 +2476,9 @@ namespace GoHMI
                     if (_interrupted) { return; }
                     _interrupted = true;
                     _messageHandler.OnData_Send -= Notify_OnData_Frame;
-                    if (Constants.MyLogLevel <= Types.LogLevel.Info)
+                    if (Constants.MyLogLevel <= Types.LogLevel.Message)
                     {
-                        Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Info, DateTime.Now, "RunStats: InterruptCalc: Calculation interrupted!");
+                        Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Message, DateTime.Now, "RunStats: InterruptCalc: Calculation interrupted!");
                     }
                 }
             }
@@ -2505,9 +2506,9 @@ namespace GoHMI
 
                     _interrupted = false;
                     _messageHandler.OnData_Send += Notify_OnData_Frame;
-                    if (Constants.MyLogLevel <= Types.LogLevel.Info)
+                    if (Constants.MyLogLevel <= Types.LogLevel.Message)
                     {
-                        Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Info, DateTime.Now, "RunStats: ContinueCalc: Calculation continues!");
+                        Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Message, DateTime.Now, "RunStats: ContinueCalc: Calculation continues!");
                     }
                 }
             }
@@ -2558,9 +2559,9 @@ namespace GoHMI
                                 info.FrameData.AttachFrameData(info1.FrameData);
                                 info1 = null;
                             }
-                            if (Constants.MyLogLevel <= Types.LogLevel.Info)
+                            if (Constants.MyLogLevel <= Types.LogLevel.Message)
                             {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Info, DateTime.Now, "RunStatsCalc: OnData: Got FrameIndex: " + info.FrameData.GetStamp().FrameIndex.ToString());
+                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Message, DateTime.Now, "RunStatsCalc: OnData: Got FrameIndex: " + info.FrameData.GetStamp().FrameIndex.ToString());
                             }
 
                             _allNewFrameIndezesTemp.Add((long)info.FrameData.Stamp.FrameIndex);
@@ -2698,7 +2699,7 @@ namespace GoHMI
                         Monitor.TryEnter(_calcLock, 10, ref lock_calc_taken);
                         if (lock_calc_taken)
                         {
-                            if (Constants.MyLogLevel <= Types.LogLevel.Info)
+                            if (Constants.MyLogLevel <= Types.LogLevel.Message)
                             {
                                 long count1;
                                 long count2;
@@ -2709,16 +2710,16 @@ namespace GoHMI
                                     // ending the calculation thread through the outer catch.
                                     try
                                     {
-                                        if (Constants.MyLogLevel <= Types.LogLevel.Info)
+                                        if (Constants.MyLogLevel <= Types.LogLevel.Message)
                                         {
-                                            Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Info, DateTime.Now, "RunStatsCalc: OnData: ContinueCalc from index " + _frameIndezes[(int)count2].ToString() + " to " + _frameIndezes[(int)(count1 - 1)].ToString());
+                                            Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Message, DateTime.Now, "RunStatsCalc: OnData: ContinueCalc from index " + _frameIndezes[(int)count2].ToString() + " to " + _frameIndezes[(int)(count1 - 1)].ToString());
                                         }
                                     }
                                     catch (Exception e)
                                     {
-                                        if (Constants.MyLogLevel <= Types.LogLevel.Warn)
+                                        if (Constants.MyLogLevel <= Types.LogLevel.Warning)
                                         {
-                                            Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Warn, DateTime.Now, "RunStatsCalc: OnData: InnerException: " + e.Message + " | " + e.ToString());
+                                            Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Warning, DateTime.Now, "RunStatsCalc: OnData: InnerException: " + e.Message + " | " + e.ToString());
                                         }
                                     }
 
@@ -2875,9 +2876,9 @@ namespace GoHMI
                                         if (succ)
                                         {
                                             SetCurrentResultsToGraph(statsData);
-                                            if (Constants.MyLogLevel <= Types.LogLevel.Info)
+                                            if (Constants.MyLogLevel <= Types.LogLevel.Message)
                                             {
-                                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Info, DateTime.Now, "RunStatsCalc: Thread: Send data to graph from frameindex " + statsData.FrameIndezes[0].ToString() + " to frameindex " + statsData.FrameIndezes[statsData.FrameIndezes.Count - 1].ToString());
+                                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Message, DateTime.Now, "RunStatsCalc: Thread: Send data to graph from frameindex " + statsData.FrameIndezes[0].ToString() + " to frameindex " + statsData.FrameIndezes[statsData.FrameIndezes.Count - 1].ToString());
                                             }
                                         }
                                         if (succ)
@@ -3682,19 +3683,19 @@ namespace GoHMI
                         while (_sensorParams_Args.Count > 0)
                         {
                             Messages.SensorParams_EventArgs item = _sensorParams_Args.Dequeue();
-                            if (item.What == Types.SensorParamRequestMessage_What.Current_Serial)
+                            if (item.What == Types.SensorParamRequestMessage_What.CurrSerial)
                             {
                                 SetSerial(item.Serial);
                             }
-                            else if (item.What == Types.SensorParamRequestMessage_What.Current_JobName)
+                            else if (item.What == Types.SensorParamRequestMessage_What.CurrJobName)
                             {
                                 SetJob(item.StringParam);
                             }
-                            else if (item.What == Types.SensorParamRequestMessage_What.Sensor_State)
+                            else if (item.What == Types.SensorParamRequestMessage_What.CurrSensorState)
                             {
                                 SetSensorState(item.IntParam);
                             }
-                            else if (item.What == Types.SensorParamRequestMessage_What.MeasurementDecisionLimits)
+                            else if (item.What == Types.SensorParamRequestMessage_What.DecisionLimits)
                             {
                                 SetDecisionLimit(item.IntParam, item.DoubleParam1, item.DoubleParam2); //DoubleParam1: MinLimit; DoubleParam2: MaxLimit
                             }

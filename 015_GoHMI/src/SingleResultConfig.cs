@@ -5,7 +5,6 @@ using Lmi3d.GoSdk;
 using Lmi3d.GoSdk.Messages;
 using System.Resources;
 using Lmi3d.Zen;
-using Lmi3d.Zen.Io;
 
 namespace GoHMI
 {

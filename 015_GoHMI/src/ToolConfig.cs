@@ -18,10 +18,12 @@ namespace GoHMI {
         private Panel panelHeader;
         private Panel panelMain;
         public ToolConfig() {
+            // The list comes before InitializeComponent: a font scaling at ResumeLayout (Mono) resizes
+            // panelMain, whose SizeChanged handler reads the list.
+            this.singleUserControls = new List<SingleResultConfig>();
             this.InitializeComponent();
             this.tool = null;
             this.job = null;
-            this.singleUserControls = new List<SingleResultConfig>();
             this.singleUserControl_HeaderLine = null;
         }
 
