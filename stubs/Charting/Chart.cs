@@ -1,5 +1,5 @@
 // Stand-in for the chart control of System.Windows.Forms.DataVisualization: a Chart control that holds
-// its chart areas, series, legends and titles as the code sets them and paints each series plainly
+// its chart areas, series and legends as the code sets them and paints each series plainly
 // (lines or points scaled to the axes of its area; set axis ends are kept, missing ones follow the data).
 // Hit tests and pixel/value conversions use the same layout as the painting.
 using System.ComponentModel;
@@ -18,7 +18,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
             Series = new SeriesCollection(this);
             ChartAreas = new ChartAreaCollection(this);
             Legends = new LegendCollection(this);
-            Titles = new TitleCollection(this);
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint, true);
             BackColor = Color.White;
         }
@@ -26,7 +25,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public SeriesCollection Series { get; private set; }
         public ChartAreaCollection ChartAreas { get; private set; }
         public LegendCollection Legends { get; private set; }
-        public TitleCollection Titles { get; private set; }
 
         public void BeginInit() { }
         public void EndInit() { ElementChanged(); }
@@ -62,14 +60,13 @@ namespace System.Windows.Forms.DataVisualization.Charting
         /// <summary>Rectangle of an area in pixels: its Position (percent of the chart), or a share of the free space.</summary>
         internal RectangleF AreaRectangle(ChartArea area)
         {
-            float top = 20f * Titles.Count;
             float width = ClientSize.Width - (LegendShown() ? 130f : 0f);
-            float height = ClientSize.Height - top;
+            float height = ClientSize.Height;
             if (!area.Position.Auto)
                 return new RectangleF(area.Position.X * ClientSize.Width / 100f, area.Position.Y * ClientSize.Height / 100f,
                                       area.Position.Width * ClientSize.Width / 100f, area.Position.Height * ClientSize.Height / 100f);
             int index = ChartAreas.IndexOf(area), count = Math.Max(1, ChartAreas.Count);
-            return new RectangleF(0f, top + height * index / count, width, height / count);
+            return new RectangleF(0f, height * index / count, width, height / count);
         }
 
         /// <summary>Rectangle of the plot (inside the axes) of an area in pixels: InnerPlotPosition (percent of the area) or room for the labels.</summary>
@@ -94,8 +91,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
             _invalidatePending = false;
             Graphics g = e.Graphics;
             g.Clear(BackColor);
-            for (int i = 0; i < Titles.Count; i++)
-                TextRenderer.DrawText(g, Titles[i].Text, Font, new Rectangle(0, 20 * i, ClientSize.Width, 20), ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
             for (int i = 0; i < ChartAreas.Count; i++)
                 PaintArea(g, ChartAreas[i]);
             if (LegendShown())
@@ -131,7 +126,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             foreach (Series s in area.SeriesOfArea())
             {
                 Color color = SeriesColor(s);
-                bool asPoints = s.ChartType == SeriesChartType.Point || s.ChartType == SeriesChartType.FastPoint;
+                bool asPoints = s.ChartType == SeriesChartType.Point;
                 using (Pen pen = new Pen(color, Math.Max(1, s.BorderWidth)))
                 using (SolidBrush marker = new SolidBrush(s.MarkerColor.IsEmpty ? color : s.MarkerColor))
                 {
@@ -147,10 +142,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                         if (asPoints || (s.MarkerStyle != MarkerStyle.None && j % Math.Max(1, s.MarkerStep) == 0))
                         {
                             float size = asPoints ? Math.Max(2, Math.Max(s.MarkerSize, s.BorderWidth)) : Math.Max(2, s.MarkerSize);
-                            if (s.MarkerStyle == MarkerStyle.Square)
-                                g.FillRectangle(marker, q.X - size / 2f, q.Y - size / 2f, size, size);
-                            else
-                                g.FillEllipse(marker, q.X - size / 2f, q.Y - size / 2f, size, size);
+                            g.FillEllipse(marker, q.X - size / 2f, q.Y - size / 2f, size, size);
                         }
                         last = q;
                     }
@@ -166,7 +158,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         private void PaintLegend(Graphics g)
         {
-            int y = 20 * Titles.Count + 8, x = ClientSize.Width - 125;
+            int y = 8, x = ClientSize.Width - 125;
             foreach (Series s in Series)
             {
                 if (!s.IsVisibleInLegend || !s.Enabled) continue;

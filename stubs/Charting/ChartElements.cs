@@ -1,13 +1,13 @@
 // Stand-in for the chart control of System.Windows.Forms.DataVisualization: the chart elements
-// (series, points, areas, axes, legends, titles) with only the members the project's files use.
+// (series, points, areas, axes, legends) with only the members the project's files use.
 // The Chart control that holds and paints them is in Chart.cs.
 using System.Collections.ObjectModel;
 using System.Drawing;
 
 namespace System.Windows.Forms.DataVisualization.Charting
 {
-    public enum SeriesChartType { Point, FastPoint, Line, FastLine }
-    public enum MarkerStyle { None, Square, Circle }
+    public enum SeriesChartType { Point, Line, FastLine }
+    public enum MarkerStyle { None, Circle }
     public enum ChartColorPalette { None }
     public enum AxisType { Primary, Secondary }
     public enum ChartValueType { Auto, Double }
@@ -73,7 +73,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
     public class SeriesCollection : ChartNamedElementCollection<Series> { internal SeriesCollection(Chart owner) : base(owner) { } }
     public class ChartAreaCollection : ChartNamedElementCollection<ChartArea> { internal ChartAreaCollection(Chart owner) : base(owner) { } }
     public class LegendCollection : ChartNamedElementCollection<Legend> { internal LegendCollection(Chart owner) : base(owner) { } }
-    public class TitleCollection : ChartNamedElementCollection<Title> { internal TitleCollection(Chart owner) : base(owner) { } }
 
     public class DataPoint
     {
@@ -177,7 +176,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
         }
         public bool IsStartedFromZero { get; set; } = true;
         public LabelStyle LabelStyle { get; } = new LabelStyle();
-        public string Title { get; set; } = "";
 
         /// <summary>The axis value at a pixel of the chart control, from the plot area of the last layout.</summary>
         public double PixelPositionToValue(double position)
@@ -258,13 +256,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public Legend() { }
         public Legend(string name) { Name = name; }
         public bool Enabled { get; set; } = true;
-    }
-
-    public class Title : ChartNamedElement
-    {
-        public Title() { }
-        public Title(string text) { Text = text; }
-        public string Text { get; set; } = "";
     }
 
     public class HitTestResult
