@@ -17,6 +17,8 @@ namespace GoHMI
             {
                 components.Dispose();
             }
+            // The singleton holds a delegate to this instance: a disposed label must not be called.
+            _messageHandler.SendLastValues_Send -= OnNewLastValues;
             base.Dispose(disposing);
         }
 
