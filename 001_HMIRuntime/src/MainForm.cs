@@ -242,13 +242,13 @@ namespace HMIRuntime
                 // (min and max) are present.
                 List<double> exposureStepValues = e.GetExposureStepValues();
 
-                if (e.ExposureMode == GoHMI.Types.ExposureMode.Single)
+                if (e.ExposureMode == GoHMI.GoSDK_Constants.GoExposureMode_Single)
                 {
                     listBoxShowNotifies.Items.Add("Exposure Mode is Single.");
                     if (exposureStepValues != null && exposureStepValues.Count > 0)
                         listBoxShowNotifies.Items.Add("Exposure: " + exposureStepValues[0].ToString("F1"));
                 }
-                else if (e.ExposureMode == GoHMI.Types.ExposureMode.Multiple)
+                else if (e.ExposureMode == GoHMI.GoSDK_Constants.GoExposureMode_Multiple)
                 {
                     listBoxShowNotifies.Items.Add("Exposure Mode is Multiple.");
                     if (exposureStepValues != null && exposureStepValues.Count > 0)
@@ -259,7 +259,7 @@ namespace HMIRuntime
                         }
                     }
                 }
-                else if (e.ExposureMode == GoHMI.Types.ExposureMode.Dynamic)
+                else if (e.ExposureMode == GoHMI.GoSDK_Constants.GoExposureMode_Dynamic)
                 {
                     listBoxShowNotifies.Items.Add("Exposure Mode is Dynamic.");
                     if (exposureStepValues != null && exposureStepValues.Count == 2)
@@ -380,7 +380,7 @@ namespace HMIRuntime
             // Only the first five statistics flags are switched on for this item.
             testMeasID0.SetStats(true, true, true, true, true, false, false, false, false, false);
             testMeasID0.MeasID = 0;
-            testMeasID0.LimitType = GoHMI.Types.LimitConfig.Off;
+            testMeasID0.LimitType = GoHMI.Types.LimitConfig.lc_None;
             testMeasID0.UseWarnLimit = false;
             string filePath = System.Windows.Forms.Application.StartupPath + "\\Stat_MeasID0.xml";
             testMeasID0.WriteToXMLFile(filePath);
@@ -388,14 +388,14 @@ namespace HMIRuntime
             if (testMeasID3 != null)
                 testMeasID3 = null;
 
-            testMeasID3 = new GoHMI.StatsConfigItem("ID 3", serial2, jobName2, -1, 3, GoHMI.Types.LimitConfig.BothAutoLimits, -10.0, 10.0, true, -8.0, 8.0);
+            testMeasID3 = new GoHMI.StatsConfigItem("ID 3", serial2, jobName2, -1, 3, GoHMI.Types.LimitConfig.lc_Gocator, -10.0, 10.0, true, -8.0, 8.0);
             filePath = System.Windows.Forms.Application.StartupPath + "\\Stat_MeasID3.xml";
             testMeasID3.WriteToXMLFile(filePath);
 
             if (testMeasID4 != null)
                 testMeasID4 = null;
 
-            testMeasID4 = new GoHMI.StatsConfigItem("ID 4", serial2, jobName2, -1, 4, GoHMI.Types.LimitConfig.UpperAutoLimit, -10.0, 10.0, true, -8.0, 8.0);
+            testMeasID4 = new GoHMI.StatsConfigItem("ID 4", serial2, jobName2, -1, 4, GoHMI.Types.LimitConfig.lc_Gocator, -10.0, 10.0, true, -8.0, 8.0);
             filePath = System.Windows.Forms.Application.StartupPath + "\\Stat_MeasID4.xml";
             testMeasID4.WriteToXMLFile(filePath);
 
@@ -568,7 +568,7 @@ namespace HMIRuntime
                         {
                             // Take the first label as default
                             this.label_ShowLastStatsValue_DesignTimeRange.MeasID = measData.ID;
-                            this.label_ShowLastStatsValue_DesignTimeRange.StatType = GoHMI.Types.StatsLabelType.Average;
+                            this.label_ShowLastStatsValue_DesignTimeRange.StatType = GoHMI.Types.StatsLabelType.slt_Average;
                             this.label_ShowLastStatsValue_DesignTimeRange.LabelDescription = "Avg | " + toolData.ToolName + " | " + measData.MeasName + " | " + measData.ID.ToString();
                             label_ShowLastStatsValue_DesignTimeRange.Visible = true;
                             _runStats.AddStatsLabel(label_ShowLastStatsValue_DesignTimeRange);
@@ -608,7 +608,7 @@ namespace HMIRuntime
                             statsLabel.Top = label_ShowLastStatsValue_DesignTimeRange.Top + label_ShowLastStatsValue_DesignTimeRange.Height;
 
                             statsLabel.MeasID = measData.ID;
-                            statsLabel.StatType = GoHMI.Types.StatsLabelType.Average;
+                            statsLabel.StatType = GoHMI.Types.StatsLabelType.slt_Average;
                             statsLabel.LabelDescription = "Avg | " + toolData.ToolName + " | " + measData.MeasName + " | " + measData.ID.ToString();
                             statLabelList_RunTime.Add(statsLabel);
 
@@ -619,7 +619,7 @@ namespace HMIRuntime
                             statsLabel.Left = statLabelList_RunTime[statLabelList_RunTime.Count - 1].Left + statLabelList_RunTime[statLabelList_RunTime.Count - 1].Width;
                             statsLabel.Top = statLabelList_RunTime[statLabelList_RunTime.Count - 1].Top;
                             statsLabel.MeasID = measData.ID;
-                            statsLabel.StatType = GoHMI.Types.StatsLabelType.Max;
+                            statsLabel.StatType = GoHMI.Types.StatsLabelType.slt_Maximum;
                             statLabelList_RunTime.Add(statsLabel);
 
                             // given position independent
@@ -630,7 +630,7 @@ namespace HMIRuntime
                             statsLabel.Left = statLabelList_RunTime[0].Left; ;
                             statsLabel.Top = statLabelList_RunTime[0].Top + statLabelList_RunTime[0].Height;
                             statsLabel.MeasID = measData.ID;
-                            statsLabel.StatType = GoHMI.Types.StatsLabelType.Min;
+                            statsLabel.StatType = GoHMI.Types.StatsLabelType.slt_Minimum;
                             statLabelList_RunTime.Add(statsLabel);
 
                             statsLabel = new GoHMI.Label_ShowLastStatsValue();
@@ -638,7 +638,7 @@ namespace HMIRuntime
                             statsLabel.Left = statLabelList_RunTime[statLabelList_RunTime.Count - 1].Left + statLabelList_RunTime[statLabelList_RunTime.Count - 1].Width;
                             statsLabel.Top = statLabelList_RunTime[statLabelList_RunTime.Count - 1].Top;
                             statsLabel.MeasID = measData.ID;
-                            statsLabel.StatType = GoHMI.Types.StatsLabelType.Diffeence;
+                            statsLabel.StatType = GoHMI.Types.StatsLabelType.slt_Range;
                             statLabelList_RunTime.Add(statsLabel);
 
                             // given position independent
@@ -649,7 +649,7 @@ namespace HMIRuntime
                             statsLabel.Left = statLabelList_RunTime[statLabelList_RunTime.Count - 2].Left;
                             statsLabel.Top = statLabelList_RunTime[statLabelList_RunTime.Count - 2].Top + statLabelList_RunTime[statLabelList_RunTime.Count - 2].Height;
                             statsLabel.MeasID = measData.ID;
-                            statsLabel.StatType = GoHMI.Types.StatsLabelType.Total_Difference;
+                            statsLabel.StatType = GoHMI.Types.StatsLabelType.slt_StdDev;
                             statLabelList_RunTime.Add(statsLabel);
 
                             statsLabel = new GoHMI.Label_ShowLastStatsValue();
@@ -657,7 +657,7 @@ namespace HMIRuntime
                             statsLabel.Left = statLabelList_RunTime[statLabelList_RunTime.Count - 1].Left + statLabelList_RunTime[statLabelList_RunTime.Count - 1].Width;
                             statsLabel.Top = statLabelList_RunTime[statLabelList_RunTime.Count - 1].Top;
                             statsLabel.MeasID = measData.ID;
-                            statsLabel.StatType = GoHMI.Types.StatsLabelType.NOK_Values;
+                            statsLabel.StatType = GoHMI.Types.StatsLabelType.slt_FailCount;
                             statLabelList_RunTime.Add(statsLabel);
 
                             // given position independent
@@ -666,7 +666,7 @@ namespace HMIRuntime
                             statsLabel.Left = statLabelList_RunTime[statLabelList_RunTime.Count - 2].Left;
                             statsLabel.Top = statLabelList_RunTime[statLabelList_RunTime.Count - 2].Top + statLabelList_RunTime[statLabelList_RunTime.Count - 2].Height;
                             statsLabel.MeasID = measData.ID;
-                            statsLabel.StatType = GoHMI.Types.StatsLabelType.NOK_Values_Ratio;
+                            statsLabel.StatType = GoHMI.Types.StatsLabelType.slt_PassCount;
                             statLabelList_RunTime.Add(statsLabel);
 
                             statsLabel = new GoHMI.Label_ShowLastStatsValue();
@@ -674,7 +674,7 @@ namespace HMIRuntime
                             statsLabel.Left = statLabelList_RunTime[statLabelList_RunTime.Count - 1].Left + statLabelList_RunTime[statLabelList_RunTime.Count - 1].Width;
                             statsLabel.Top = statLabelList_RunTime[statLabelList_RunTime.Count - 1].Top;
                             statsLabel.MeasID = measData.ID;
-                            statsLabel.StatType = GoHMI.Types.StatsLabelType.Failed_Measurement_Values;
+                            statsLabel.StatType = GoHMI.Types.StatsLabelType.slt_InvalidCount;
                             statLabelList_RunTime.Add(statsLabel);
 
                             // given position independent
@@ -683,7 +683,7 @@ namespace HMIRuntime
                             statsLabel.Left = statLabelList_RunTime[statLabelList_RunTime.Count - 2].Left;
                             statsLabel.Top = statLabelList_RunTime[statLabelList_RunTime.Count - 2].Top + statLabelList_RunTime[statLabelList_RunTime.Count - 2].Height;
                             statsLabel.MeasID = measData.ID;
-                            statsLabel.StatType = GoHMI.Types.StatsLabelType.Failed_Measurement_Values_Ratio;
+                            statsLabel.StatType = GoHMI.Types.StatsLabelType.slt_OverflowCount;
                             statLabelList_RunTime.Add(statsLabel);
 
                             statsLabel = new GoHMI.Label_ShowLastStatsValue();
@@ -699,7 +699,7 @@ namespace HMIRuntime
 
                             statsLabel.UsedFont = usedFont;
                             statsLabel.MeasID = measData.ID;
-                            statsLabel.StatType = GoHMI.Types.StatsLabelType.AllValues_Available;
+                            statsLabel.StatType = GoHMI.Types.StatsLabelType.slt_TotalCount;
                             statLabelList_RunTime.Add(statsLabel);
 
                             // Add to the runstat control
@@ -861,10 +861,10 @@ namespace HMIRuntime
                 {
                     GoHMI.MyVisualizerOutput.GraphicalOutputConfig viz3D = new GoHMI.MyVisualizerOutput.GraphicalOutputConfig();
                     viz3D.Serial = serial;
-                    viz3D.VisualizerType = GoHMI.Types.VisType.Show3D;
+                    viz3D.VisualizerType = GoHMI.Types.VisType.vis_3D;
                     viz3D.labelledFrame.ShowLabelledFrame = true;
-                    viz3D.labelledFrame.RangeType = GoHMI.Types.LabelledFrameType.Set_FixedRange_Manually;
-                    viz3D.labelledFrame.ZScaling3DMethod = GoHMI.Types.ZScalingMethod_3D.MiddleOfReferencePlane;
+                    viz3D.labelledFrame.RangeType = GoHMI.Types.LabelledFrameType.lft_Fixed;
+                    viz3D.labelledFrame.ZScaling3DMethod = GoHMI.Types.ZScalingMethod_3D.zsm_Separated;
 
                     // define boundaries plane data
                     double minX, minY, minZ, maxX, maxY, maxZ;
@@ -912,7 +912,7 @@ namespace HMIRuntime
                             {
                                 GoHMI.MyVisualizerOutput.ElementSurface3D newElem = new GoHMI.MyVisualizerOutput.ElementSurface3D();
                                 newElem.DataSource_RawData = rawData.DataType;
-                                newElem.Definition = GoHMI.Types.ElementDefinitionMethod.SurfaceMap;
+                                newElem.Definition = GoHMI.Types.ElementDefinitionMethod.edm_Surface_RawData;
                                 // An intensity source is paired with a height surface only when
                                 // both are output-enabled and share the same DataType. If none
                                 // matches, the intensity source is left unset.
@@ -951,7 +951,7 @@ namespace HMIRuntime
                                     {
                                         GoHMI.MyVisualizerOutput.ElementPoint3D newElem = new GoHMI.MyVisualizerOutput.ElementPoint3D();
                                         newElem.DataSource_PointFeatureID = featData.ID;
-                                        newElem.Definition = GoHMI.Types.ElementDefinitionMethod.Point_3D;
+                                        newElem.Definition = GoHMI.Types.ElementDefinitionMethod.edm_Point_Feat;
                                         newElem.MyColor = Color.Blue;
                                         newElem.Transparency = 0.0;
                                         newElem.Size = 1;
@@ -961,7 +961,7 @@ namespace HMIRuntime
                                     {
                                         GoHMI.MyVisualizerOutput.ElementLine3D newElem = new GoHMI.MyVisualizerOutput.ElementLine3D();
                                         newElem.DataSource_LineFeatureID = featData.ID;
-                                        newElem.Definition = GoHMI.Types.ElementDefinitionMethod.Line_3D;
+                                        newElem.Definition = GoHMI.Types.ElementDefinitionMethod.edm_Line3D_Feature;
                                         newElem.MyColor = Color.Red;
                                         newElem.Transparency = 0.0;
                                         newElem.Size = 0.5;
@@ -971,7 +971,7 @@ namespace HMIRuntime
                                     {
                                         GoHMI.MyVisualizerOutput.ElementCircle3D newElem = new GoHMI.MyVisualizerOutput.ElementCircle3D();
                                         newElem.DataSource_CircleFeatureID = featData.ID;
-                                        newElem.Definition = GoHMI.Types.ElementDefinitionMethod.Circle_3D;
+                                        newElem.Definition = GoHMI.Types.ElementDefinitionMethod.edm_Circle3D_Feature;
                                         newElem.MyColor = Color.Yellow;
                                         newElem.Transparency = 0.0;
                                         newElem.Size = 0.5;
@@ -981,7 +981,7 @@ namespace HMIRuntime
                                     {
                                         GoHMI.MyVisualizerOutput.ElementPlane3D newElem = new GoHMI.MyVisualizerOutput.ElementPlane3D();
                                         newElem.DataSource_PlaneFeatureID = featData.ID;
-                                        newElem.Definition = GoHMI.Types.ElementDefinitionMethod.Plane_3D;
+                                        newElem.Definition = GoHMI.Types.ElementDefinitionMethod.edm_Plane_Feature;
                                         newElem.MyColor = Color.White;
                                         newElem.Transparency = 0.7;
                                         newElem.Size = 0.5;
@@ -1002,7 +1002,7 @@ namespace HMIRuntime
                                 {
                                     GoHMI.MyVisualizerOutput.ElementSurface3D newElem = new GoHMI.MyVisualizerOutput.ElementSurface3D();
                                     newElem.DataSource_ToolDataID = toolDataItem.ID;
-                                    newElem.Definition = GoHMI.Types.ElementDefinitionMethod.AxialSurface;
+                                    newElem.Definition = GoHMI.Types.ElementDefinitionMethod.edm_Surface_ToolData;
                                     newElem.Transparency = 0.5;
                                     viz3D.AttachElement(newElem);
                                 }
@@ -1021,9 +1021,9 @@ namespace HMIRuntime
                 {
                     GoHMI.MyVisualizerOutput.GraphicalOutputConfig viz2D = new GoHMI.MyVisualizerOutput.GraphicalOutputConfig();
                     viz2D.Serial = serial;
-                    viz2D.VisualizerType = GoHMI.Types.VisType.Show2D;
+                    viz2D.VisualizerType = GoHMI.Types.VisType.vis_2D;
                     viz2D.labelledFrame.ShowLabelledFrame = true;
-                    viz2D.labelledFrame.RangeType = GoHMI.Types.LabelledFrameType.Set_FixedRange_Manually;
+                    viz2D.labelledFrame.RangeType = GoHMI.Types.LabelledFrameType.lft_Fixed;
 
                     // 2D boundaries
                     double minX, minY, minZ, maxX, maxY, maxZ;
@@ -1070,7 +1070,7 @@ namespace HMIRuntime
                             {
                                 GoHMI.MyVisualizerOutput.ElementProfile2D newElem = new GoHMI.MyVisualizerOutput.ElementProfile2D();
                                 newElem.DataSource_RawData = rawData.DataType;
-                                newElem.Definition = GoHMI.Types.ElementDefinitionMethod.Profile_FirstProfileWithMinMax;
+                                newElem.Definition = GoHMI.Types.ElementDefinitionMethod.edm_Profile_RawData;
                                 newElem.Size = 2;
                                 newElem.MyColor = Color.Red;
                                 viz2D.AttachElement(newElem);
@@ -1096,7 +1096,7 @@ namespace HMIRuntime
                                     {
                                         GoHMI.MyVisualizerOutput.ElementPoint2D newElem = new GoHMI.MyVisualizerOutput.ElementPoint2D();
                                         newElem.DataSource_PointFeatureID = featData.ID;
-                                        newElem.Definition = GoHMI.Types.ElementDefinitionMethod.Point_3D;
+                                        newElem.Definition = GoHMI.Types.ElementDefinitionMethod.edm_Point_Feat;
                                         newElem.MyColor = Color.Blue;
                                         newElem.Size = 10;
                                         viz2D.AttachElement(newElem);
@@ -1105,7 +1105,7 @@ namespace HMIRuntime
                                     {
                                         GoHMI.MyVisualizerOutput.ElementLine2D newElem = new GoHMI.MyVisualizerOutput.ElementLine2D();
                                         newElem.DataSource_LineFeatureID = featData.ID;
-                                        newElem.Definition = GoHMI.Types.ElementDefinitionMethod.Line_2D;
+                                        newElem.Definition = GoHMI.Types.ElementDefinitionMethod.edm_Line2D_Feature;
                                         newElem.MyColor = Color.Yellow;
                                         newElem.Size = 1;
                                         viz2D.AttachElement(newElem);
@@ -1114,7 +1114,7 @@ namespace HMIRuntime
                                     {
                                         GoHMI.MyVisualizerOutput.ElementCircle2D newElem = new GoHMI.MyVisualizerOutput.ElementCircle2D();
                                         newElem.DataSource_CircleFeatureID = featData.ID;
-                                        newElem.Definition = GoHMI.Types.ElementDefinitionMethod.Circle_2D;
+                                        newElem.Definition = GoHMI.Types.ElementDefinitionMethod.edm_Circle2D_Feature;
                                         newElem.MyColor = Color.Green;
                                         newElem.Size = 1;
                                         viz2D.AttachElement(newElem);
@@ -1158,7 +1158,7 @@ namespace HMIRuntime
                                 if (radiusID > -1 && centerFeatID > -1)
                                 {
                                     GoHMI.MyVisualizerOutput.ElementCircle2D newElem = new GoHMI.MyVisualizerOutput.ElementCircle2D();
-                                    newElem.Definition = GoHMI.Types.ElementDefinitionMethod.Circle2D_CenterPointFeatureID_MeasurentRadiusID_;
+                                    newElem.Definition = GoHMI.Types.ElementDefinitionMethod.edm_Circle2D_CenterFeat;
                                     newElem.DataSource_CenterPointFeatureID = centerFeatID;
                                     newElem.DataSource_RadiusMeasID = radiusID;
                                     newElem.MyColor = Color.Green;
@@ -1177,7 +1177,7 @@ namespace HMIRuntime
                                 {
                                     GoHMI.MyVisualizerOutput.ElementProfile2D newElem = new GoHMI.MyVisualizerOutput.ElementProfile2D();
                                     newElem.DataSource_ToolDataID = toolDataItem.ID;
-                                    newElem.Definition = GoHMI.Types.ElementDefinitionMethod.Profile_ToolDataID;
+                                    newElem.Definition = GoHMI.Types.ElementDefinitionMethod.edm_Profile_ToolData;
                                     newElem.Size = 2;
                                     newElem.MyColor = Color.MediumVioletRed;
                                     // Surface section profiles are drawn as points only, not as
@@ -1203,15 +1203,15 @@ namespace HMIRuntime
                     this.showLastMeasIDValueRuntimeCreated.Width = this.label_ShowLastValueMeasurement.Width;
                     this.showLastMeasIDValueRuntimeCreated.BorderStyle = BorderStyle.FixedSingle;
                 }
-                // With no enabled output measurement, the label shows just a value without a
-                // description, and MeasID keeps its previous value.
+                // With no enabled output measurement, the label shows the frame index (the
+                // type of the frame-index label), and MeasID keeps its previous value.
                 if (measIDList.Count == 0)
                 {
-                    this.showLastMeasIDValueRuntimeCreated.Type = GoHMI.Types.LabelType.OnlyValueNoDescription;
+                    this.showLastMeasIDValueRuntimeCreated.Type = GoHMI.Types.LabelType.lt_FrameIndex;
                 }
                 else
                 {
-                    this.showLastMeasIDValueRuntimeCreated.Type = GoHMI.Types.LabelType.OnlyValueIncludingDescription;
+                    this.showLastMeasIDValueRuntimeCreated.Type = GoHMI.Types.LabelType.lt_Measurement;
                     this.showLastMeasIDValueRuntimeCreated.MeasID = measIDList[0];
                     this.showLastMeasIDValueRuntimeCreated.UseLimitsForColoringValue = false;
                 }
@@ -1316,27 +1316,27 @@ namespace HMIRuntime
                     show3D = null;
                 }
 
-                GoHMI.Loggers.Instance.GeneralLogInstance.AddMessageToLogView(GoHMI.Types.LogLevel.Info, DateTime.Now, "TEST____XYZXYZ: 1");
+                GoHMI.Loggers.Instance.GeneralLogInstance.AddMessageToLogView(GoHMI.Types.LogLevel.Message, DateTime.Now, "TEST____XYZXYZ: 1");
                 openFileDialog1.Title = "Open config file for 3D...";
                 openFileDialog1.Filter = "xml files (*.xml)|*.xml";
                 openFileDialog1.FilterIndex = 1;
                 openFileDialog1.AddExtension = true;
                 openFileDialog1.InitialDirectory = System.Windows.Forms.Application.StartupPath + "\\";
-                GoHMI.Loggers.Instance.GeneralLogInstance.AddMessageToLogView(GoHMI.Types.LogLevel.Info, DateTime.Now, "TEST____XYZXYZ: 2");
+                GoHMI.Loggers.Instance.GeneralLogInstance.AddMessageToLogView(GoHMI.Types.LogLevel.Message, DateTime.Now, "TEST____XYZXYZ: 2");
 
                 if (openFileDialog1.ShowDialog() == DialogResult.OK)
                 {
-                    GoHMI.Loggers.Instance.GeneralLogInstance.AddMessageToLogView(GoHMI.Types.LogLevel.Info, DateTime.Now, "TEST____XYZXYZ: 3");
-                    // show3D is passed by ref so the loader can assign the new control. The reset
+                    GoHMI.Loggers.Instance.GeneralLogInstance.AddMessageToLogView(GoHMI.Types.LogLevel.Message, DateTime.Now, "TEST____XYZXYZ: 3");
+                    // show3D is passed as out so the loader can assign the new control. The reset
                     // button is shown only on success.
-                    bool done = goVisionMain.LoadConfig_Create3DControl(openFileDialog1.FileName, this.panelShow3D, DockStyle.Fill, new Point(0, 0), ref show3D);
+                    bool done = goVisionMain.LoadConfig_Create3DControl(openFileDialog1.FileName, this.panelShow3D, DockStyle.Fill, new Point(0, 0), out show3D);
                     if (!done)
                         listBoxShowNotifies.Items.Add("Error on opening the 3D config file: " + openFileDialog1.FileName);
                     else
                         this.buttonResetView3D.Visible = true;
                 }
                 else
-                    GoHMI.Loggers.Instance.GeneralLogInstance.AddMessageToLogView(GoHMI.Types.LogLevel.Info, DateTime.Now, "TEST____XYZXYZ: 4");
+                    GoHMI.Loggers.Instance.GeneralLogInstance.AddMessageToLogView(GoHMI.Types.LogLevel.Message, DateTime.Now, "TEST____XYZXYZ: 4");
             }
             catch (Exception exc)
             {
@@ -1561,7 +1561,7 @@ namespace HMIRuntime
             this.label_ShowLastValueMeasurement.ShowOnlyValue = false;
             this.label_ShowLastValueMeasurement.Size = new System.Drawing.Size(180, 19);
             this.label_ShowLastValueMeasurement.TabIndex = 8;
-            this.label_ShowLastValueMeasurement.Type = GoHMI.Types.LabelType.OnlyValueIncludingDescription;
+            this.label_ShowLastValueMeasurement.Type = GoHMI.Types.LabelType.lt_Measurement;
             this.label_ShowLastValueMeasurement.UsedFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.label_ShowLastValueMeasurement.UseLimitsForColoringValue = true;
             // 
@@ -1575,7 +1575,7 @@ namespace HMIRuntime
             this.label_ShowLastValueFramIndex.ShowOnlyValue = false;
             this.label_ShowLastValueFramIndex.Size = new System.Drawing.Size(180, 19);
             this.label_ShowLastValueFramIndex.TabIndex = 7;
-            this.label_ShowLastValueFramIndex.Type = GoHMI.Types.LabelType.OnlyValueNoDescription;
+            this.label_ShowLastValueFramIndex.Type = GoHMI.Types.LabelType.lt_FrameIndex;
             this.label_ShowLastValueFramIndex.UsedFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.label_ShowLastValueFramIndex.UseLimitsForColoringValue = false;
             // 
@@ -1664,7 +1664,7 @@ namespace HMIRuntime
             this.label_ShowLastStatsValue_DesignTimeRange.Name = "label_ShowLastStatsValue_DesignTimeRange";
             this.label_ShowLastStatsValue_DesignTimeRange.ShowOnlyValue = false;
             this.label_ShowLastStatsValue_DesignTimeRange.Size = new System.Drawing.Size(210, 19);
-            this.label_ShowLastStatsValue_DesignTimeRange.StatType = GoHMI.Types.StatsLabelType.Diffeence;
+            this.label_ShowLastStatsValue_DesignTimeRange.StatType = GoHMI.Types.StatsLabelType.slt_Range;
             this.label_ShowLastStatsValue_DesignTimeRange.TabIndex = 0;
             this.label_ShowLastStatsValue_DesignTimeRange.UsedFont = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             // 
@@ -1817,7 +1817,7 @@ namespace HMIRuntime
             this.simpleSensorComboBox_Jobs.Name = "simpleSensorComboBox_Jobs";
             this.simpleSensorComboBox_Jobs.Size = new System.Drawing.Size(286, 36);
             this.simpleSensorComboBox_Jobs.TabIndex = 12;
-            this.simpleSensorComboBox_Jobs.Type = GoHMI.Types.SimpleSensorComboBoxType.Jobs;
+            this.simpleSensorComboBox_Jobs.Type = GoHMI.Types.SimpleSensorComboBoxType.ssc_Jobs;
             // 
             // simpleSensorComboBox_Serials
             // 
@@ -1826,7 +1826,7 @@ namespace HMIRuntime
             this.simpleSensorComboBox_Serials.Name = "simpleSensorComboBox_Serials";
             this.simpleSensorComboBox_Serials.Size = new System.Drawing.Size(286, 36);
             this.simpleSensorComboBox_Serials.TabIndex = 11;
-            this.simpleSensorComboBox_Serials.Type = GoHMI.Types.SimpleSensorComboBoxType.Serials;
+            this.simpleSensorComboBox_Serials.Type = GoHMI.Types.SimpleSensorComboBoxType.ssc_Sensors;
             // 
             // simpleSensorExposureControl1
             // 
@@ -1844,7 +1844,7 @@ namespace HMIRuntime
             this.simpleSensorInfoControl_State.Name = "simpleSensorInfoControl_State";
             this.simpleSensorInfoControl_State.Size = new System.Drawing.Size(245, 14);
             this.simpleSensorInfoControl_State.TabIndex = 7;
-            this.simpleSensorInfoControl_State.Type = GoHMI.Types.SimpleSensorInfoType.Figure;
+            this.simpleSensorInfoControl_State.Type = GoHMI.Types.SimpleSensorInfoType.ssi_State;
             // 
             // simpleSensorButton_SnapShot
             // 
@@ -1853,7 +1853,7 @@ namespace HMIRuntime
             this.simpleSensorButton_SnapShot.Name = "simpleSensorButton_SnapShot";
             this.simpleSensorButton_SnapShot.Size = new System.Drawing.Size(140, 55);
             this.simpleSensorButton_SnapShot.TabIndex = 4;
-            this.simpleSensorButton_SnapShot.Type = GoHMI.Types.SimpleSensorButtonType.SnapShot;
+            this.simpleSensorButton_SnapShot.Type = GoHMI.Types.SimpleSensorButtonType.ssb_Snapshot;
             // 
             // simpleSensorButton_ExecAlign
             // 
@@ -1862,7 +1862,7 @@ namespace HMIRuntime
             this.simpleSensorButton_ExecAlign.Name = "simpleSensorButton_ExecAlign";
             this.simpleSensorButton_ExecAlign.Size = new System.Drawing.Size(140, 55);
             this.simpleSensorButton_ExecAlign.TabIndex = 3;
-            this.simpleSensorButton_ExecAlign.Type = GoHMI.Types.SimpleSensorButtonType.ExecAlign;
+            this.simpleSensorButton_ExecAlign.Type = GoHMI.Types.SimpleSensorButtonType.ssb_AlignmentExecute;
             // 
             // simpleSensorButton_ClearAlign
             // 
@@ -1871,7 +1871,7 @@ namespace HMIRuntime
             this.simpleSensorButton_ClearAlign.Name = "simpleSensorButton_ClearAlign";
             this.simpleSensorButton_ClearAlign.Size = new System.Drawing.Size(140, 55);
             this.simpleSensorButton_ClearAlign.TabIndex = 2;
-            this.simpleSensorButton_ClearAlign.Type = GoHMI.Types.SimpleSensorButtonType.ClearAlign;
+            this.simpleSensorButton_ClearAlign.Type = GoHMI.Types.SimpleSensorButtonType.ssb_AlignmentClear;
             // 
             // simpleSensorButton_Stop
             // 
@@ -1880,7 +1880,7 @@ namespace HMIRuntime
             this.simpleSensorButton_Stop.Name = "simpleSensorButton_Stop";
             this.simpleSensorButton_Stop.Size = new System.Drawing.Size(140, 55);
             this.simpleSensorButton_Stop.TabIndex = 1;
-            this.simpleSensorButton_Stop.Type = GoHMI.Types.SimpleSensorButtonType.Stop;
+            this.simpleSensorButton_Stop.Type = GoHMI.Types.SimpleSensorButtonType.ssb_Stop;
             // 
             // simpleSensorButton_Start
             // 
@@ -1889,7 +1889,7 @@ namespace HMIRuntime
             this.simpleSensorButton_Start.Name = "simpleSensorButton_Start";
             this.simpleSensorButton_Start.Size = new System.Drawing.Size(140, 55);
             this.simpleSensorButton_Start.TabIndex = 0;
-            this.simpleSensorButton_Start.Type = GoHMI.Types.SimpleSensorButtonType.Start;
+            this.simpleSensorButton_Start.Type = GoHMI.Types.SimpleSensorButtonType.ssb_Start;
             // 
             // MainForm
             // 

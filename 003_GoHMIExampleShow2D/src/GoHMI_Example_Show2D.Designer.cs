@@ -95,7 +95,7 @@ namespace GoHMI_Example_Show2D
             this.simpleSensorButton2.Name = "simpleSensorButton2";
             this.simpleSensorButton2.Size = new System.Drawing.Size(159, 55);
             this.simpleSensorButton2.TabIndex = 9;
-            this.simpleSensorButton2.Type = GoHMI.Types.SimpleSensorButtonType.SET_CURRENT_JOB_BUTTON;
+            this.simpleSensorButton2.Type = GoHMI.Types.SimpleSensorButtonType.ssb_Start;
             // 
             // simpleSensorButton1
             // 
@@ -103,7 +103,7 @@ namespace GoHMI_Example_Show2D
             this.simpleSensorButton1.Name = "simpleSensorButton1";
             this.simpleSensorButton1.Size = new System.Drawing.Size(159, 55);
             this.simpleSensorButton1.TabIndex = 8;
-            this.simpleSensorButton1.Type = GoHMI.Types.SimpleSensorButtonType.MEASURE_ONCE_BUTTON;
+            this.simpleSensorButton1.Type = GoHMI.Types.SimpleSensorButtonType.ssb_Snapshot;
             // 
             // simpleSensorComboBox_Jobs
             // 
@@ -111,7 +111,7 @@ namespace GoHMI_Example_Show2D
             this.simpleSensorComboBox_Jobs.Name = "simpleSensorComboBox_Jobs";
             this.simpleSensorComboBox_Jobs.Size = new System.Drawing.Size(286, 36);
             this.simpleSensorComboBox_Jobs.TabIndex = 7;
-            this.simpleSensorComboBox_Jobs.Type = GoHMI.Types.SimpleSensorComboBoxType.JOB_LIST_AND_CURRENT;
+            this.simpleSensorComboBox_Jobs.Type = GoHMI.Types.SimpleSensorComboBoxType.ssc_Jobs;
             // 
             // simpleSensorComboBox_Serials
             // 
@@ -119,7 +119,7 @@ namespace GoHMI_Example_Show2D
             this.simpleSensorComboBox_Serials.Name = "simpleSensorComboBox_Serials";
             this.simpleSensorComboBox_Serials.Size = new System.Drawing.Size(286, 36);
             this.simpleSensorComboBox_Serials.TabIndex = 6;
-            this.simpleSensorComboBox_Serials.Type = GoHMI.Types.SimpleSensorComboBoxType.DISCOVERED_SERIAL_NUMBERS;
+            this.simpleSensorComboBox_Serials.Type = GoHMI.Types.SimpleSensorComboBoxType.ssc_Sensors;
             // 
             // GoHMI_Example_Show2D
             // 

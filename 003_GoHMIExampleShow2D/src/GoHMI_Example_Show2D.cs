@@ -134,16 +134,16 @@ namespace GoHMI_Example_Show2D
                 ///then there is no point in setting this up.
                 bool hasWorkTodo = false;
                 // A pre-scan decides whether anything would be drawn. The view is built only if
-                // some raw data output uses AllStats, or some enabled tool data is profile or
-                // range-image pixel streaming. Otherwise the panel stays empty.
+                // some raw data output is a raw profile, or some enabled tool data is a profile
+                // (either unit). Otherwise the panel stays empty.
                 for (int sp = 0; sp < jobToUpdate.RawDataCount; sp++)
                 {
                     GoHMI.MyJobData.RawData spatialData = jobToUpdate.GetRawData(sp);
                     if (spatialData.OutputEnabled)
                     {
-                        // OutputSource is an int, so it is compared against the enum value cast to
-                        // int.
-                        if (spatialData.OutputSource == (int)global::GoHMI.Types.StatsType.AllStats)
+                        // OutputSource is an int, so it is compared against the SDK output source
+                        // code for raw profiles.
+                        if (spatialData.OutputSource == GoHMI.GoSDK_Constants.GoSourceDataType_RawProfile)
                         {
                             hasWorkTodo = true;
                             break;
@@ -161,8 +161,8 @@ namespace GoHMI_Example_Show2D
                             GoHMI.MyJobData.ToolData toolData = currTool.GetToolData(td);
                             if (toolData.ToolDataEnabled && toolData.OutputEnabled)
                             {
-                                if (toolData.ToolDataType == (int)GoHMI.Types.ToolDataType.ProfilePixelStreaming ||
-                                    toolData.ToolDataType == (int)GoHMI.Types.ToolDataType.RangeImagePixelStreaming)
+                                if (toolData.ToolDataType == GoHMI.GoSDK_Constants.GoToolData_Profile ||
+                                    toolData.ToolDataType == GoHMI.GoSDK_Constants.GoToolData_ProfileMM)
                                 {
                                     hasWorkTodo = true;
                                 }
@@ -181,14 +181,14 @@ namespace GoHMI_Example_Show2D
                     myVisOutputCfg.Serial = sensorSerial;
 
                     //Want a 2D display.
-                    myVisOutputCfg.VisualizerType = GoHMI.Types.VisType.V2D;
+                    myVisOutputCfg.VisualizerType = GoHMI.Types.VisType.vis_2D;
 
                     //Configure the labelled frame.
                     //Want labelled frame
                     myVisOutputCfg.labelledFrame.ShowLabelledFrame = true;
 
                     //Want a fixed range
-                    myVisOutputCfg.labelledFrame.RangeType = GoHMI.Types.LabelledFrameType.FIXED_RANGE;
+                    myVisOutputCfg.labelledFrame.RangeType = GoHMI.Types.LabelledFrameType.lft_Fixed;
 
                     //Using a fixed range, so set it to the maximum size of the active areas or some other predefined range.
                     double minX, maxX, minY, maxY, minZ, maxZ;
@@ -220,13 +220,13 @@ namespace GoHMI_Example_Show2D
                         GoHMI.MyJobData.RawData spatialData = jobToUpdate.GetRawData(sp);
                         if (spatialData.OutputEnabled)
                         {
-                            if (spatialData.OutputSource == (int)global::GoHMI.Types.StatsType.AllStats)
+                            if (spatialData.OutputSource == GoHMI.GoSDK_Constants.GoSourceDataType_RawProfile)
                             {
-                                // Each raw data source with AllStats output is drawn as red points
+                                // Each raw data source with raw profile output is drawn as red points
                                 // of size 2.
                                 GoHMI.MyVisualizerOutput.ElementProfile2D block = new GoHMI.MyVisualizerOutput.ElementProfile2D();
                                 block.DataSource_RawData = spatialData.DataType;
-                                block.Definition = global::GoHMI.Types.ElementDefinitionMethod.SPACIAL_DATA_FIXED_SIZE_AS_POINTS;
+                                block.Definition = global::GoHMI.Types.ElementDefinitionMethod.edm_Profile_RawData;
                                 block.Size = 2;
                                 block.MyColor = System.Drawing.Color.Red;
                                 myVisOutputCfg.AttachElement(block);
@@ -252,38 +252,38 @@ namespace GoHMI_Example_Show2D
                                 {
                                     // Feature types other than point, line and circle are skipped
                                     // without an element.
-                                    if (feat.DataType == (int)GoHMI.Types.FeatType.Point)
+                                    if (feat.DataType == GoHMI.GoSDK_Constants.GoFeatureType_Point)
                                     {
                                         //Setup Closed Point for rendering:
                                         GoHMI.MyVisualizerOutput.ElementPoint2D block = new GoHMI.MyVisualizerOutput.ElementPoint2D();
                                         //Get's the name from the tool ID
                                         block.DataSource_PointFeatureID = feat.ID;
                                         //Point Block with fixed false size.
-                                        block.Definition = global::GoHMI.Types.ElementDefinitionMethod.POINT_FIXED_SIZE_AS_CROSS;
+                                        block.Definition = global::GoHMI.Types.ElementDefinitionMethod.edm_Point_Feat;
                                         block.MyColor = System.Drawing.Color.Blue;
                                         block.Size = 10;
                                         myVisOutputCfg.AttachElement(block);
                                     }
-                                    else if (feat.DataType == (int)GoHMI.Types.FeatType.Line)
+                                    else if (feat.DataType == GoHMI.GoSDK_Constants.GoFeatureType_Line)
                                     {
                                         //Setup Closed Line for rendering:
                                         GoHMI.MyVisualizerOutput.ElementLine2D block = new GoHMI.MyVisualizerOutput.ElementLine2D();
                                         //Get's the name from the tool ID
                                         block.DataSource_LineFeatureID = feat.ID;
                                         //Line Block with fixed false end points.
-                                        block.Definition = global::GoHMI.Types.ElementDefinitionMethod.LINE_FIXED_SIZE_BETWEEN_ENDPOINTS;
+                                        block.Definition = global::GoHMI.Types.ElementDefinitionMethod.edm_Line2D_Feature;
                                         block.MyColor = System.Drawing.Color.Yellow;
                                         block.Size = 1;
                                         myVisOutputCfg.AttachElement(block);
                                     }
-                                    else if (feat.DataType == (int)GoHMI.Types.FeatType.Circle)
+                                    else if (feat.DataType == GoHMI.GoSDK_Constants.GoFeatureType_Circle)
                                     {
                                         //Setup Closed Circle for rendering:
                                         GoHMI.MyVisualizerOutput.ElementCircle2D block = new GoHMI.MyVisualizerOutput.ElementCircle2D();
                                         //Get's the name from the tool ID
                                         block.DataSource_CircleFeatureID = feat.ID;
                                         //Circle Block with fixed circle
-                                        block.Definition = global::GoHMI.Types.ElementDefinitionMethod.CIRCLE_FIXED_SIZE_AS_CIRCLE;
+                                        block.Definition = global::GoHMI.Types.ElementDefinitionMethod.edm_Circle2D_Feature;
                                         block.MyColor = System.Drawing.Color.Green;
                                         block.Size = 1;
                                         myVisOutputCfg.AttachElement(block);
@@ -292,7 +292,7 @@ namespace GoHMI_Example_Show2D
                             }
 
                             //Handle special case of circle tool:
-                            if (currTool.ToolType == (int)global::GoHMI.Types.ToolType.T_CIRCLE)
+                            if (currTool.ToolType == GoHMI.GoSDK_Constants.GoExtToolType_GroovePositioner)
                             {
                                 // A circle tool also gets a resizable circle built from its
                                 // "Center Point" feature and its "Radius" measurement. Both IDs
@@ -336,7 +336,7 @@ namespace GoHMI_Example_Show2D
                                     //Can attach circle
                                     GoHMI.MyVisualizerOutput.ElementCircle2D block = new GoHMI.MyVisualizerOutput.ElementCircle2D();
                                     //Circle Block with fixed diameter and resizable by the measurement
-                                    block.Definition = global::GoHMI.Types.ElementDefinitionMethod.CIRCLE_FIXED_SIZE_AS_CIRCLE_WITH_FLEXIBLE_CIRCLE_SIZE;
+                                    block.Definition = global::GoHMI.Types.ElementDefinitionMethod.edm_Circle2D_CenterFeat;
                                     block.DataSource_CenterPointFeatureID = featCenterPointID;
                                     block.DataSource_RadiusMeasID = measRadiusID;
                                     block.MyColor = System.Drawing.Color.Green;
@@ -356,12 +356,12 @@ namespace GoHMI_Example_Show2D
                             //Pixel Streaming...
                             if (toolData.ToolDataEnabled && toolData.OutputEnabled)
                             {
-                                if (toolData.ToolDataType == (int)GoHMI.Types.ToolDataType.ProfilePixelStreaming ||
-                                    toolData.ToolDataType == (int)GoHMI.Types.ToolDataType.RangeImagePixelStreaming)
+                                if (toolData.ToolDataType == GoHMI.GoSDK_Constants.GoToolData_Profile ||
+                                    toolData.ToolDataType == GoHMI.GoSDK_Constants.GoToolData_ProfileMM)
                                 {
                                     GoHMI.MyVisualizerOutput.ElementProfile2D block = new GoHMI.MyVisualizerOutput.ElementProfile2D();
                                     block.DataSource_ToolDataID = toolData.ID;
-                                    block.Definition = global::GoHMI.Types.ElementDefinitionMethod.SPACIAL_TOOLDATA_FIXED_SIZE_AS_POINTS;
+                                    block.Definition = global::GoHMI.Types.ElementDefinitionMethod.edm_Profile_ToolData;
                                     block.Size = 2;
                                     // Colour depends on the index td, not on how many blocks were
                                     // attached. Skipped disabled entries still count, so index 0
@@ -387,7 +387,7 @@ namespace GoHMI_Example_Show2D
                     //Load it into the 2D control
                     show2D = new GoHMI.GoHMI_Show2D(this.panelShow2D, DockStyle.Fill, new System.Drawing.Point(0, 0), myVisOutputCfg);
                     //Force an auto-scale
-                    show2D.AutoScale(GoHMI.Types.Show2DResetView.RESET_VIEW_X_Y_AND_ZOOM);
+                    show2D.AutoScale(GoHMI.Types.Show2DResetView.XY1To1_Data);
                 }
             }
         }
@@ -414,12 +414,12 @@ namespace GoHMI_Example_Show2D
                     new System.Drawing.Point(0, 0),
                     out show2D);
 
-                // Loaded setups are scaled with RESET_VIEW_MANUAL. Views built from the job are
-                // scaled with RESET_VIEW_X_Y_AND_ZOOM instead.
+                // Loaded setups are scaled with XY1To1_Frame. Views built from the job are
+                // scaled with XY1To1_Data instead.
                 if (retSuccess)
                 {
                     //Force an auto-scale
-                    show2D.AutoScale(GoHMI.Types.Show2DResetView.RESET_VIEW_MANUAL);
+                    show2D.AutoScale(GoHMI.Types.Show2DResetView.XY1To1_Frame);
                 }
             }
         }

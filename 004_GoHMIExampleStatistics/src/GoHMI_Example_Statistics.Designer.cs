@@ -155,7 +155,7 @@ namespace GoHMI_Example_Statistics
             this.simpleSensorButton2.Name = "simpleSensorButton2";
             this.simpleSensorButton2.Size = new System.Drawing.Size(159, 55);
             this.simpleSensorButton2.TabIndex = 24;
-            this.simpleSensorButton2.Type = GoHMI.Types.SimpleSensorButtonType.JobReload;
+            this.simpleSensorButton2.Type = GoHMI.Types.SimpleSensorButtonType.ssb_Stop;
             // 
             // simpleSensorButton1
             // 
@@ -163,7 +163,7 @@ namespace GoHMI_Example_Statistics
             this.simpleSensorButton1.Name = "simpleSensorButton1";
             this.simpleSensorButton1.Size = new System.Drawing.Size(159, 55);
             this.simpleSensorButton1.TabIndex = 23;
-            this.simpleSensorButton1.Type = GoHMI.Types.SimpleSensorButtonType.AcceptResult;
+            this.simpleSensorButton1.Type = GoHMI.Types.SimpleSensorButtonType.ssb_Start;
             // 
             // simpleSensorComboBox_Jobs
             // 
@@ -171,7 +171,7 @@ namespace GoHMI_Example_Statistics
             this.simpleSensorComboBox_Jobs.Name = "simpleSensorComboBox_Jobs";
             this.simpleSensorComboBox_Jobs.Size = new System.Drawing.Size(286, 36);
             this.simpleSensorComboBox_Jobs.TabIndex = 22;
-            this.simpleSensorComboBox_Jobs.Type = GoHMI.Types.SimpleSensorComboBoxType.Job;
+            this.simpleSensorComboBox_Jobs.Type = GoHMI.Types.SimpleSensorComboBoxType.ssc_Jobs;
             // 
             // simpleSensorComboBox_Serials
             // 
@@ -179,7 +179,7 @@ namespace GoHMI_Example_Statistics
             this.simpleSensorComboBox_Serials.Name = "simpleSensorComboBox_Serials";
             this.simpleSensorComboBox_Serials.Size = new System.Drawing.Size(286, 36);
             this.simpleSensorComboBox_Serials.TabIndex = 21;
-            this.simpleSensorComboBox_Serials.Type = GoHMI.Types.SimpleSensorComboBoxType.Device;
+            this.simpleSensorComboBox_Serials.Type = GoHMI.Types.SimpleSensorComboBoxType.ssc_Sensors;
             // 
             // showStatsGraph1
             // 

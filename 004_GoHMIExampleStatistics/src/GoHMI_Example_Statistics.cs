@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using GoHMI;
+using MyJobData = GoHMI.MyJobData;
 
 namespace GoHMI_Example_Statistics
 {

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 using GoHMI;
 using GoHMI.MyJobData;
-using GoHMI.Types;
+using static GoHMI.Types;
 
 namespace GoHMI_Example_Measurement {
     /// <summary>
@@ -110,7 +110,7 @@ namespace GoHMI_Example_Measurement {
                 FreeRunStats();
 
                 Sensor GoSDK = goHMI_Main.sensor;
-                string serial = GoSDK.Serial;
+                int serial = GoSDK.Serial;
 
                 string name;
                 bool isGov;
@@ -227,23 +227,23 @@ namespace GoHMI_Example_Measurement {
 			// reordering those items requires changing this mapping. Any other index, such as -1
 			// with nothing selected, keeps the previous StatType.
 			if (CMB_stat.SelectedIndex == 0) {
-				label_ShowLastStatsValue1.StatType = StatsLabelType.Average;
+				label_ShowLastStatsValue1.StatType = StatsLabelType.slt_Average;
             } else if (CMB_stat.SelectedIndex == 1) {
-				label_ShowLastStatsValue1.StatType = StatsLabelType.Minimum;
+				label_ShowLastStatsValue1.StatType = StatsLabelType.slt_Minimum;
             } else if (CMB_stat.SelectedIndex == 2) {
-				label_ShowLastStatsValue1.StatType = StatsLabelType.Maximum;
+				label_ShowLastStatsValue1.StatType = StatsLabelType.slt_Maximum;
             } else if (CMB_stat.SelectedIndex == 3) {
-				label_ShowLastStatsValue1.StatType = StatsLabelType.Range;
+				label_ShowLastStatsValue1.StatType = StatsLabelType.slt_Range;
             } else if (CMB_stat.SelectedIndex == 4) {
-				label_ShowLastStatsValue1.StatType = StatsLabelType.StdDev;
+				label_ShowLastStatsValue1.StatType = StatsLabelType.slt_StdDev;
             } else if (CMB_stat.SelectedIndex == 5) {
-				label_ShowLastStatsValue1.StatType = StatsLabelType.PassCount;
+				label_ShowLastStatsValue1.StatType = StatsLabelType.slt_PassCount;
             } else if (CMB_stat.SelectedIndex == 6) {
-				label_ShowLastStatsValue1.StatType = StatsLabelType.FailCount;
+				label_ShowLastStatsValue1.StatType = StatsLabelType.slt_FailCount;
             } else if (CMB_stat.SelectedIndex == 7) {
-				label_ShowLastStatsValue1.StatType = StatsLabelType.InvalidCount;
+				label_ShowLastStatsValue1.StatType = StatsLabelType.slt_InvalidCount;
             } else if (CMB_stat.SelectedIndex == 8) {
-				label_ShowLastStatsValue1.StatType = StatsLabelType.OverFlowCount;
+				label_ShowLastStatsValue1.StatType = StatsLabelType.slt_OverflowCount;
             }
         }
 
@@ -346,7 +346,7 @@ namespace GoHMI_Example_Measurement {
             this.label_ShowLastStatsValue1.Name = "label_ShowLastStatsValue1";
             this.label_ShowLastStatsValue1.ShowOnlyValue = true;
             this.label_ShowLastStatsValue1.Size = new System.Drawing.Size(124, 31);
-            this.label_ShowLastStatsValue1.StatType = GoHMI.Types.StatsLabelType.Average;
+            this.label_ShowLastStatsValue1.StatType = GoHMI.Types.StatsLabelType.slt_Average;
             this.label_ShowLastStatsValue1.TabIndex = 41;
             this.label_ShowLastStatsValue1.UsedFont = new System.Drawing.Font("Microsoft Sans Serif", 15.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             // 
@@ -360,7 +360,7 @@ namespace GoHMI_Example_Measurement {
             this.label_ShowLastValue2.ShowOnlyValue = true;
             this.label_ShowLastValue2.Size = new System.Drawing.Size(124, 31);
             this.label_ShowLastValue2.TabIndex = 40;
-            this.label_ShowLastValue2.Type = GoHMI.Types.LabelType.Value;
+            this.label_ShowLastValue2.Type = GoHMI.Types.LabelType.lt_Measurement;
             this.label_ShowLastValue2.UsedFont = new System.Drawing.Font("Microsoft Sans Serif", 15.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.label_ShowLastValue2.UseLimitsForColoringValue = true;
             // 
@@ -374,7 +374,7 @@ namespace GoHMI_Example_Measurement {
             this.label_ShowLastValue1.ShowOnlyValue = true;
             this.label_ShowLastValue1.Size = new System.Drawing.Size(124, 31);
             this.label_ShowLastValue1.TabIndex = 39;
-            this.label_ShowLastValue1.Type = GoHMI.Types.LabelType.ValueIndex;
+            this.label_ShowLastValue1.Type = GoHMI.Types.LabelType.lt_FrameIndex;
             this.label_ShowLastValue1.UsedFont = new System.Drawing.Font("Microsoft Sans Serif", 15.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.label_ShowLastValue1.UseLimitsForColoringValue = false;
             // 
@@ -384,7 +384,7 @@ namespace GoHMI_Example_Measurement {
             this.simpleSensorButton2.Name = "simpleSensorButton2";
             this.simpleSensorButton2.Size = new System.Drawing.Size(131, 36);
             this.simpleSensorButton2.TabIndex = 38;
-            this.simpleSensorButton2.Type = GoHMI.Types.SimpleSensorButtonType.StopLive;
+            this.simpleSensorButton2.Type = GoHMI.Types.SimpleSensorButtonType.ssb_Stop;
             // 
             // simpleSensorButton1
             // 
@@ -392,7 +392,7 @@ namespace GoHMI_Example_Measurement {
             this.simpleSensorButton1.Name = "simpleSensorButton1";
             this.simpleSensorButton1.Size = new System.Drawing.Size(131, 36);
             this.simpleSensorButton1.TabIndex = 37;
-            this.simpleSensorButton1.Type = GoHMI.Types.SimpleSensorButtonType.StartLive;
+            this.simpleSensorButton1.Type = GoHMI.Types.SimpleSensorButtonType.ssb_Start;
             // 
             // simpleSensorComboBox_Jobs
             // 
@@ -400,7 +400,7 @@ namespace GoHMI_Example_Measurement {
             this.simpleSensorComboBox_Jobs.Name = "simpleSensorComboBox_Jobs";
             this.simpleSensorComboBox_Jobs.Size = new System.Drawing.Size(286, 36);
             this.simpleSensorComboBox_Jobs.TabIndex = 36;
-            this.simpleSensorComboBox_Jobs.Type = GoHMI.Types.SimpleSensorComboBoxType.Job;
+            this.simpleSensorComboBox_Jobs.Type = GoHMI.Types.SimpleSensorComboBoxType.ssc_Jobs;
             this.simpleSensorComboBox_Jobs.CurrJobChanged += new GoHMI.SimpleSensorComboBox.CurrJobChanged_EventHandler(this.simpleSensorComboBox_Jobs_CurrJobChanged);
             this.simpleSensorComboBox_Jobs.JobListChanged += new GoHMI.SimpleSensorComboBox.JobListChanged_EventHandler(this.simpleSensorComboBox_Jobs_JobListChanged);
             // 
@@ -410,7 +410,7 @@ namespace GoHMI_Example_Measurement {
             this.simpleSensorComboBox_Serials.Name = "simpleSensorComboBox_Serials";
             this.simpleSensorComboBox_Serials.Size = new System.Drawing.Size(286, 36);
             this.simpleSensorComboBox_Serials.TabIndex = 35;
-            this.simpleSensorComboBox_Serials.Type = GoHMI.Types.SimpleSensorComboBoxType.Serial;
+            this.simpleSensorComboBox_Serials.Type = GoHMI.Types.SimpleSensorComboBoxType.ssc_Sensors;
             // 
             // ListBoxShowIDs
             // 

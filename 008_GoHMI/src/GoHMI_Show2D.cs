@@ -93,8 +93,9 @@ namespace GoHMI
                 this.ElementType = ElementType.et_Empty;
                 this.ID = -1;
                 this.ID2 = -1;
-                ValueList.Clear();
-                ValueSet.Clear();
+                // ElementData's finalizer calls this too, possibly after this item's own finalizer dropped the lists.
+                ValueList?.Clear();
+                ValueSet?.Clear();
             }
 
             /// <summary>

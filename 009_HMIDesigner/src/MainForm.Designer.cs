@@ -95,7 +95,7 @@ namespace HMIDesigner
             this.simpleSensorButton_ExecAlign.Name = "simpleSensorButton_ExecAlign";
             this.simpleSensorButton_ExecAlign.Size = new System.Drawing.Size(159, 55);
             this.simpleSensorButton_ExecAlign.TabIndex = 8;
-            this.simpleSensorButton_ExecAlign.Type = GoHMI.Types.SimpleSensorButtonType.Align;
+            this.simpleSensorButton_ExecAlign.Type = GoHMI.Types.SimpleSensorButtonType.ssb_AlignmentExecute;
             // 
             // simpleSensorButton_ClearAlign
             // 
@@ -103,7 +103,7 @@ namespace HMIDesigner
             this.simpleSensorButton_ClearAlign.Name = "simpleSensorButton_ClearAlign";
             this.simpleSensorButton_ClearAlign.Size = new System.Drawing.Size(159, 55);
             this.simpleSensorButton_ClearAlign.TabIndex = 7;
-            this.simpleSensorButton_ClearAlign.Type = GoHMI.Types.SimpleSensorButtonType.ClearAlign;
+            this.simpleSensorButton_ClearAlign.Type = GoHMI.Types.SimpleSensorButtonType.ssb_AlignmentClear;
             // 
             // simpleSensorButton_Snapshot
             // 
@@ -111,7 +111,7 @@ namespace HMIDesigner
             this.simpleSensorButton_Snapshot.Name = "simpleSensorButton_Snapshot";
             this.simpleSensorButton_Snapshot.Size = new System.Drawing.Size(159, 55);
             this.simpleSensorButton_Snapshot.TabIndex = 6;
-            this.simpleSensorButton_Snapshot.Type = GoHMI.Types.SimpleSensorButtonType.Snapshot;
+            this.simpleSensorButton_Snapshot.Type = GoHMI.Types.SimpleSensorButtonType.ssb_Snapshot;
             // 
             // simpleSensorButton_Stop
             // 
@@ -119,7 +119,7 @@ namespace HMIDesigner
             this.simpleSensorButton_Stop.Name = "simpleSensorButton_Stop";
             this.simpleSensorButton_Stop.Size = new System.Drawing.Size(100, 55);
             this.simpleSensorButton_Stop.TabIndex = 5;
-            this.simpleSensorButton_Stop.Type = GoHMI.Types.SimpleSensorButtonType.StopContinuous;
+            this.simpleSensorButton_Stop.Type = GoHMI.Types.SimpleSensorButtonType.ssb_Stop;
             // 
             // simpleSensorButton_Start
             // 
@@ -127,7 +127,7 @@ namespace HMIDesigner
             this.simpleSensorButton_Start.Name = "simpleSensorButton_Start";
             this.simpleSensorButton_Start.Size = new System.Drawing.Size(108, 55);
             this.simpleSensorButton_Start.TabIndex = 4;
-            this.simpleSensorButton_Start.Type = GoHMI.Types.SimpleSensorButtonType.StartContinuous;
+            this.simpleSensorButton_Start.Type = GoHMI.Types.SimpleSensorButtonType.ssb_Start;
             // 
             // simpleSensorBoolValueShow_AlignedState
             // 
@@ -135,7 +135,7 @@ namespace HMIDesigner
             this.simpleSensorBoolValueShow_AlignedState.Name = "simpleSensorBoolValueShow_AlignedState";
             this.simpleSensorBoolValueShow_AlignedState.Size = new System.Drawing.Size(225, 17);
             this.simpleSensorBoolValueShow_AlignedState.TabIndex = 3;
-            this.simpleSensorBoolValueShow_AlignedState.Type = GoHMI.Types.SimpleSensorShowBoolValueType.AlignState;
+            this.simpleSensorBoolValueShow_AlignedState.Type = GoHMI.Types.SimpleSensorShowBoolValueType.sss_AlignmentState;
             // 
             // simpleSensorInfoControl_SensorState
             // 
@@ -143,7 +143,7 @@ namespace HMIDesigner
             this.simpleSensorInfoControl_SensorState.Name = "simpleSensorInfoControl_SensorState";
             this.simpleSensorInfoControl_SensorState.Size = new System.Drawing.Size(245, 14);
             this.simpleSensorInfoControl_SensorState.TabIndex = 2;
-            this.simpleSensorInfoControl_SensorState.Type = GoHMI.Types.SimpleSensorInfoType.SensorState;
+            this.simpleSensorInfoControl_SensorState.Type = GoHMI.Types.SimpleSensorInfoType.ssi_State;
             // 
             // simpleSensorComboBox_JobList
             // 
@@ -151,7 +151,7 @@ namespace HMIDesigner
             this.simpleSensorComboBox_JobList.Name = "simpleSensorComboBox_JobList";
             this.simpleSensorComboBox_JobList.Size = new System.Drawing.Size(286, 36);
             this.simpleSensorComboBox_JobList.TabIndex = 1;
-            this.simpleSensorComboBox_JobList.Type = GoHMI.Types.SimpleSensorComboBoxType.JobList;
+            this.simpleSensorComboBox_JobList.Type = GoHMI.Types.SimpleSensorComboBoxType.ssc_Jobs;
             // 
             // simpleSensorComboBox_SensorList
             // 
@@ -159,7 +159,7 @@ namespace HMIDesigner
             this.simpleSensorComboBox_SensorList.Name = "simpleSensorComboBox_SensorList";
             this.simpleSensorComboBox_SensorList.Size = new System.Drawing.Size(286, 36);
             this.simpleSensorComboBox_SensorList.TabIndex = 0;
-            this.simpleSensorComboBox_SensorList.Type = GoHMI.Types.SimpleSensorComboBoxType.SerialList;
+            this.simpleSensorComboBox_SensorList.Type = GoHMI.Types.SimpleSensorComboBoxType.ssc_Sensors;
             // 
             // tabControlTest
             // 

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using GoHMI;
+using MyJobData = GoHMI.MyJobData;
 
 namespace HMIDesigner
 {

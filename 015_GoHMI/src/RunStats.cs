@@ -315,11 +315,6 @@ namespace GoHMI
             }
             _statsLabelLock = null;
 
-            _requestMeasurementDecisionLimits -= _messageHandler.OnRequestSensorDecisionLimits_Receive;
-            _requestCurrSerial -= _messageHandler.OnRequestSensorSerial_Receive;
-            _requestCurrJobName -= _messageHandler.OnRequestSensorJobName_Receive;
-            _requestSensorState -= _messageHandler.OnRequestSensorState_Receive;
-
             // InterruptCalc has already removed this handler while the calculation is interrupted.
             if (!Interrupted) { this._messageHandler.OnData_Send -= Notify_OnData_Frame; }
 
@@ -365,6 +360,12 @@ namespace GoHMI
                 }
             }
             _processMessagesThread = null;
+
+            // The request delegates go only now: the message thread calls them until it has stopped.
+            _requestMeasurementDecisionLimits -= _messageHandler.OnRequestSensorDecisionLimits_Receive;
+            _requestCurrSerial -= _messageHandler.OnRequestSensorSerial_Receive;
+            _requestCurrJobName -= _messageHandler.OnRequestSensorJobName_Receive;
+            _requestSensorState -= _messageHandler.OnRequestSensorState_Receive;
 
             if (_sensorParams_Args != null)
             {
