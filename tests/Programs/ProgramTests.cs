@@ -26,7 +26,7 @@ namespace Tests
             AppDomain domain = AppDomain.CreateDomain(formType, null, new AppDomainSetup { ApplicationBase = TestTools.BuildDir });
             var host = (ProgramHost)domain.CreateInstanceAndUnwrap(typeof(ProgramHost).Assembly.FullName, typeof(ProgramHost).FullName);
             // a hung UI thread would stop the whole run: end it with a message instead
-            using (new System.Threading.Timer(_ => { Console.WriteLine(formType + " hangs"); Environment.Exit(1); }, null, 900000, Timeout.Infinite))
+            using (new System.Threading.Timer(_ => { Console.WriteLine(formType + " hangs"); Environment.Exit(1); }, null, 600000, Timeout.Infinite))
             {
                 string fault = host.Run(scenario.Method.DeclaringType.FullName, scenario.Method.Name, formType);
                 Assert.True(fault == null, fault);
