@@ -3994,8 +3994,10 @@ namespace GoHMI
             statusStrip1.Left = toolStripContainer1.TopToolStripPanel.Width - statusStrip1.Width;
             menuStrip1.Top = 0;
             // Do not make the strip more wide then it is...
-            if (toolStripContainer1.TopToolStripPanel.Height > statusStrip1.Height + 3)
-                toolStripContainer1.TopToolStripPanel.Height = statusStrip1.Height + 3;
+            // (as high as its higher strip: a lower height makes Mono's layout grow it back, endlessly)
+            int height = Math.Max(statusStrip1.Height, menuStrip1.Height) + 3;
+            if (toolStripContainer1.TopToolStripPanel.Height > height)
+                toolStripContainer1.TopToolStripPanel.Height = height;
         }
 
         /// <summary>

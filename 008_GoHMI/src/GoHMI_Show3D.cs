@@ -3532,15 +3532,16 @@ namespace GoHMI
 
     #region CustomPanel
     /// <summary>
-    /// Keeps the status strip right-aligned and limits the top panel to the status strip's height
-    /// plus 3 pixels.
+    /// Keeps the status strip right-aligned and limits the top panel to its higher strip's height
+    /// plus 3 pixels (a lower height makes Mono's layout grow it back, endlessly).
     /// </summary>
     void toolStripContainer1_TopToolStripPanel_Resize (object sender, EventArgs e)
     {
       statusStrip1.Left = toolStripContainer1.TopToolStripPanel.Width - statusStrip1.Width;
       menuStrip1.Top = 0;
-      if (toolStripContainer1.TopToolStripPanel.Height > statusStrip1.Height + 3)
-        toolStripContainer1.TopToolStripPanel.Height = statusStrip1.Height + 3;
+      int height = Math.Max (statusStrip1.Height, menuStrip1.Height) + 3;
+      if (toolStripContainer1.TopToolStripPanel.Height > height)
+        toolStripContainer1.TopToolStripPanel.Height = height;
     }
 
     public void ResetView ()
