@@ -2433,14 +2433,14 @@ namespace GoHMI
                 #region Thread
                 // Dropped only after both worker threads have been stopped and every queue
                 // cleared.
-                if (_Instance._lockSimpleEvents != null) 
+                if (this._lockSimpleEvents != null) 
                 {
-                    _Instance._lockSimpleEvents = null;
+                    this._lockSimpleEvents = null;
                 }
 
-                if (_Instance._lockOnData != null)
+                if (this._lockOnData != null)
                 {
-                    _Instance._lockOnData = null;
+                    this._lockOnData = null;
                 }
                 #endregion Thread
 
@@ -2466,9 +2466,9 @@ namespace GoHMI
         /// <summary>
         /// Runs all simple messages, meaning everything except frame data. Each pass sleeps 5 ms,
         /// takes _lockSimpleEvents, drains every queue in a fixed order and raises the events while
-        /// still holding the lock. Any exception leaves the outer loop, including one thrown by a
-        /// subscriber. The thread then logs it and ends, and later posts are still queued but never
-        /// delivered, so subscribers must catch their own exceptions.
+        /// still holding the lock. Any exception, including one thrown by a subscriber, ends the
+        /// current pass. The thread logs it and starts a new pass, and the message whose handler
+        /// threw is not delivered again.
         /// </summary>
         private void MessageHandlerSimple_ThreadProc()
         {
@@ -2485,6 +2485,8 @@ namespace GoHMI
             DoubleList_EventArgs _DoubleList_EventArgs;
             LastValue_EventArgs _LastValue_EventArgs;
 
+            while (this.General_Finished == false)
+            {
             try
             {
                 while (this.General_Finished == false)
@@ -3040,10 +3042,11 @@ namespace GoHMI
             }
             finally
             {
-                // Releases the lock if an exception struck in the middle of a pass, so that after
-                // the thread ends, posters still get the lock.
+                // Releases the lock if an exception struck in the middle of a pass, so that
+                // posters still get the lock while the loop starts over.
                 if (_Locked == true)
-                { Monitor.Exit(this._lockSimpleEvents); }
+                { Monitor.Exit(this._lockSimpleEvents); _Locked = false; }
+            }
             }
         }
 
@@ -3051,7 +3054,7 @@ namespace GoHMI
         /// <summary>
         /// The same polling pattern as MessageHandlerSimple_ThreadProc, but for frame data only and
         /// with its own lock. Frames and simple messages never wait for each other's handlers.
-        /// Frames arrive in posting order, and one exception ends frame delivery for good.
+        /// Frames arrive in posting order; after an exception the loop starts a new pass.
         /// </summary>
         private void OnData_ThreadProc()
         {
@@ -3059,6 +3062,8 @@ namespace GoHMI
             object _Sender;
             FrameData_EventArgs _FrameData_EventArgs;
 
+            while (this.OnData_Finished == false)
+            {
             try
             {
                 while (this.OnData_Finished == false)
@@ -3105,7 +3110,8 @@ namespace GoHMI
             {
                 // Releases _lockOnData if the exception struck while frames were being delivered.
                 if (_Locked == true)
-                { Monitor.Exit(this._lockOnData); }
+                { Monitor.Exit(this._lockOnData); _Locked = false; }
+            }
             }
         }
         #endregion ThreadProc

@@ -148,6 +148,14 @@ namespace Tests
             Deselect();
             mh.OnChangeSelectedSensor_Receive(this, new SensorSerial_EventArgs(Serial));
             Assert.Equal(Serial, fx.Wait<SensorSerial_EventArgs>("Selected").Serial);
+
+            // a subscriber that throws once ends no delivery
+            MessageHandler.ChangeSelectedSensor_EventHandler faulty = (s, e) => throw new InvalidOperationException("subscriber fault");
+            mh.SelectedSensorIsChanged_Send += faulty;
+            Deselect();
+            mh.SelectedSensorIsChanged_Send -= faulty;
+            mh.OnChangeSelectedSensor_Receive(this, new SensorSerial_EventArgs(Serial));
+            Assert.Equal(Serial, fx.Wait<SensorSerial_EventArgs>("Selected").Serial);
         }
 
         [Fact]
@@ -183,8 +191,11 @@ namespace Tests
         public void SnapshotStartAndStopDeliverTheFramesOfTheJob()
         {
             fx.Load("profile.job");
+            MessageHandler.OnData_EventHandler faulty = (s, e) => throw new InvalidOperationException("subscriber fault");
+            mh.OnData_Send += faulty;   // throws once: later frames still come
             mh.OnStartSnapshot_Receive(this, new SensorSerial_EventArgs(Serial));
             CheckProfileFrame(fx.Wait<FrameData_EventArgs>("Frame").Data);
+            mh.OnData_Send -= faulty;
             fx.Wait<SensorSerial_EventArgs>("Snapshot");
 
             mh.OnStartSensor_Receive(this, new SensorSerial_EventArgs(Serial));
