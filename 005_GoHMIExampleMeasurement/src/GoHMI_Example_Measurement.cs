@@ -150,6 +150,8 @@ namespace GoHMI_Example_Measurement {
                 // With only the -1 item present, the index-changed handler returns without
                 // touching the labels.
                 CMB_IDs.SelectedIndex = 0;
+                label_ShowLastValue2.MeasID = -1;
+                label_ShowLastStatsValue1.MeasID = -1;
                 
                 LBL_Measurement.Text = "ID: --";
 
