@@ -267,6 +267,7 @@ namespace GoHMI
             if (Jobs.Count == 0)
             {                
                 _indexUnnamedJob = 0;
+                Jobs.Add(Constants.UnnamedJobName);
                 comboBoxList.Items.Add("Unnamed job!");                
             }
             else
@@ -964,15 +965,23 @@ namespace GoHMI
         private void timerSendNotify_Tick(object sender, EventArgs e)
         {
             timerSendNotify.Enabled = false;
+            bool sendCurrSerial = SendCurrSerialChanged;
+            bool sendSerialList = SendSerialListChanged;
+            bool sendCurrJob = SendCurrJobChanged;
+            bool sendJobList = SendJobListChanged;
+            SendCurrSerialChanged = false;
+            SendSerialListChanged = false;
+            SendCurrJobChanged = false;
+            SendJobListChanged = false;
             // The flags and the current handler lists are both checked here, because handlers may
             // be removed between queueing and this tick.
-            if (SendCurrSerialChanged && CurrSerialChanged != null)
+            if (sendCurrSerial && CurrSerialChanged != null)
                 CurrSerialChanged(this, new MySerial_EventArgs(_lastSerial));
-            if (SendSerialListChanged && SerialListChanged != null)
+            if (sendSerialList && SerialListChanged != null)
                 SerialListChanged(this, new MySerial_EventArgs(_lastSerial, Serials));
-            if (SendCurrJobChanged && CurrJobChanged != null)
+            if (sendCurrJob && CurrJobChanged != null)
                 CurrJobChanged(this, new MyJob_EventArgs(_lastJob));
-            if (SendJobListChanged && JobListChanged != null)
+            if (sendJobList && JobListChanged != null)
                 JobListChanged(this, new MyJob_EventArgs(_lastJob, Jobs));
         }
 
