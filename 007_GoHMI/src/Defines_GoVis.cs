@@ -84,7 +84,7 @@ namespace GoHMI
             fly_FurthestTriad = 2, 
             fly_StaticTriad = 3,
             fly_StaticEdges = 4,
-            fly_Last = 5
+            fly_Last = fly_StaticEdges
         }
 
         public enum GoVis_Cube_Coloring : int
