@@ -202,12 +202,11 @@ namespace GoHMI
             {
                 _definition = Types.ElementDefinitionMethod.edm_PolygonPrism_AllPointsFeat;
 
-                _pointList = null;
+                _pointList = new List<ElementPoint3D>();
                 if (pointFeatureIDs == null) return false;
 
                 _dataSource_HeightMeasID = heightMeasID;
 
-                _pointList = new List<ElementPoint3D>();
                 ElementPoint3D thePoint;
                 for(int i=0;i< pointFeatureIDs.Count;i++)
                 {
@@ -225,16 +224,15 @@ namespace GoHMI
             {
                 _definition = Types.ElementDefinitionMethod.edm_PolygonPrism_AllPointsMeas;
 
-                _pointList = null;
+                _pointList = new List<ElementPoint3D>();
                 // All three ID lists must be non-null and the same length. The point at index i
                 // takes its X, Y and Z IDs from index i of each list.
                 if (pointXMeasIDs == null || pointYMeasIDs == null || pointZMeasIDs == null) return false;
-                // A length mismatch also leaves the point list null.
+                // A length mismatch also leaves the point list empty.
                 if (pointXMeasIDs.Count != pointYMeasIDs.Count || pointXMeasIDs.Count != pointZMeasIDs.Count) return false;
 
                 _dataSource_HeightMeasID = heightMeasID;
 
-                _pointList = new List<ElementPoint3D>();
                 ElementPoint3D thePoint;
                 for(int i=0;i<pointXMeasIDs.Count;i++)
                 {
@@ -304,8 +302,8 @@ namespace GoHMI
                         }
                         MeasIDs.Add(_dataSource_HeightMeasID);
                         break;
-                    // In mixed mode, feature points add nothing here, but the height ID is still
-                    // appended.
+                    // Feature points add nothing here, but the height ID is still appended.
+                    case Types.ElementDefinitionMethod.edm_PolygonPrism_AllPointsFeat:
                     case Types.ElementDefinitionMethod.edm_PolygonPrism_Mixed:
                         for (int i = 0; i < this.PointCount; i++)
                         {
@@ -400,7 +398,6 @@ namespace GoHMI
             {
                 ElementPoint3D newPoint = new ElementPoint3D();
                 newPoint.DataSource_PointFeatureID = featureID;
-                // Throws if an earlier Set_ call left the list null.
                 _pointList.Add(newPoint);
             }
 
