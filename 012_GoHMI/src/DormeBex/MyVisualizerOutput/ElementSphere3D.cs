@@ -252,10 +252,13 @@ namespace GoHMI.MyVisualizerOutput
                 return;
             }
 
-            // Only the center measurement definition depends on measurements. The order is X, Y,
-            // Z, then radius. The radius used with a center feature is not listed here.
+            // The center measurement definition lists X, Y, Z, then radius. The center feature
+            // definition lists only its radius measurement.
             switch( Definition )
             {
+                case ElementDefinitionMethod.edm_Sphere_CenterFeat:
+                    MeasIDs.Add( _dataSource_RadiusMeasID );
+                    break;
                 case ElementDefinitionMethod.edm_Sphere_CenterMeas:
                     {
                         MeasIDs.Add( _dataSource_CenterPointXMeasID );
