@@ -38,12 +38,22 @@ namespace GoHMI
             if (_writeThread != null && ((_writeThread.ThreadState & (System.Threading.ThreadState.Unstarted | System.Threading.ThreadState.Stopped)) == 0))
             {
                 bool lockTaken = false;
-                // Waits up to 2 s for the write lock. When it is taken, the flag ends the writer
-                // loop at its next check.
+                // Waits up to 2 s for the write lock. When it is taken, lines held in buffer 1
+                // join buffer 0 and the lock is released, so the writer's last pass writes them
+                // before the flag ends its loop.
                 System.Threading.Monitor.TryEnter(_writesynclock, 2000, ref lockTaken);
                 if (lockTaken)
                 {
+                    lock (synclock)
+                    {
+                        if (_stringDoubleBuffer1.Count > 0)
+                        {
+                            _stringDoubleBuffer0.AddRange(_stringDoubleBuffer1);
+                            _stringDoubleBuffer1.Clear();
+                        }
+                    }
                     this._finishWriteThread = true;
+                    System.Threading.Monitor.Exit(_writesynclock);
                 }
                 else
                 {
