@@ -198,10 +198,9 @@ namespace GoHMI.MyVisualizerOutput
         public bool Set_PointFeatureIDs(List<int> featureIDs)
         {
             _definition = Types.ElementDefinitionMethod.edm_Polygon_AllPointsFeat;
-            _pointList = null;
+            _pointList = new List<ElementPoint2D>();
 
             if (featureIDs == null) { return false; }
-            _pointList = new List<ElementPoint2D>();
             for (int i = 0; i < featureIDs.Count; i++)
             {
                 ElementPoint2D tmpPoint = new ElementPoint2D();
@@ -215,13 +214,12 @@ namespace GoHMI.MyVisualizerOutput
         public bool Set_PointMeasIDs(List<int> xMeasIDs, List<int> zMeasIDs)
         {
             _definition = Types.ElementDefinitionMethod.edm_Polygon_AllPointsMeas;
-            _pointList = null;
+            _pointList = new List<ElementPoint2D>();
 
             if (xMeasIDs == null || zMeasIDs == null) { return false; }
             // The X and Z lists pair up by index, so their lengths must match. On a mismatch the
             // polygon is left with no points.
             if (xMeasIDs.Count != zMeasIDs.Count) { return false; }
-            _pointList = new List<ElementPoint2D>();
             for (int i = 0; i < xMeasIDs.Count; i++)
             {
                 ElementPoint2D tmpPoint = new ElementPoint2D();
@@ -448,8 +446,7 @@ namespace GoHMI.MyVisualizerOutput
         }
 
         /// <summary>
-        /// The point's definition is left to ElementPoint2D's own defaults. This throws if
-        /// _pointList is null, which happens after the Set_ methods are called with null input.
+        /// The point's definition is left to ElementPoint2D's own defaults.
         /// </summary>
         public void AttachPoint_FeatureID(int featureID)
         {
