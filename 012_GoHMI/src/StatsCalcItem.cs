@@ -342,22 +342,23 @@ namespace GoHMI {
                 System.Threading.Monitor.TryEnter(_accessLock, 1000, ref haveLock);
                 if (haveLock) {
                     // When the combined history would exceed _maxValueCount, the oldest entries
-                    // are dropped first; each dropped valid value is taken back out of the running
-                    // sum and the average count so the average stays consistent with what remains.
+                    // are dropped first; each dropped, already calculated valid value is taken
+                    // back out of the running sum and the average count so the average stays
+                    // consistent with what remains.
                     // Example: 4,999,990 stored plus 20 new with a cap of 5,000,000 drops the 10
                     // oldest.
                     if (_values.Count + values.Count > _maxValueCount) {
                         for (int ii = 0; ii < (_values.Count + values.Count) - _maxValueCount; ii++) {
-                            if (_decisions[ii] == DecisionValid) {
+                            if (ii < _lastCalcCount_AvgStdDev && _decisions[ii] == DecisionValid) {
                                 _sum -= _values[ii];
                                 _valueCount_AvgStdDev--;
 
                             }
                         }
-                        // The calculation cursor moves back by the same number of dropped entries,
-                        // so the next Calculate starts at the same logical value even though
-                        // indices have shifted.
-                        _lastCalcCount_AvgStdDev -= ((_values.Count + values.Count) - _maxValueCount);
+                        // The calculation cursor moves back by the number of dropped entries, but
+                        // not below zero, so the next Calculate starts at the same logical value
+                        // (or the oldest remaining one) even though indices have shifted.
+                        _lastCalcCount_AvgStdDev = Math.Max(0, _lastCalcCount_AvgStdDev - ((_values.Count + values.Count) - _maxValueCount));
                         _values.RemoveRange(0, (_values.Count + values.Count) - _maxValueCount);
                         // The count removed from _decisions is computed the same way as for
                         // _values, which keeps both lists the same length and index-aligned.
@@ -925,11 +926,11 @@ namespace GoHMI {
                     // counters keep covering the full run.
                     if (_values != null && _values.Count > maxValueCount) {
                         for (int ii = 0; ii < _values.Count - maxValueCount; ii++) {
-                            if (_decisions[ii] == DecisionValid) {
+                            if (_lastCalcCount_AvgStdDev > 0 && _decisions[ii] == DecisionValid) {
                                 _sum -= _values[ii];
                                 _valueCount_AvgStdDev--;
                             }
-                            _lastCalcCount_AvgStdDev--;
+                            if (_lastCalcCount_AvgStdDev > 0) _lastCalcCount_AvgStdDev--;
                         }
                         // If no valid values remain, the division gives NaN (0/0) or infinity
                         // rather than throwing, because the operands are double.

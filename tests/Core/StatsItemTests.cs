@@ -65,6 +65,21 @@ namespace Tests
         }
 
         [Fact]
+        public void StatsCalcItemAtItsCapDropsBatchesNotYetCalculated()
+        {
+            List<double> Values(double v, int n) => new List<double>(new double[n]).ConvertAll(_ => v);
+            var config = new StatsConfigItem("Height", 1, "Job1", AllStats, 7, Types.LimitConfig.lc_None, 0, 0, false, 0, 0);
+            StatsCalcItem item = Calculated(config, 0, 0, Values(1.0, 100000).ToArray(), new int[100000]);
+            // two batches before the next Calculate: the second one pushes out the calculated values and the first batch
+            Assert.True(item.AttachValues(Values(2.0, 10), new List<int>(new int[10]), 2.0, 100010));
+            Assert.True(item.AttachValues(Values(3.0, 100000), new List<int>(new int[100000]), 3.0, 200010));
+            Assert.True(item.Calculate());
+            item.GetCurrentResults(out _, out _, out _, out long validAvg, out _, out _, out _, out _, out _,
+                                   out double average, out _, out _, out _, out _, out _, out _, out _, out _);
+            Assert.Equal((100000L, 3.0), (validAvg, average));
+        }
+
+        [Fact]
         public void StatsCalcItemCountsAgainstTheGocatorLimitsAndWithoutLimitsGivesNoCounts()
         {
             double[] values = { 1.5, 0.5, 2.5 };
