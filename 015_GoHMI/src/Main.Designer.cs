@@ -194,7 +194,19 @@ namespace GoHMI {
                 }
             }
             else {
-                outputConfig = new GraphicalOutputConfigGUI(e.Parent, e.DockStyle, e.Location);
+                // create the control in a window of its own, on its own STA thread with a message loop;
+                // closing the window disposes the control
+                Thread configThread = new Thread(() => {
+                    outputConfig = new GraphicalOutputConfigGUI(e.Parent, e.DockStyle, e.Location);
+                    Form configForm = new Form();
+                    configForm.ClientSize = outputConfig.Size;
+                    outputConfig.Dock = DockStyle.Fill;
+                    configForm.Controls.Add(outputConfig);
+                    Application.Run(configForm);
+                });
+                configThread.SetApartmentState(ApartmentState.STA);
+                configThread.IsBackground = true;
+                configThread.Start();
             }
         }
 

@@ -91,6 +91,14 @@ namespace Tests
                 Assert.Equal(SensorLinkFixture.Serial.ToString(), Find<Label>(gui, "labelSerialValue").Text);
                 Assert.Equal("surface.job", Find<Label>(gui, "labelJobValue").Text);
                 Assert.NotEmpty(Find<TabPage>(gui, "tabPageGocatorOutput").Controls.OfType<ToolConfig>().Single().Controls["panelMain"].Controls);
+
+                // without a parent, Main opens the editor in a window of its own
+                Find<Button>(new CreateNewConfig(), "buttonCreateConfig").PerformClick();
+                Func<Form> window = () => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Controls.OfType<GraphicalOutputConfigGUI>().Any());
+                Assert.True(PumpUntil(() => window() != null));
+                Form own = window();
+                own.Invoke(new Action(own.Close));
+                Assert.True(PumpUntil(() => own.IsDisposed));
             }
         }
 
