@@ -63,11 +63,16 @@ namespace PatternEditor
                 if (_writeThread != null && (_writeThread.ThreadState & (ThreadState.Unstarted | ThreadState.Stopped)) == 0)
                 {
                     bool b = false;
-                    // Waits up to 2 s for the writer to finish a pass. The flag is set under the
-                    // lock, which is then released, so the writer's last pass writes the pending
-                    // lines and ends the loop; otherwise the thread is aborted. Join waits at most 3 s.
+                    // Waits up to 2 s for the writer to finish a pass. Lines held in buffer 1 join
+                    // buffer 0 and the flag is set under the lock, which is then released, so the
+                    // writer's last pass writes the pending lines and ends the loop; otherwise the
+                    // thread is aborted. Join waits at most 3 s.
                     Monitor.TryEnter(_writesynclock, 2000, ref b);
-                    if (b) { _finishWriteThread = true; Monitor.Exit(_writesynclock); }
+                    if (b)
+                    {
+                        lock (_synclock) { _stringDoubleBuffer0.AddRange(_stringDoubleBuffer1); _stringDoubleBuffer1.Clear(); }
+                        _finishWriteThread = true; Monitor.Exit(_writesynclock);
+                    }
                     else _writeThread.Abort();
                     _writeThread.Join(3000);
                 }
