@@ -258,7 +258,8 @@ namespace GoHMI
                 _calcWhat += 8;
             if (stdDev)
                 _calcWhat += 16;
-            if (pass)
+            // Pass shares bit 16 with std dev (Types.StatsCalc), so it is added once.
+            if (pass && !stdDev)
                 _calcWhat += 16;
             if (fail)
                 _calcWhat += 32;
