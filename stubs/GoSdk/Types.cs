@@ -1,5 +1,5 @@
 // Stand-in for the sensor's SDK: the enumerations the sensor code uses (values that the project's
-// own constants mirror are kept equal to them, see 012_GoHMI/src/GoSDK_Constants.cs).
+// own constants mirror are kept equal to them, see GoHMI/GoSDK_Constants.cs).
 namespace Lmi3d.GoSdk
 {
     /// <summary>Sensor state; an int-like struct, since callers use its members as ints and set Value.</summary>

@@ -1,4 +1,4 @@
-/* Stand-in for the native renderer GoVisualizer.dll that 007_GoHMI/src/Import_GoVis.cs binds to.
+/* Stand-in for the native renderer GoVisualizer.dll that GoHMI/Import_GoVis.cs binds to.
  * It draws nothing. It keeps the 3D and 2D windows and their elements as the caller creates, changes
  * and deletes them, hands out window and element IDs, counts and the values last set from that state,
  * and answers with the codes of Defines_GoVis.GoVis_RetValue (ret_OK = 1; an unknown window ID gives

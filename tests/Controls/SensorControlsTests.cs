@@ -11,7 +11,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The sensor controls of 006 on one form, created (as a program does) while no sensor is selected, on the singletons
+    /// The library's sensor controls on one form, created (as a program does) while no sensor is selected, on the singletons
     /// and the sensor stand-in that the "Sensor" collection's fixture started (sample: sensor 40123, profile.job and surface.job).
     /// </summary>
     public sealed class SensorControlsFixture : IDisposable

@@ -14,7 +14,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Run statistics as 001/004/005 build them: AttachStat for a job's measurement with its decision
+    /// Run statistics as the programs build them: AttachStat for a job's measurement with its decision
     /// limits, CreateShowStats, a stats label and a trend graph. Frames come from the sensor stand-in,
     /// or are posted to the message handler as the sensor posts them. The library's singletons are the
     /// "Sensor" collection's (SensorLinkFixture).

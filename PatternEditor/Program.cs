@@ -1,4 +1,4 @@
-global using GoHMI;                            // ToolFunc (linked from 012_GoHMI) for LogToFile
+global using GoHMI;                            // ToolFunc (linked from GoHMI) for LogToFile
 global using Types = PatternEditor.Types;      // the linked GoHMI files log through these
 global using Loggers = PatternEditor.Loggers;
 using System;
