@@ -30,9 +30,9 @@ namespace GoHMI
             ToolStripMenuItem selItem = (ToolStripMenuItem)e.ClickedItem;
             ElementDefinitionMethod defmeth = (ElementDefinitionMethod)selItem.Tag;
 
-            // A menu item tagged with -9999 means remove: listeners are told and the definition is
+            // A menu item tagged with edm_RemoveElement means remove: listeners are told and the definition is
             // left unchanged.
-            if (defmeth == (ElementDefinitionMethod)(-9999))
+            if (defmeth == ElementDefinitionMethod.edm_RemoveElement)
             {
 					 if(removeElement_EventHandler != null)
                     removeElement_EventHandler(this);

@@ -33,7 +33,7 @@ namespace GoHMI
                 // IntPtr.Zero becomes a null pointer here and is passed on as such; ToPointer
                 // itself does not throw.
                 void* ptr = Parent.ToPointer();
-                // The catch turns any managed exception into -9999. That includes
+                // The catch turns any managed exception into ret_Exception. That includes
                 // DllNotFoundException, EntryPointNotFoundException and BadImageFormatException
                 // raised when the library is first bound. Only the two create wrappers do this;
                 // every other entry in this class lets those exceptions reach the caller. An
@@ -41,14 +41,14 @@ namespace GoHMI
                 // under .NET Framework 4 and later this block does not catch it.
                 return Window_Create_Temp(ptr, Frameless, OriginX, OriginY, SizeX, SizeY, out WindowsID);
             }
-            catch { return -9999; } // GoResult
+            catch { return (Int32)Defines_GoVis.GoVis_RetValue.ret_Exception; }
         }
 
         [DllImport(@"GoVisualizer.dll", CallingConvention = CallingConvention.Cdecl, EntryPoint = "GoVis_Window2D_Create")]
         private static unsafe extern Int32 Window_Create2D_Temp(void* Parent, Byte Frameless, Int32 OriginX, Int32 OriginY, Int32 SizeX, Int32 SizeY, out Int32 WindowsID);
         /// <summary>
         /// Same contract as GoVis_Window_Create, bound to the separate GoVis_Window2D_Create
-        /// export: -1 preset, and -9999 on any caught managed exception.
+        /// export: -1 preset, and ret_Exception on any caught managed exception.
         /// </summary>
         public static unsafe Int32 GoVis_Window2D_Create(IntPtr Parent, Byte Frameless, Int32 OriginX, Int32 OriginY, Int32 SizeX, Int32 SizeY, out Int32 WindowsID)
         {
@@ -58,7 +58,7 @@ namespace GoHMI
                 void* ptr = Parent.ToPointer();
                 return Window_Create2D_Temp(ptr, Frameless, OriginX, OriginY, SizeX, SizeY, out WindowsID);
             }
-            catch { return -9999; } // GoResult
+            catch { return (Int32)Defines_GoVis.GoVis_RetValue.ret_Exception; }
         }
 
         /// <summary>
