@@ -946,15 +946,15 @@ namespace GoHMI
                 // (1+2+4+8+128+256). CalcStdDev alone gives 415. UseLimits alone gives 447, as do
                 // both: pass shares bit 16 with std dev (Types.StatsCalc), so it is added once.
                 int usedVals = 0;
-                usedVals += 1;
-                usedVals += 2;
-                usedVals += 4;
-                usedVals += 8;
-                if (CalcStdDev) { usedVals += 16; }
-                if (UseLimits && !CalcStdDev) { usedVals += 16; }
-                if (UseLimits) { usedVals += 32; }
-                usedVals += 128;
-                usedVals += 256;
+                usedVals += (int)Types.StatsCalc.sc_Average;
+                usedVals += (int)Types.StatsCalc.sc_Minimum;
+                usedVals += (int)Types.StatsCalc.sc_Maximum;
+                usedVals += (int)Types.StatsCalc.sc_Range;
+                if (CalcStdDev) { usedVals += (int)Types.StatsCalc.sc_StdDev; }
+                if (UseLimits && !CalcStdDev) { usedVals += (int)Types.StatsCalc.sc_Pass; }
+                if (UseLimits) { usedVals += (int)Types.StatsCalc.sc_Fail; }
+                usedVals += (int)Types.StatsCalc.sc_Invalid;
+                usedVals += (int)Types.StatsCalc.sc_Overflow;
 
                 // With UseLimits false, UseLimitsFromGocator is ignored and no limits apply.
                 Types.LimitConfig UsedLimitType = Types.LimitConfig.lc_None;

@@ -43,42 +43,42 @@ namespace GoHMI
         {
             get
             {
-                return (((_calcWhat & 1) != 0) ? true : false);
+                return (((_calcWhat & (int)Types.StatsCalc.sc_Average) != 0) ? true : false);
             }
         }
         public bool CalcMinimum
         {
             get
             {
-                return (((_calcWhat & 2) != 0) ? true : false);
+                return (((_calcWhat & (int)Types.StatsCalc.sc_Minimum) != 0) ? true : false);
             }
         }
         public bool CalcMaximum
         {
             get
             {
-                return (((_calcWhat & 4) != 0) ? true : false);
+                return (((_calcWhat & (int)Types.StatsCalc.sc_Maximum) != 0) ? true : false);
             }
         }
         public bool CalcRange
         {
             get
             {
-                return (((_calcWhat & 8) != 0) ? true : false);
+                return (((_calcWhat & (int)Types.StatsCalc.sc_Range) != 0) ? true : false);
             }
         }
         public bool CalcStdDev
         {
             get
             {
-                return (((_calcWhat & 16) != 0) ? true : false);
+                return (((_calcWhat & (int)Types.StatsCalc.sc_StdDev) != 0) ? true : false);
             }
         }
         public bool CalcPass
         {
             get
             {
-                return (((_calcWhat & 16) != 0) && _limitType != Types.LimitConfig.lc_None) ? true : false;
+                return (((_calcWhat & (int)Types.StatsCalc.sc_Pass) != 0) && _limitType != Types.LimitConfig.lc_None) ? true : false;
             }
         }
         /// <summary>
@@ -88,7 +88,7 @@ namespace GoHMI
         {
             get
             {
-                return (((_calcWhat & 32) != 0) && _limitType != Types.LimitConfig.lc_None) ? true : false;
+                return (((_calcWhat & (int)Types.StatsCalc.sc_Fail) != 0) && _limitType != Types.LimitConfig.lc_None) ? true : false;
             }
         }
         /// <summary>
@@ -98,21 +98,21 @@ namespace GoHMI
         {
             get
             {
-                return (((_calcWhat & 64) != 0) && _limitType != Types.LimitConfig.lc_None && _useWarnLimit) ? true : false;
+                return (((_calcWhat & (int)Types.StatsCalc.sc_Warn) != 0) && _limitType != Types.LimitConfig.lc_None && _useWarnLimit) ? true : false;
             }
         }
         public bool CalcInvalid
         {
             get
             {
-                return (((_calcWhat & 128) != 0) ? true : false);
+                return (((_calcWhat & (int)Types.StatsCalc.sc_Invalid) != 0) ? true : false);
             }
         }
         public bool CalcOverflow
         {
             get
             {
-                return (((_calcWhat & 256) != 0) ? true : false);
+                return (((_calcWhat & (int)Types.StatsCalc.sc_Overflow) != 0) ? true : false);
             }
         }
         /// <summary>
@@ -230,16 +230,16 @@ namespace GoHMI
         public void GetStats(out bool average, out bool minimum, out bool maximum, out bool range, out bool stdDev,
             out bool pass, out bool fail, out bool warn, out bool invalid, out bool overflow)
         {
-            average = ((_calcWhat & 1) != 0) ? true : false;
-            minimum = ((_calcWhat & 2) != 0) ? true : false;
-            maximum = ((_calcWhat & 4) != 0) ? true : false;
-            range = ((_calcWhat & 8) != 0) ? true : false;
-            stdDev = ((_calcWhat & 16) != 0) ? true : false;
-            pass = ((_calcWhat & 16) != 0) ? true : false;
-            fail = ((_calcWhat & 32) != 0) ? true : false;
-            warn = ((_calcWhat & 64) != 0) ? true : false;
-            invalid = ((_calcWhat & 128) != 0) ? true : false;
-            overflow = ((_calcWhat & 256) != 0) ? true : false;
+            average = ((_calcWhat & (int)Types.StatsCalc.sc_Average) != 0) ? true : false;
+            minimum = ((_calcWhat & (int)Types.StatsCalc.sc_Minimum) != 0) ? true : false;
+            maximum = ((_calcWhat & (int)Types.StatsCalc.sc_Maximum) != 0) ? true : false;
+            range = ((_calcWhat & (int)Types.StatsCalc.sc_Range) != 0) ? true : false;
+            stdDev = ((_calcWhat & (int)Types.StatsCalc.sc_StdDev) != 0) ? true : false;
+            pass = ((_calcWhat & (int)Types.StatsCalc.sc_Pass) != 0) ? true : false;
+            fail = ((_calcWhat & (int)Types.StatsCalc.sc_Fail) != 0) ? true : false;
+            warn = ((_calcWhat & (int)Types.StatsCalc.sc_Warn) != 0) ? true : false;
+            invalid = ((_calcWhat & (int)Types.StatsCalc.sc_Invalid) != 0) ? true : false;
+            overflow = ((_calcWhat & (int)Types.StatsCalc.sc_Overflow) != 0) ? true : false;
         }
         /// <summary>
         /// Rebuilds the mask from scratch. Every flag that is not passed as true is cleared.
@@ -249,26 +249,26 @@ namespace GoHMI
         {
             _calcWhat = 0;
             if (average)
-                _calcWhat += 1;
+                _calcWhat += (int)Types.StatsCalc.sc_Average;
             if (minimum)
-                _calcWhat += 2;
+                _calcWhat += (int)Types.StatsCalc.sc_Minimum;
             if (maximum)
-                _calcWhat += 4;
+                _calcWhat += (int)Types.StatsCalc.sc_Maximum;
             if (range)
-                _calcWhat += 8;
+                _calcWhat += (int)Types.StatsCalc.sc_Range;
             if (stdDev)
-                _calcWhat += 16;
+                _calcWhat += (int)Types.StatsCalc.sc_StdDev;
             // Pass shares bit 16 with std dev (Types.StatsCalc), so it is added once.
             if (pass && !stdDev)
-                _calcWhat += 16;
+                _calcWhat += (int)Types.StatsCalc.sc_Pass;
             if (fail)
-                _calcWhat += 32;
+                _calcWhat += (int)Types.StatsCalc.sc_Fail;
             if (warn)
-                _calcWhat += 64;
+                _calcWhat += (int)Types.StatsCalc.sc_Warn;
             if (invalid)
-                _calcWhat += 128;
+                _calcWhat += (int)Types.StatsCalc.sc_Invalid;
             if (overflow)
-                _calcWhat += 256;
+                _calcWhat += (int)Types.StatsCalc.sc_Overflow;
         }
         /// <summary>
         /// Sets the bits of the Types.StatsCalc value and leaves the other bits unchanged. Adding a
