@@ -260,9 +260,9 @@ namespace GoHMI
                 _config.Serial = serial;
 
                 // Update the current jobname to the currently selected job
-                bool currentIsTeached;
+                bool jobChanged;
                 // On failure JobName is left unset on the config.
-                if (!_sensorSystem.SensorInstance.GetCurrentJobName(out jobName, out currentIsTeached))
+                if (!_sensorSystem.SensorInstance.GetCurrentJobName(out jobName, out jobChanged))
                 {
                     jobName = "";
                 }

@@ -109,16 +109,16 @@ namespace GoHMI_Example_Measurement {
                 // previous job.
                 FreeRunStats();
 
-                Sensor GoSDK = goHMI_Main.sensor;
-                int serial = GoSDK.Serial;
+                Sensor sensor = goHMI_Main.sensor;
+                int serial = sensor.Serial;
 
                 string name;
-                bool isGov;
-                if (!GoSDK.GetCurrentJobName(out name, out isGov))
+                bool jobChanged;
+                if (!sensor.GetCurrentJobName(out name, out jobChanged))
                     return;
 
                 Job currentJob = null;
-                if (!GoSDK.GetCurrentJobConfig(ref currentJob))
+                if (!sensor.GetCurrentJobConfig(ref currentJob))
                     return;
 
                 List<int> outputMeasurementIDs = new List<int>();

@@ -119,10 +119,10 @@ namespace GoHMI_Example_Show2D
                 //Get the current running job stuff
                 int sensorSerial = currSensor.Serial;
                 string jobName;
-                bool isIndexed;
+                bool jobChanged;
                 // A failed job name or config query returns with the view already freed, so
                 // nothing is drawn.
-                bool retSuccess = currSensor.GetCurrentJobName(out jobName, out isIndexed);
+                bool retSuccess = currSensor.GetCurrentJobName(out jobName, out jobChanged);
                 if (!retSuccess)
                     return;
                 GoHMI.MyJobData.Job jobToUpdate = null;
@@ -224,12 +224,12 @@ namespace GoHMI_Example_Show2D
                             {
                                 // Each raw data source with raw profile output is drawn as red points
                                 // of size 2.
-                                GoHMI.MyVisualizerOutput.ElementProfile2D block = new GoHMI.MyVisualizerOutput.ElementProfile2D();
-                                block.DataSource_RawData = spatialData.DataType;
-                                block.Definition = global::GoHMI.Types.ElementDefinitionMethod.edm_Profile_RawData;
-                                block.Size = 2;
-                                block.MyColor = System.Drawing.Color.Red;
-                                myVisOutputCfg.AttachElement(block);
+                                GoHMI.MyVisualizerOutput.ElementProfile2D element = new GoHMI.MyVisualizerOutput.ElementProfile2D();
+                                element.DataSource_RawData = spatialData.DataType;
+                                element.Definition = global::GoHMI.Types.ElementDefinitionMethod.edm_Profile_RawData;
+                                element.Size = 2;
+                                element.MyColor = System.Drawing.Color.Red;
+                                myVisOutputCfg.AttachElement(element);
                             }
                         }
                     }
@@ -255,38 +255,38 @@ namespace GoHMI_Example_Show2D
                                     if (feat.DataType == GoHMI.GoSDK_Constants.GoFeatureType_Point)
                                     {
                                         //Setup Closed Point for rendering:
-                                        GoHMI.MyVisualizerOutput.ElementPoint2D block = new GoHMI.MyVisualizerOutput.ElementPoint2D();
+                                        GoHMI.MyVisualizerOutput.ElementPoint2D element = new GoHMI.MyVisualizerOutput.ElementPoint2D();
                                         //Get's the name from the tool ID
-                                        block.DataSource_PointFeatureID = feat.ID;
+                                        element.DataSource_PointFeatureID = feat.ID;
                                         //Point Block with fixed false size.
-                                        block.Definition = global::GoHMI.Types.ElementDefinitionMethod.edm_Point_Feat;
-                                        block.MyColor = System.Drawing.Color.Blue;
-                                        block.Size = 10;
-                                        myVisOutputCfg.AttachElement(block);
+                                        element.Definition = global::GoHMI.Types.ElementDefinitionMethod.edm_Point_Feat;
+                                        element.MyColor = System.Drawing.Color.Blue;
+                                        element.Size = 10;
+                                        myVisOutputCfg.AttachElement(element);
                                     }
                                     else if (feat.DataType == GoHMI.GoSDK_Constants.GoFeatureType_Line)
                                     {
                                         //Setup Closed Line for rendering:
-                                        GoHMI.MyVisualizerOutput.ElementLine2D block = new GoHMI.MyVisualizerOutput.ElementLine2D();
+                                        GoHMI.MyVisualizerOutput.ElementLine2D element = new GoHMI.MyVisualizerOutput.ElementLine2D();
                                         //Get's the name from the tool ID
-                                        block.DataSource_LineFeatureID = feat.ID;
+                                        element.DataSource_LineFeatureID = feat.ID;
                                         //Line Block with fixed false end points.
-                                        block.Definition = global::GoHMI.Types.ElementDefinitionMethod.edm_Line2D_Feature;
-                                        block.MyColor = System.Drawing.Color.Yellow;
-                                        block.Size = 1;
-                                        myVisOutputCfg.AttachElement(block);
+                                        element.Definition = global::GoHMI.Types.ElementDefinitionMethod.edm_Line2D_Feature;
+                                        element.MyColor = System.Drawing.Color.Yellow;
+                                        element.Size = 1;
+                                        myVisOutputCfg.AttachElement(element);
                                     }
                                     else if (feat.DataType == GoHMI.GoSDK_Constants.GoFeatureType_Circle)
                                     {
                                         //Setup Closed Circle for rendering:
-                                        GoHMI.MyVisualizerOutput.ElementCircle2D block = new GoHMI.MyVisualizerOutput.ElementCircle2D();
+                                        GoHMI.MyVisualizerOutput.ElementCircle2D element = new GoHMI.MyVisualizerOutput.ElementCircle2D();
                                         //Get's the name from the tool ID
-                                        block.DataSource_CircleFeatureID = feat.ID;
+                                        element.DataSource_CircleFeatureID = feat.ID;
                                         //Circle Block with fixed circle
-                                        block.Definition = global::GoHMI.Types.ElementDefinitionMethod.edm_Circle2D_Feature;
-                                        block.MyColor = System.Drawing.Color.Green;
-                                        block.Size = 1;
-                                        myVisOutputCfg.AttachElement(block);
+                                        element.Definition = global::GoHMI.Types.ElementDefinitionMethod.edm_Circle2D_Feature;
+                                        element.MyColor = System.Drawing.Color.Green;
+                                        element.Size = 1;
+                                        myVisOutputCfg.AttachElement(element);
                                     }
                                 }
                             }
@@ -334,14 +334,14 @@ namespace GoHMI_Example_Show2D
                                 if (measRadiusID > -1 && featCenterPointID > -1)
                                 {
                                     //Can attach circle
-                                    GoHMI.MyVisualizerOutput.ElementCircle2D block = new GoHMI.MyVisualizerOutput.ElementCircle2D();
+                                    GoHMI.MyVisualizerOutput.ElementCircle2D element = new GoHMI.MyVisualizerOutput.ElementCircle2D();
                                     //Circle Block with fixed diameter and resizable by the measurement
-                                    block.Definition = global::GoHMI.Types.ElementDefinitionMethod.edm_Circle2D_CenterFeat;
-                                    block.DataSource_CenterPointFeatureID = featCenterPointID;
-                                    block.DataSource_RadiusMeasID = measRadiusID;
-                                    block.MyColor = System.Drawing.Color.Green;
-                                    block.Size = 1;
-                                    myVisOutputCfg.AttachElement(block);
+                                    element.Definition = global::GoHMI.Types.ElementDefinitionMethod.edm_Circle2D_CenterFeat;
+                                    element.DataSource_CenterPointFeatureID = featCenterPointID;
+                                    element.DataSource_RadiusMeasID = measRadiusID;
+                                    element.MyColor = System.Drawing.Color.Green;
+                                    element.Size = 1;
+                                    myVisOutputCfg.AttachElement(element);
                                 }
                             }
                         }
@@ -359,20 +359,20 @@ namespace GoHMI_Example_Show2D
                                 if (toolData.ToolDataType == GoHMI.GoSDK_Constants.GoToolData_Profile ||
                                     toolData.ToolDataType == GoHMI.GoSDK_Constants.GoToolData_ProfileMM)
                                 {
-                                    GoHMI.MyVisualizerOutput.ElementProfile2D block = new GoHMI.MyVisualizerOutput.ElementProfile2D();
-                                    block.DataSource_ToolDataID = toolData.ID;
-                                    block.Definition = global::GoHMI.Types.ElementDefinitionMethod.edm_Profile_ToolData;
-                                    block.Size = 2;
+                                    GoHMI.MyVisualizerOutput.ElementProfile2D element = new GoHMI.MyVisualizerOutput.ElementProfile2D();
+                                    element.DataSource_ToolDataID = toolData.ID;
+                                    element.Definition = global::GoHMI.Types.ElementDefinitionMethod.edm_Profile_ToolData;
+                                    element.Size = 2;
                                     // Colour depends on the index td, not on how many blocks were
                                     // attached. Skipped disabled entries still count, so index 0
                                     // is yellow, 1 green, and 2 onwards cyan.
                                     if (td == 0)
-                                        block.MyColor = System.Drawing.Color.Yellow;
+                                        element.MyColor = System.Drawing.Color.Yellow;
                                     else if (td == 1)
-                                        block.MyColor = System.Drawing.Color.Green;
+                                        element.MyColor = System.Drawing.Color.Green;
                                     else
-                                        block.MyColor = System.Drawing.Color.Cyan;
-                                    myVisOutputCfg.AttachElement(block);
+                                        element.MyColor = System.Drawing.Color.Cyan;
+                                    myVisOutputCfg.AttachElement(element);
                                 }
                             }
                         }

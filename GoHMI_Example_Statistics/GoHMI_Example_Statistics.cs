@@ -152,9 +152,9 @@ namespace GoHMI_Example_Statistics
 
                 int Serial = sensor.Serial;
                 string jobName;
-                bool jobFromProductID;
+                bool jobChanged;
 
-                bool rv = sensor.GetCurrentJobName(out jobName, out jobFromProductID);
+                bool rv = sensor.GetCurrentJobName(out jobName, out jobChanged);
                 // Leaves _runStats null and changeGraphId false, so every handler below does
                 // nothing until a later job change succeeds.
                 if (rv == false)

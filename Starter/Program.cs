@@ -487,8 +487,8 @@ namespace Starter
             string patternEditorFileName = "PatternEditor.exe";    // startup file for the application
             // The Process object is not disposed and the editor is not waited on, so it keeps
             // running on its own after this launcher ends.
-            Process cmdLine = new Process();         // the PatternEditor process
-            cmdLine.StartInfo.FileName = patternEditorFileName;
+            Process patternEditorProcess = new Process();         // the PatternEditor process
+            patternEditorProcess.StartInfo.FileName = patternEditorFileName;
 
             // The relative name is resolved against the current working directory, not the
             // executable's folder; if it is not found, nothing starts and no message is shown.
@@ -496,7 +496,7 @@ namespace Starter
             {
                 return;
             }
-            cmdLine.Start();                          // start the PatternEditor
+            patternEditorProcess.Start();                          // start the PatternEditor
         }
 
         /// <summary>
@@ -724,65 +724,65 @@ namespace Starter
 
                 // get the file name and the directory name
                 string ocxFileNameOnly = Path.GetFileName(ocxFileName);
-                Process envoke = new Process();            // the regsvr32 process
+                Process regsvr32Process = new Process();            // the regsvr32 process
                 // Only the file name is passed, and the working directory is set to the file's
                 // folder below, so regsvr32 resolves it from there.
-                envoke.StartInfo.FileName = @"regsvr32.exe";
+                regsvr32Process.StartInfo.FileName = @"regsvr32.exe";
 
                 // assemble the argument depending on register and silent flags
                 if (register)
                 {
                     // register
                     if (silent)
-                        envoke.StartInfo.Arguments = "/s " + ocxFileNameOnly;
+                        regsvr32Process.StartInfo.Arguments = "/s " + ocxFileNameOnly;
                     else
-                        envoke.StartInfo.Arguments = ocxFileNameOnly;
+                        regsvr32Process.StartInfo.Arguments = ocxFileNameOnly;
                 }
                 else
                 {
                     // unregister
                     if (silent)
-                        envoke.StartInfo.Arguments = @"/s /u " + ocxFileNameOnly;
+                        regsvr32Process.StartInfo.Arguments = @"/s /u " + ocxFileNameOnly;
                     else
-                        envoke.StartInfo.Arguments = @"/u " + ocxFileNameOnly;
+                        regsvr32Process.StartInfo.Arguments = @"/u " + ocxFileNameOnly;
                 }
 
-                envoke.StartInfo.WorkingDirectory = Path.GetDirectoryName(ocxFileName);
-                envoke.StartInfo.CreateNoWindow = false;
+                regsvr32Process.StartInfo.WorkingDirectory = Path.GetDirectoryName(ocxFileName);
+                regsvr32Process.StartInfo.CreateNoWindow = false;
                 // The return value of Start becomes the method result; it does not check rights,
                 // and a started process that fails is reported only through exitCode.
-                adminRight = envoke.Start();                          // start the command with the given parameter
+                adminRight = regsvr32Process.Start();                          // start the command with the given parameter
 
-                // wait for the command envoke to exit, but only 10 seconds, because under some circumstances an ocx file exits, when error msg yes/no must be pressed
-                bool hasExited = envoke.HasExited;
+                // wait for the command regsvr32Process to exit, but only 10 seconds, because under some circumstances an ocx file exits, when error msg yes/no must be pressed
+                bool hasExited = regsvr32Process.HasExited;
                 if (!hasExited)
                 {
                     int n = 0; 
-                    // wait up to 10 seconds in 100 ms steps for the command envoke to close
+                    // wait up to 10 seconds in 100 ms steps for the command regsvr32Process to close
                     for (n = 0; n < 100; n++)
                     {
                         if (!hasExited)
-                            hasExited = envoke.HasExited;
+                            hasExited = regsvr32Process.HasExited;
                         if (hasExited)
                             break;
                         // WaitForExit(100) blocks up to 100 ms per pass, so 100 passes cap the
                         // wait near 10 seconds; a regsvr32 that is still running then reports
                         // -99999 instead of its exit code.
-                        hasExited = envoke.WaitForExit(100);
+                        hasExited = regsvr32Process.WaitForExit(100);
                     }                    
                 }
 
                 // collect the result
-                if (envoke.HasExited)
-                    exitCode = envoke.ExitCode;
+                if (regsvr32Process.HasExited)
+                    exitCode = regsvr32Process.ExitCode;
                 else
                     exitCode = -99999;
 
                 // CloseMainWindow is requested only in non-silent mode, where regsvr32 may still
                 // show its result dialog.
                 if (!silent)
-                    envoke.CloseMainWindow();
-                envoke.Close();
+                    regsvr32Process.CloseMainWindow();
+                regsvr32Process.Close();
             }
             catch (Exception except)
             {
@@ -820,41 +820,41 @@ namespace Starter
 
                 // get the file name and the directory name
                 string programFileName = Path.GetFileName(progFileName);
-                Process envoke = new Process();       // the program process
-                envoke.StartInfo.FileName = progFileName;
-                envoke.StartInfo.Arguments = "";
-                envoke.StartInfo.WorkingDirectory = Path.GetDirectoryName(progFileName);
-                envoke.StartInfo.CreateNoWindow = false;
+                Process programProcess = new Process();       // the program process
+                programProcess.StartInfo.FileName = progFileName;
+                programProcess.StartInfo.Arguments = "";
+                programProcess.StartInfo.WorkingDirectory = Path.GetDirectoryName(progFileName);
+                programProcess.StartInfo.CreateNoWindow = false;
                 // Start opens the program in its own window, which takes the focus away from this
                 // console.
-                adminRight = envoke.Start();                          // start the program, this captures the focus
+                adminRight = programProcess.Start();                          // start the program, this captures the focus
 
-                // wait for the command envoke to exit, but only 5 minutes, because under some circumstances an program command exits, when messages appears which must be confirmed
-                bool hasExited = envoke.HasExited;
+                // wait for the command programProcess to exit, but only 5 minutes, because under some circumstances an program command exits, when messages appears which must be confirmed
+                bool hasExited = programProcess.HasExited;
                 if (!hasExited)
                 {
                     int n = 0;
-                    // wait up to 300 seconds in 100 ms steps for the command envoke to close
+                    // wait up to 300 seconds in 100 ms steps for the command programProcess to close
                     for (n = 0; n < 3000; n++)
                     {
                         if (!hasExited)
-                            hasExited = envoke.HasExited;
+                            hasExited = programProcess.HasExited;
                         if (hasExited)
                             break;
                         // Each pass waits at most 100 ms, so 3000 passes cap the wait near 300
                         // seconds (5 minutes); past that the installer is left running and
                         // exitCode becomes -99999.
-                        hasExited = envoke.WaitForExit(100);
+                        hasExited = programProcess.WaitForExit(100);
                     }
                 }
 
                 // collect the result
-                if (envoke.HasExited)
-                    exitCode = envoke.ExitCode;
+                if (programProcess.HasExited)
+                    exitCode = programProcess.ExitCode;
                 else
                     exitCode = -99999;
 
-                envoke.Close();
+                programProcess.Close();
             }
             catch (Exception except)
             {

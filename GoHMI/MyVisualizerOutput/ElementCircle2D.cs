@@ -172,15 +172,15 @@ public class ElementCircle2D : ElementBase
         {
             return false;
         }
-        ElementCircle2D info = (ElementCircle2D)source;
-        this.Definition = info.Definition;
-        this._dataSource_CircleFeatureID = info._dataSource_CircleFeatureID;
-        this._dataSource_CenterPointFeatureID = info._dataSource_CenterPointFeatureID;
-        this._dataSource_CenterPointXMeasID = info._dataSource_CenterPointXMeasID;
-        this._dataSource_CenterPointZMeasID = info._dataSource_CenterPointZMeasID;
-        this._dataSource_RadiusMeasID = info._dataSource_RadiusMeasID;
-        this._size = info._size;
-        this._myColor = info._myColor;
+        ElementCircle2D sourceCircle = (ElementCircle2D)source;
+        this.Definition = sourceCircle.Definition;
+        this._dataSource_CircleFeatureID = sourceCircle._dataSource_CircleFeatureID;
+        this._dataSource_CenterPointFeatureID = sourceCircle._dataSource_CenterPointFeatureID;
+        this._dataSource_CenterPointXMeasID = sourceCircle._dataSource_CenterPointXMeasID;
+        this._dataSource_CenterPointZMeasID = sourceCircle._dataSource_CenterPointZMeasID;
+        this._dataSource_RadiusMeasID = sourceCircle._dataSource_RadiusMeasID;
+        this._size = sourceCircle._size;
+        this._myColor = sourceCircle._myColor;
         return true;
     }
     public void AssignFrom(ElementCircle2D source)

@@ -132,30 +132,30 @@ namespace GoHMI.MyVisualizerOutput
             // The type check guards the cast on the next line, which would throw for any other
             // element class.
             if (source.Type != Types.ElementType.elem_Line2D) { return false; }
-            ElementLine2D ERP = (ElementLine2D)source;
+            ElementLine2D sourceLine = (ElementLine2D)source;
 
 
             // The value goes through the property setter. It always passes, because the source
             // Definition already passed the same filter.
-            this.Definition = ERP.Definition;
+            this.Definition = sourceLine.Definition;
 
             // Every ID is copied, including those the current Definition does not use, so
             // switching method later restores the same values as in the source.
-            this._dataSource_Point1FeatureID = ERP._dataSource_Point1FeatureID;     // data source Point1 Feature ID (-1 if none);
-            this._dataSource_Point1XMeasID = ERP._dataSource_Point1XMeasID;     // data source Point1 X Measurement ID (-1 if none);
-            this._dataSource_Point1ZMeasID = ERP._dataSource_Point1ZMeasID;     // data source Point 1 Z Measurement ID (-1 if none);
-            this._dataSource_Point2FeatureID = ERP._dataSource_Point2FeatureID;   // data source Point2 Feature ID (-1 if none);
-            this._dataSource_Point2XMeasID = ERP._dataSource_Point2XMeasID;     // data source Point2 X Measurement ID (-1 if none);
-            this._dataSource_Point2ZMeasID = ERP._dataSource_Point2ZMeasID;     // data source Point 2 Z Measurement ID (-1 if none);
-            this._dataSource_DirectionXMeasID = ERP._dataSource_DirectionXMeasID;  // data source Direction X Measurement ID;
-            this._dataSource_DirectionZMeasID = ERP._dataSource_DirectionZMeasID;  // data source Direction Z Measurement ID;
-            this._dataSource_SlopeMeasID = ERP._dataSource_SlopeMeasID;       // data source Slope Measurement ID;
-            this._dataSource_OffsetMeasID = ERP._dataSource_OffsetMeasID;      // data source Offset Measurement ID;
-            this._dataSource_AngleMeasID = ERP._dataSource_AngleMeasID;       // data source Angle Measurement ID;
-            this._dataSource_LineFeatureID = ERP._dataSource_LineFeatureID;     // data source Line Feature ID (-1 if none);
+            this._dataSource_Point1FeatureID = sourceLine._dataSource_Point1FeatureID;     // data source Point1 Feature ID (-1 if none);
+            this._dataSource_Point1XMeasID = sourceLine._dataSource_Point1XMeasID;     // data source Point1 X Measurement ID (-1 if none);
+            this._dataSource_Point1ZMeasID = sourceLine._dataSource_Point1ZMeasID;     // data source Point 1 Z Measurement ID (-1 if none);
+            this._dataSource_Point2FeatureID = sourceLine._dataSource_Point2FeatureID;   // data source Point2 Feature ID (-1 if none);
+            this._dataSource_Point2XMeasID = sourceLine._dataSource_Point2XMeasID;     // data source Point2 X Measurement ID (-1 if none);
+            this._dataSource_Point2ZMeasID = sourceLine._dataSource_Point2ZMeasID;     // data source Point 2 Z Measurement ID (-1 if none);
+            this._dataSource_DirectionXMeasID = sourceLine._dataSource_DirectionXMeasID;  // data source Direction X Measurement ID;
+            this._dataSource_DirectionZMeasID = sourceLine._dataSource_DirectionZMeasID;  // data source Direction Z Measurement ID;
+            this._dataSource_SlopeMeasID = sourceLine._dataSource_SlopeMeasID;       // data source Slope Measurement ID;
+            this._dataSource_OffsetMeasID = sourceLine._dataSource_OffsetMeasID;      // data source Offset Measurement ID;
+            this._dataSource_AngleMeasID = sourceLine._dataSource_AngleMeasID;       // data source Angle Measurement ID;
+            this._dataSource_LineFeatureID = sourceLine._dataSource_LineFeatureID;     // data source Line Feature ID (-1 if none);
 
-            this._size = ERP._size;                      
-            this._myColor = ERP._myColor;
+            this._size = sourceLine._size;                      
+            this._myColor = sourceLine._myColor;
 
             return true;
         }

@@ -142,9 +142,9 @@ namespace GoHMI
                     {
                         // Each point is copied into a new object, so the copy shares no points
                         // with the source.
-                        ElementPoint3D mine = new ElementPoint3D();
-                        mine.AssignFrom(mySource._pointList[i]);
-                        _pointList.Add(mine);
+                        ElementPoint3D pointCopy = new ElementPoint3D();
+                        pointCopy.AssignFrom(mySource._pointList[i]);
+                        _pointList.Add(pointCopy);
                     }
                 }
 
@@ -175,9 +175,9 @@ namespace GoHMI
                 {
                     for (int i = 0; i < source._pointList.Count; i++)
                     {
-                        ElementPoint3D mine = new ElementPoint3D();
-                        mine.AssignFrom(source._pointList[i]);
-                        _pointList.Add(mine);
+                        ElementPoint3D pointCopy = new ElementPoint3D();
+                        pointCopy.AssignFrom(source._pointList[i]);
+                        _pointList.Add(pointCopy);
                     }
                 }
 

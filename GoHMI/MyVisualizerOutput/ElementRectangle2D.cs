@@ -691,14 +691,14 @@ namespace GoHMI.MyVisualizerOutput
             Clear();
 
             // temp variables for reading data..
-            string widget = "";
+            string prefix = "";
             string cn = "";
             string strData = "";
             int intData = -1;
             double doubleData = 0.0;
 
             // read the Definition
-            cn = widget + "Definition";
+            cn = prefix + "Definition";
             retValue = XMLTools.GetXMLStringValue(node, cn, out strData);
             if (retValue)
             {
@@ -722,7 +722,7 @@ namespace GoHMI.MyVisualizerOutput
             if (retValue)
             {
                 // read the center point feature datasource data
-                cn = widget + "CenterPoint_FeatureID";
+                cn = prefix + "CenterPoint_FeatureID";
                 // IDs are written straight to the fields, bypassing the setters, so the saved
                 // combination is restored exactly without cross-clearing.
                 retValue = XMLTools.GetXMLInt32Value(node, cn, out intData);
@@ -731,56 +731,56 @@ namespace GoHMI.MyVisualizerOutput
             }
             if (retValue)
             {
-                cn = widget + "CenterPoint_MeasID_X";
+                cn = prefix + "CenterPoint_MeasID_X";
                 retValue = XMLTools.GetXMLInt32Value(node, cn, out intData);
                 if (retValue)
                     _dataSource_CenterPointXMeasID = intData;
             }
             if (retValue)
             {
-                cn = widget + "CenterPoint_MeasID_Z";
+                cn = prefix + "CenterPoint_MeasID_Z";
                 retValue = XMLTools.GetXMLInt32Value(node, cn, out intData);
                 if (retValue)
                     _dataSource_CenterPointZMeasID = intData;
             }
             if (retValue)
             {
-                cn = widget + "CornerPoint_FeatureID";
+                cn = prefix + "CornerPoint_FeatureID";
                 retValue = XMLTools.GetXMLInt32Value(node, cn, out intData);
                 if (retValue)
                     _dataSource_CornerPointFeatureID = intData;
             }
             if (retValue)
             {
-                cn = widget + "CornerPoint_MeasID_X";
+                cn = prefix + "CornerPoint_MeasID_X";
                 retValue = XMLTools.GetXMLInt32Value(node, cn, out intData);
                 if (retValue)
                     _dataSource_CornerPointXMeasID = intData;
             }
             if (retValue)
             {
-                cn = widget + "CornerPoint_MeasID_Z";
+                cn = prefix + "CornerPoint_MeasID_Z";
                 retValue = XMLTools.GetXMLInt32Value(node, cn, out intData);
                 if (retValue)
                     _dataSource_CornerPointZMeasID = intData;
             }
             if (retValue)
             {
-                cn = widget + "Size_MeasID_X";
+                cn = prefix + "Size_MeasID_X";
                 retValue = XMLTools.GetXMLInt32Value(node, cn, out intData);
                 if (retValue)
                     _dataSource_SizeXMeasID = intData;
             }
             if (retValue)
             {
-                cn = widget + "Size_MeasID_Z";
+                cn = prefix + "Size_MeasID_Z";
                 retValue = XMLTools.GetXMLInt32Value(node, cn, out intData);
                 if (retValue)
                     _dataSource_SizeZMeasID = intData;
             }
             if (retValue)
             {
-                cn = widget + "Angle_MeasID";
+                cn = prefix + "Angle_MeasID";
                 retValue = XMLTools.GetXMLInt32Value(node, cn, out intData);
                 if (retValue)
                     _dataSource_AngleMeasID = intData;
@@ -789,7 +789,7 @@ namespace GoHMI.MyVisualizerOutput
             // read the size
             if (retValue)
             {
-                cn = widget + "Size";
+                cn = prefix + "Size";
                 retValue = XMLTools.GetXMLDoubleValue(node, cn, out doubleData);
                 if (retValue)
                     _size = doubleData;
@@ -801,7 +801,7 @@ namespace GoHMI.MyVisualizerOutput
             byte blue = 0;
             if (retValue)
             {
-                cn = widget + "Color_Red";
+                cn = prefix + "Color_Red";
                 retValue = XMLTools.GetXMLInt32Value(node, cn, out intData);
                 // Each channel must be 0–255 before the byte cast. A value such as 300 fails the
                 // read instead of wrapping round to 44.
@@ -812,7 +812,7 @@ namespace GoHMI.MyVisualizerOutput
             }
             if (retValue)
             {
-                cn = widget + "Color_Green";
+                cn = prefix + "Color_Green";
                 retValue = XMLTools.GetXMLInt32Value(node, cn, out intData);
                 if (retValue && intData > -1 && intData < 256)
                     green = (byte)intData;
@@ -821,7 +821,7 @@ namespace GoHMI.MyVisualizerOutput
             }
             if (retValue)
             {
-                cn = widget + "Color_Blue";
+                cn = prefix + "Color_Blue";
                 retValue = XMLTools.GetXMLInt32Value(node, cn, out intData);
                 if (retValue && intData > -1 && intData < 256)
                     blue = (byte)intData;
