@@ -831,7 +831,7 @@ namespace GoHMI
             Set_State();
         }
 
-        private void RegionEditor_Load(System.Object sender, System.EventArgs e)
+        private void GoHMI_Show2D_Load(System.Object sender, System.EventArgs e)
         {
         }
         #endregion
@@ -4774,7 +4774,7 @@ namespace GoHMI
             this.Controls.Add(this.toolStripContainer1);
             this.Name = "GoHMI_Show2D";
             this.Size = new Size(672, 406);
-            this.Load += new System.EventHandler(this.RegionEditor_Load);
+            this.Load += new System.EventHandler(this.GoHMI_Show2D_Load);
             this.VisibleChanged += new System.EventHandler(this.GoHMI_Show2D_VisibleChanged);
             this.toolStripContainer1.ContentPanel.ResumeLayout(false);
             this.toolStripContainer1.TopToolStripPanel.ResumeLayout(false);

@@ -952,7 +952,7 @@ namespace GoHMI
       Set_State ();    
     }
 
-    private void RegionEditor_Load (object sender, EventArgs e)
+    private void GoHMI_Show3D_Load (object sender, EventArgs e)
     {      
     }
 
@@ -4147,7 +4147,7 @@ namespace GoHMI
       this.Controls.Add(this.toolStripContainer1);
       this.Name = "GoHMI_Show3D";
       this.Size = new System.Drawing.Size(672, 406);
-      this.Load += new System.EventHandler(this.RegionEditor_Load);
+      this.Load += new System.EventHandler(this.GoHMI_Show3D_Load);
       this.toolStripContainer1.ContentPanel.ResumeLayout(false);
       this.toolStripContainer1.TopToolStripPanel.ResumeLayout(false);
       this.toolStripContainer1.TopToolStripPanel.PerformLayout();
