@@ -31,15 +31,15 @@ namespace SolvaRix
         public int m_dwCookie;
 
         /// <summary>
-        /// Explanation and Success are by reference, so a handler may overwrite them and the
+        /// Description and CancelDisplay are by reference, so a handler may overwrite them and the
         /// component reads the new values after the call. With no handler, both stay as the
         /// component sent them.
         /// </summary>
-        public void Error(short Type, ref string Explanation, int Value, string Soft, string Notation, int Impact, ref bool Success)
+        public void Error(short Number, ref string Description, int Scode, string Source, string HelpFile, int HelpContext, ref bool CancelDisplay)
         {
             if (m_ErrorDelegate != null)
             {
-                m_ErrorDelegate(Type, ref Explanation, Value, Soft, Notation, Impact, ref Success);
+                m_ErrorDelegate(Number, ref Description, Scode, Source, HelpFile, HelpContext, ref CancelDisplay);
                 return;
             }
         }
@@ -57,38 +57,38 @@ namespace SolvaRix
         /// Does nothing when no Done handler is set on this sink. The same holds for every event
         /// method here.
         /// </summary>
-        public void Done(string ProposeNextStep)
+        public void Done(string ProcessName)
         {
             if (m_DoneDelegate != null)
             {
-                m_DoneDelegate(ProposeNextStep);
+                m_DoneDelegate(ProcessName);
                 return;
             }
         }
 
-        public void DatabaseChange(string Database)
+        public void DatabaseChange(string ProcessName)
         {
             if (m_DatabaseChangeDelegate != null)
             {
-                m_DatabaseChangeDelegate(Database);
+                m_DatabaseChangeDelegate(ProcessName);
                 return;
             }
         }
 
-        public void PropertiesChange(string Header)
+        public void PropertiesChange(string ProcessName)
         {
             if (m_PropertiesChangeDelegate != null)
             {
-                m_PropertiesChangeDelegate(Header);
+                m_PropertiesChangeDelegate(ProcessName);
                 return;
             }
         }
 
-        public void SingleExecute(string Task, bool Progress)
+        public void SingleExecute(string ProcessName, bool Remaining)
         {
             if (m_SingleExecuteDelegate != null)
             {
-                m_SingleExecuteDelegate(Task, Progress);
+                m_SingleExecuteDelegate(ProcessName, Remaining);
                 return;
             }
         }
