@@ -59,21 +59,21 @@ namespace HSAPPLICATIONLib {
             }
         }
         
-        public void Done(string text) {
+        public void Done(string processName) {
             if ((this.m_DoneDelegate != null)) {
-                this.m_DoneDelegate(text);
+                this.m_DoneDelegate(processName);
             }
         }
         
-        public void DatabaseChange(string databaseName) {
+        public void DatabaseChange(string processName) {
             if ((this.m_DatabaseChangeDelegate != null)) {
-                this.m_DatabaseChangeDelegate(databaseName);
+                this.m_DatabaseChangeDelegate(processName);
             }
         }
         
-        public void PropertiesChange(string propertyName) {
+        public void PropertiesChange(string processName) {
             if ((this.m_PropertiesChangeDelegate != null)) {
-                this.m_PropertiesChangeDelegate(propertyName);
+                this.m_PropertiesChangeDelegate(processName);
             }
         }
         
@@ -89,9 +89,9 @@ namespace HSAPPLICATIONLib {
             }
         }
         
-        public void ItiInportInterrupt(string name, short number, int value) {
+        public void ItiInportInterrupt(string processName, short deviceIndex, int irqCount) {
             if ((this.m_ItiInportInterruptDelegate != null)) {
-                this.m_ItiInportInterruptDelegate(name, number, value);
+                this.m_ItiInportInterruptDelegate(processName, deviceIndex, irqCount);
             }
         }
         

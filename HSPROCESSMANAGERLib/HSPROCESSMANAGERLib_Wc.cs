@@ -43,16 +43,16 @@ namespace HSPROCESSMANAGERLib
         
         ///<remarks>
         ///  Generated from:
-        ///    _DHSProcessManagerEvents.Error(Short Type, String&amp; Message, Long TimeOut, String Caption, String File, Long Line, Boolean&amp; Throw)
+        ///    _DHSProcessManagerEvents.Error(Short Number, String&amp; Description, Long Scode, String Source, String HelpFile, Long HelpContext, Boolean&amp; CancelDisplay)
         ///</remarks>
-        public void Error(short type, ref string message, int timeOut, string caption, string file, int line, ref bool throwError)
+        public void Error(short number, ref string description, int scode, string source, string helpFile, int helpContext, ref bool cancelDisplay)
         {
             if ((m_ErrorDelegate != null))
             {
-                // Message and throwError are passed by reference, so whatever the handler assigns
+                // description and cancelDisplay are passed by reference, so whatever the handler assigns
                 // to them goes back to the component when this call returns. With no handler
                 // attached, both go back exactly as received.
-                m_ErrorDelegate(type, ref message, timeOut, caption, file, line, ref throwError);
+                m_ErrorDelegate(number, ref description, scode, source, helpFile, helpContext, ref cancelDisplay);
                 return;
             }
         }
@@ -74,26 +74,26 @@ namespace HSPROCESSMANAGERLib
         
         ///<remarks>
         ///  Generated from:
-        ///    _DHSProcessManagerEvents.Done(String Status)
+        ///    _DHSProcessManagerEvents.Done(String ProcessName)
         ///</remarks>
-        public void Done(string status)
+        public void Done(string processName)
         {
             if ((m_DoneDelegate != null))
             {
-                m_DoneDelegate(status);
+                m_DoneDelegate(processName);
                 return;
             }
         }
         
         ///<remarks>
         ///  Generated from:
-        ///    _DHSProcessManagerEvents.DatabaseChange(String Status)
+        ///    _DHSProcessManagerEvents.DatabaseChange(String ProcessName)
         ///</remarks>
-        public void DatabaseChange(string status)
+        public void DatabaseChange(string processName)
         {
             if ((m_DatabaseChangeDelegate != null))
             {
-                m_DatabaseChangeDelegate(status);
+                m_DatabaseChangeDelegate(processName);
                 return;
             }
         }
@@ -114,28 +114,28 @@ namespace HSPROCESSMANAGERLib
         
         ///<remarks>
         ///  Generated from:
-        ///    _DHSProcessManagerEvents.PropertiesChange(String Status)
+        ///    _DHSProcessManagerEvents.PropertiesChange(String ProcessName)
         ///</remarks>
-        public void PropertiesChange(string status)
+        public void PropertiesChange(string processName)
         {
             if ((m_PropertiesChangeDelegate != null))
             {
-                m_PropertiesChangeDelegate(status);
+                m_PropertiesChangeDelegate(processName);
                 return;
             }
         }
         
         ///<remarks>
         ///  Generated from:
-        ///    _DHSProcessManagerEvents.ItiInportInterrupt(String Port, Short Index, Long Value)
+        ///    _DHSProcessManagerEvents.ItiInportInterrupt(String ProcessName, Short DeviceIndex, Long IrqCount)
         ///</remarks>
-        public void ItiInportInterrupt(string port, short index, int value)
+        public void ItiInportInterrupt(string processName, short deviceIndex, int irqCount)
         {
             if ((m_ItiInportInterruptDelegate != null))
             {
-                // Port, index and value reach the handler exactly as the component sent them.
+                // The process name, device index and IRQ count reach the handler exactly as the component sent them.
                 // Without a handler the interrupt is dropped on this sink.
-                m_ItiInportInterruptDelegate(port, index, value);
+                m_ItiInportInterruptDelegate(processName, deviceIndex, irqCount);
                 return;
             }
         }
@@ -202,7 +202,7 @@ namespace HSPROCESSMANAGERLib
         
         ///<remarks>
         ///  Generated from:
-        ///    _DHSProcessManagerEvents.Error(Short Type, String&amp; Message, Long TimeOut, String Caption, String File, Long Line, Boolean&amp; Throw)
+        ///    _DHSProcessManagerEvents.Error(Short Number, String&amp; Description, Long Scode, String Source, String HelpFile, Long HelpContext, Boolean&amp; CancelDisplay)
         ///</remarks>
         public void add_Error(_DHSProcessManagerEvents_ErrorEventHandler handler)
         {
@@ -382,7 +382,7 @@ namespace HSPROCESSMANAGERLib
         
         ///<remarks>
         ///  Generated from:
-        ///    _DHSProcessManagerEvents.Done(String Status)
+        ///    _DHSProcessManagerEvents.Done(String ProcessName)
         ///</remarks>
         public void add_Done(_DHSProcessManagerEvents_DoneEventHandler handler)
         {
@@ -457,7 +457,7 @@ namespace HSPROCESSMANAGERLib
         
         ///<remarks>
         ///  Generated from:
-        ///    _DHSProcessManagerEvents.DatabaseChange(String Status)
+        ///    _DHSProcessManagerEvents.DatabaseChange(String ProcessName)
         ///</remarks>
         public void add_DatabaseChange(_DHSProcessManagerEvents_DatabaseChangeEventHandler handler)
         {
@@ -609,7 +609,7 @@ namespace HSPROCESSMANAGERLib
         
         ///<remarks>
         ///  Generated from:
-        ///    _DHSProcessManagerEvents.PropertiesChange(String Status)
+        ///    _DHSProcessManagerEvents.PropertiesChange(String ProcessName)
         ///</remarks>
         public void add_PropertiesChange(_DHSProcessManagerEvents_PropertiesChangeEventHandler handler)
         {
@@ -685,7 +685,7 @@ namespace HSPROCESSMANAGERLib
         
         ///<remarks>
         ///  Generated from:
-        ///    _DHSProcessManagerEvents.ItiInportInterrupt(String Port, Short Index, Long Value)
+        ///    _DHSProcessManagerEvents.ItiInportInterrupt(String ProcessName, Short DeviceIndex, Long IrqCount)
         ///</remarks>
         public void add_ItiInportInterrupt(_DHSProcessManagerEvents_ItiInportInterruptEventHandler handler)
         {
