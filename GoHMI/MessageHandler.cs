@@ -2487,566 +2487,566 @@ namespace GoHMI
 
             while (this.General_Finished == false)
             {
-            try
-            {
-                while (this.General_Finished == false)
+                try
                 {
-                    #region slow down
-                    // The sleep leaves a gap between passes in which posters can take the lock.
-                    // Without it, the loop would take the lock again right after releasing it.
-                    Thread.Sleep(5);
-                    #endregion slow down
-
-                    #region Events
-                    // If the lock is not free within 500 ms, this pass is skipped and the loop
-                    // tries again.
-                    Monitor.TryEnter(this._lockSimpleEvents, 500, ref _Locked);
-                    if (_Locked == true)
+                    while (this.General_Finished == false)
                     {
-                        #region DeviceMessages
-                        // Types are drained one after another in the order below, not in arrival
-                        // order. For example, if StopSensor and then StartSensor are posted within
-                        // one pass, subscribers see Start before Stop. Other threads cannot
-                        // enqueue while this lock is held, so each inner loop ends after the items
-                        // queued at the start of the pass plus any a handler on this thread added.
-                        while (Instance.Queue_CreateConfigVisSender.Count > 0)
+                        #region slow down
+                        // The sleep leaves a gap between passes in which posters can take the lock.
+                        // Without it, the loop would take the lock again right after releasing it.
+                        Thread.Sleep(5);
+                        #endregion slow down
+
+                        #region Events
+                        // If the lock is not free within 500 ms, this pass is skipped and the loop
+                        // tries again.
+                        Monitor.TryEnter(this._lockSimpleEvents, 500, ref _Locked);
+                        if (_Locked == true)
                         {
-                            // The sender is taken first and the args second, matching the enqueue
-                            // order. Only the sender queue's count is tested, because both queues
-                            // always hold the same number of items.
-                            _Sender = Instance.Queue_CreateConfigVisSender.Dequeue();
-                            _General_EventArgs = Instance.Queue_CreateConfigVisArgs.Dequeue();
-                            Instance.OnCreateConfigVis_Send(_Sender, _General_EventArgs);
-                        }
-
-                        #endregion DeviceMessages
-
-                        #region SimpleMessages
-                        while (Instance.Queue_ChangeSelectedSensorSender.Count > 0)
-                        {
-                            _Sender = Instance.Queue_ChangeSelectedSensorSender.Dequeue();
-                            _SensorSerial_EventArgs = Instance.Queue_ChangeSelectedSensorArgs.Dequeue();
-
-                            // Entries are written when the configured level is at or below Logging
-                            // in the enumeration's numeric order.
-                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
+                            #region DeviceMessages
+                            // Types are drained one after another in the order below, not in arrival
+                            // order. For example, if StopSensor and then StartSensor are posted within
+                            // one pass, subscribers see Start before Stop. Other threads cannot
+                            // enqueue while this lock is held, so each inner loop ends after the items
+                            // queued at the start of the pass plus any a handler on this thread added.
+                            while (Instance.Queue_CreateConfigVisSender.Count > 0)
                             {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Change serial; New serial: " + _SensorSerial_EventArgs.Serial.ToString());
+                                // The sender is taken first and the args second, matching the enqueue
+                                // order. Only the sender queue's count is tested, because both queues
+                                // always hold the same number of items.
+                                _Sender = Instance.Queue_CreateConfigVisSender.Dequeue();
+                                _General_EventArgs = Instance.Queue_CreateConfigVisArgs.Dequeue();
+                                Instance.OnCreateConfigVis_Send(_Sender, _General_EventArgs);
                             }
 
-                            Instance.OnChangeSelectedSensor_Send(_Sender, _SensorSerial_EventArgs);
-                        }
+                            #endregion DeviceMessages
 
-                        while (Instance.Queue_SelectedSensorIsChangedSender.Count > 0)
-                        {
-                            _Sender = Instance.Queue_SelectedSensorIsChangedSender.Dequeue();
-                            _SensorSerial_EventArgs = Instance.Queue_SelectedSensorIsChangedArgs.Dequeue();
-
-                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
+                            #region SimpleMessages
+                            while (Instance.Queue_ChangeSelectedSensorSender.Count > 0)
                             {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Serial is changed; serial: " + _SensorSerial_EventArgs.Serial.ToString());
-                            }
-
-                            Instance.OnSelectedSensorIsChanged_Send(_Sender, _SensorSerial_EventArgs);
-                        }
-
-                        while (Instance.Queue_SensorListIsChangedSender.Count > 0)
-                        {
-                            _Sender = Instance.Queue_SensorListIsChangedSender.Dequeue();
-                            _SensorSerial_EventArgs = Instance.Queue_SensorListIsChangedArgs.Dequeue();
-
-                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
-                            {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Sensor list is changed");
-                            }
-
-                            Instance.OnSensorListIsChanged_Send(_Sender, _SensorSerial_EventArgs);
-                        }
-
-                        // State changes are drained here, ahead of the job queues that are
-                        // declared before them.
-                        while (Instance.Queue_SensorStateIsChangedSender.Count > 0)
-                        {
-                            _Sender = Instance.Queue_SensorStateIsChangedSender.Dequeue();
-                            _SensorParams_EventArgs = Instance.Queue_SensorStateIsChangedArgs.Dequeue();
-
-                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
-                            {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: New sensor state: " + _SensorParams_EventArgs.StringParam);
-                            }
-                
-                            Instance.OnSensorStateIsChanged_Send(_Sender, _SensorParams_EventArgs);
-                        }
-
-                        while (Instance.Queue_ChangeCurrentJobSender.Count > 0)
-                        {
-                            _Sender = Instance.Queue_ChangeCurrentJobSender.Dequeue();
-                            _SensorParams_EventArgs = Instance.Queue_ChangeCurrentJobArgs.Dequeue();
-
-                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
-                            {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Change job; new job: " + _SensorParams_EventArgs.StringParam);
-                            }
-
-                            Instance.OnChangeCurrentJob_Send(_Sender, _SensorParams_EventArgs);
-                        }
-
-                        while (Instance.Queue_CurrentJobIsChangedSender.Count > 0)
-                        {
-                            _Sender = Instance.Queue_CurrentJobIsChangedSender.Dequeue();
-                            _SensorParams_EventArgs = Instance.Queue_CurrentJobIsChangedArgs.Dequeue();
-
-                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
-                            {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Job is changed; new job: " + _SensorParams_EventArgs.StringParam);
-                            }
-
-                            Instance.OnCurrentJobIsChanged_Send(_Sender, _SensorParams_EventArgs);
-                        }
-
-                        while (Instance.Queue_StartSensorSender.Count > 0)
-                        {
-                            _Sender = Instance.Queue_StartSensorSender.Dequeue();
-                            _SensorSerial_EventArgs = Instance.Queue_StartSensorArgs.Dequeue();
-
-                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
-                            {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Start sensor");
-                            }
-
-                            Instance.OnStartSensor_Send(_Sender, _SensorSerial_EventArgs);
-                        }
-
-                        while (Instance.Queue_SensorIsStartedSender.Count > 0)
-                        {
-                            _Sender = Instance.Queue_SensorIsStartedSender.Dequeue();
-                            _SensorSerial_EventArgs = Instance.Queue_SensorIsStartedArgs.Dequeue();
-
-                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
-                            {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Sensor is started");
-                            }
-
-                            Instance.OnSensorIsStarted_Send(_Sender, _SensorSerial_EventArgs);
-                        }
-
-
-                        while (Instance.Queue_StopSensorSender.Count > 0)
-                        {
-                            _Sender = Instance.Queue_StopSensorSender.Dequeue();
-                            _SensorSerial_EventArgs = Instance.Queue_StopSensorArgs.Dequeue();
-
-                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
-                            {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Stop sensor");
-                            }
-
-                            Instance.OnStopSensor_Send(_Sender, _SensorSerial_EventArgs);
-                        }
-
-                        while (Instance.Queue_SensorIsStoppedSender.Count > 0)
-                        {
-                            _Sender = Instance.Queue_SensorIsStoppedSender.Dequeue();
-                            _SensorSerial_EventArgs = Instance.Queue_SensorIsStoppedArgs.Dequeue();
-
-                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
-                            {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Sensor is stopped");
-                            }
-
-                            Instance.OnSensorIsStopped_Send(_Sender, _SensorSerial_EventArgs);
-                        }
-
-                        while (Instance.Queue_StartSnapshotSender.Count > 0)
-                        {
-                            _Sender = Instance.Queue_StartSnapshotSender.Dequeue();
-                            _SensorSerial_EventArgs = Instance.Queue_StartSnapshotArgs.Dequeue();
-
-                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
-                            {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Start snapshot");
-                            }
-
-                            Instance.OnStartSnapshot_Send(_Sender, _SensorSerial_EventArgs);
-                        }
-
-                        while (Instance.Queue_SnapshotIsFinishedSender.Count > 0)
-                        {
-                            _Sender = Instance.Queue_SnapshotIsFinishedSender.Dequeue();
-                            _SensorSerial_EventArgs = Instance.Queue_SnapshotIsFinishedArgs.Dequeue();
-
-                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
-                            {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Snapshot is finished");
-                            }
-
-                            Instance.OnSnapshotIsFinished_Send(_Sender, _SensorSerial_EventArgs);
-                        }
-
-                        while (Instance.Queue_AlignSender.Count > 0)
-                        {
-                            _Sender = Instance.Queue_AlignSender.Dequeue();
-                            _SensorSerial_EventArgs = Instance.Queue_AlignArgs.Dequeue();
-
-                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
-                            {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Start alignment");
-                            }
-
-                            Instance.OnAlignmentStart_Send(_Sender, _SensorSerial_EventArgs);
-                        }
-
-                        while (Instance.Queue_AlignIsFinishedSender.Count > 0)
-                        {
-                            _Sender = Instance.Queue_AlignIsFinishedSender.Dequeue();
-                            _SensorSerial_EventArgs = Instance.Queue_AlignIsFinishedArgs.Dequeue();
-
-                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
-                            {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Alignment is finished");
-                            }
-
-                            Instance.OnAlignmentIsFinished_Send(_Sender, _SensorSerial_EventArgs);
-                        }
-
-                        while (Instance.Queue_ClearAlignmentSender.Count > 0)
-                        {
-                            _Sender = Instance.Queue_ClearAlignmentSender.Dequeue();
-                            _SensorSerial_EventArgs = Instance.Queue_ClearAlignmentArgs.Dequeue();
-
-                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
-                            {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Clear alignment");
-                            }
-
-                            Instance.OnClearAlignment_Send(_Sender, _SensorSerial_EventArgs);
-                        }
-
-                        // A handler here may answer by calling OnAnswerRequestedSensorFlag_Receive
-                        // on this same thread. That call re-enters the lock this thread already
-                        // owns, so the answer is queued at once and delivered later in this same
-                        // pass. An answer to a type drained earlier would wait for the next pass.
-                        while (Instance.Queue_RequestBoolParamSender.Count > 0)
-                        {
-                            _Sender = Instance.Queue_RequestBoolParamSender.Dequeue();
-                            _SensorParams_EventArgs = Instance.Queue_RequestBoolArgs.Dequeue();
-
-                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
-                            {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Request sensor flag: " + _SensorParams_EventArgs.What.ToString());
-                            }
-
-                            Instance.OnRequestSensorFlag_Send(_Sender, _SensorParams_EventArgs);
-                        }
-
-                        while (Instance.Queue_AnswerRequestBoolParamSender.Count > 0)
-                        {
-                            _Sender = Instance.Queue_AnswerRequestBoolParamSender.Dequeue();
-                            _SensorParams_EventArgs = Instance.Queue_AnswerRequestBoolParamArgs.Dequeue();
-
-                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
-                            {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Answer to request sensor flag: " + _SensorParams_EventArgs.What.ToString());
-                            }
-
-                            Instance.OnAnswerRequestedSensorFlag_Send(_Sender, _SensorParams_EventArgs);
-                        }
-
-                        while (Instance.Queue_RequestSensorListParamSender.Count > 0)
-                        {
-                            _Sender = Instance.Queue_RequestSensorListParamSender.Dequeue();
-                            _SensorListParams_EventArgs = Instance.Queue_RequestSensorListArgs.Dequeue();
-
-                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
-                            {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Request sensor list");
-                            }
-
-                            Instance.OnRequestSensorList_Send(_Sender, _SensorListParams_EventArgs);
-                        }
-
-                        while (Instance.Queue_AnswerRequestSensorListParamSender.Count > 0)
-                        {
-                            _Sender = Instance.Queue_AnswerRequestSensorListParamSender.Dequeue();
-                            _SensorListParams_EventArgs = Instance.Queue_AnswerRequestSensorListArgs.Dequeue();
-
-                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
-                            {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Answer to request sensor list");
-                            }
-
-                            Instance.OnAnswerRequestedSensorList_Send(_Sender, _SensorListParams_EventArgs);
-                        }
-
-                        while (Instance.Queue_RequestJobListParamSender.Count > 0)
-                        {
-                            _Sender = Instance.Queue_RequestJobListParamSender.Dequeue();
-                            _SensorListParams_EventArgs = Instance.Queue_RequestJobListArgs.Dequeue();
-
-                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
-                            {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Request job list");
-                            }
-
-                            Instance.OnRequestJobList_Send(_Sender, _SensorListParams_EventArgs);
-                        }
-
-                        while (Instance.Queue_AnswerRequestJobListParamSender.Count > 0)
-                        {
-                            _Sender = Instance.Queue_AnswerRequestJobListParamSender.Dequeue();
-                            _SensorListParams_EventArgs = Instance.Queue_AnswerRequestJobListArgs.Dequeue();
-
-                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
-                            {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Answer to request job list");
-                            }
-
-                            Instance.OnAnswerRequestedJobList_Send(_Sender, _SensorListParams_EventArgs);
-                        }
-
-                        while (Instance.Queue_RequestSensorTypeParamSender.Count > 0)
-                        {
-                            _Sender = Instance.Queue_RequestSensorTypeParamSender.Dequeue();
-                            _SensorParams_EventArgs = Instance.Queue_RequestSensorTypeArgs.Dequeue();
-
-                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
-                            {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Request sensor type");
-                            }
-
-                            Instance.OnRequestSensorType_Send(_Sender, _SensorParams_EventArgs);
-                        }
-
-                        while (Instance.Queue_AnswerRequestSensorTypeParamSender.Count > 0)
-                        {
-                            _Sender = Instance.Queue_AnswerRequestSensorTypeParamSender.Dequeue();
-                            _SensorParams_EventArgs = Instance.Queue_AnswerRequestSensorTypeArgs.Dequeue();
-
-                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
-                            {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Answer to request sensor type");
-                            }
-                            
-                            Instance.OnAnswerRequestSensorType_Send(_Sender, _SensorParams_EventArgs);
-                        }
-
-                        while (Instance.Queue_RequestSensorExposureParamSender.Count > 0)
-                        {
-                            _Sender = Instance.Queue_RequestSensorExposureParamSender.Dequeue();
-                            _SensorParams_EventArgs = Instance.Queue_RequestSensorExposureArgs.Dequeue();
-
-                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
-                            {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Request sensor exposure");
-                            }
-                            
-                            Instance.OnRequestSensorExposure_Send(_Sender, _SensorParams_EventArgs);
-                        }
-
-                        // Get is drained before Set. When both are queued in one pass, the Get
-                        // answer reaches subscribers first.
-                        while (Instance.Queue_GetSensorExposureParamSender.Count > 0)
-                        {
-                            _Sender = Instance.Queue_GetSensorExposureParamSender.Dequeue();
-                            _SensorExposure_EventArgs = Instance.Queue_GetSensorExposureArgs.Dequeue();
-
-                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
-                            {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Answer to request sensor exposure");
-                            }
-
-                            Instance.OnGetSensorExposure_Send(_Sender, _SensorExposure_EventArgs);
-                        }
-
-                        while (Instance.Queue_SetSensorExposureParamSender.Count > 0)
-                        {
-                            _Sender = Instance.Queue_SetSensorExposureParamSender.Dequeue();
-                            _SensorExposure_EventArgs = Instance.Queue_SetSensorExposureArgs.Dequeue();
-
-                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
-                            {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Set sensor exposure");
-                            }
-
-                            Instance.OnSetSensorExposure_Send(_Sender, _SensorExposure_EventArgs);
-                        }
-
-                        while (Instance.Queue_RequestSensorActiveAreaParamSender.Count > 0)
-                        {
-                            _Sender = Instance.Queue_RequestSensorActiveAreaParamSender.Dequeue();
-                            _SensorParams_EventArgs = Instance.Queue_RequestSensorActiveAreaArgs.Dequeue();
-
-                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
-                            {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Request sensor active area");
-                            }
-
-                            Instance.OnRequestSensorActiveArea_Send(_Sender, _SensorParams_EventArgs);
-                        }
-
-                        while (Instance.Queue_AnswerRequestSensorActiveAreaParamSender.Count > 0)
-                        {
-                            _Sender = Instance.Queue_AnswerRequestSensorActiveAreaParamSender.Dequeue();
-                            _DoubleList_EventArgs = Instance.Queue_AnswerRequestSensorActiveAreaArgs.Dequeue();
-
-                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
-                            {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Answer to request sensor active area");
-                            }
-
-                            Instance.OnGetSensorActiveArea_Send(_Sender, _DoubleList_EventArgs);
-                        }
-
-                        while (Instance.Queue_RequestSensorDecisionLimitsParamSender.Count > 0)
-                        {
-                            _Sender = Instance.Queue_RequestSensorDecisionLimitsParamSender.Dequeue();
-                            _SensorParams_EventArgs = Instance.Queue_RequestSensorDecisionLimitsArgs.Dequeue();
-
-                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
-                            {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Request sensor decision limits to a measurement");
-                            }
-
-                            Instance.OnRequestSensorDecisionLimits_Send(_Sender, _SensorParams_EventArgs);
-                        }
-
-                        while (Instance.Queue_AnswerRequestSensorDecisionLimitsParamSender.Count > 0)
-                        {
-                            _Sender = Instance.Queue_AnswerRequestSensorDecisionLimitsParamSender.Dequeue();
-                            _SensorParams_EventArgs = Instance.Queue_AnswerRequestSensorDecisionLimitsArgs.Dequeue();
-
-                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
-                            {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Answer to request sensor decision limits to a measurement");
-                            }
-
-                            Instance.OnAnswerRequestSensorDecisionLimits_Send(_Sender, _SensorParams_EventArgs);
-                        }
-
-                        while (Instance.Queue_RequestSensorSerialParamSender.Count > 0)
-                        {
-                            _Sender = Instance.Queue_RequestSensorSerialParamSender.Dequeue();
-                            _SensorParams_EventArgs = Instance.Queue_RequestSensorSerialArgs.Dequeue();
-
-                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
-                            {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Request sensor serial");
-                            }
-
-                            Instance.OnRequestSensorSerial_Send(_Sender, _SensorParams_EventArgs);
-                        }
-
-                        while (Instance.Queue_AnswerRequestSensorSerialParamSender.Count > 0)
-                        {
-                            _Sender = Instance.Queue_AnswerRequestSensorSerialParamSender.Dequeue();
-                            _SensorParams_EventArgs = Instance.Queue_AnswerRequestSensorSerialArgs.Dequeue();
-
-                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
-                            {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Answer to request sensor serial");
-                            }
-
-                            Instance.OnAnswerRequestSensorSerial_Send(_Sender, _SensorParams_EventArgs);
-                        }
-
-                        while (Instance.Queue_RequestSensorJobNameParamSender.Count > 0)
-                        {
-                            _Sender = Instance.Queue_RequestSensorJobNameParamSender.Dequeue();
-                            _SensorParams_EventArgs = Instance.Queue_RequestSensorJobNameArgs.Dequeue();
-
-                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
-                            {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Request sensor job name");
-                            }
-
-                            Instance.OnRequestSensorJobName_Send(_Sender, _SensorParams_EventArgs);
-                        }
-
-                        while (Instance.Queue_AnswerRequestSensorJobNameParamSender.Count > 0)
-                        {
-                            _Sender = Instance.Queue_AnswerRequestSensorJobNameParamSender.Dequeue();
-                            _SensorParams_EventArgs = Instance.Queue_AnswerRequestSensorJobNameArgs.Dequeue();
-
-                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
-                            {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Answer to request sensor job name");
-                            }
-
-                            Instance.OnAnswerRequestSensorJobName_Send(_Sender, _SensorParams_EventArgs);
-                        }
-
-                        while (Instance.Queue_RequestSensorStateParamSender.Count > 0)
-                        {
-                            _Sender = Instance.Queue_RequestSensorStateParamSender.Dequeue();
-                            _SensorParams_EventArgs = Instance.Queue_RequestSensorStateArgs.Dequeue();
-
-                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
-                            {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Request sensor state");
-                            }
-
-                            Instance.OnRequestSensorState_Send(_Sender, _SensorParams_EventArgs);
-                        }
-
-                        while (Instance.Queue_AnswerRequestSensorStateParamSender.Count > 0)
-                        {
-                            _Sender = Instance.Queue_AnswerRequestSensorStateParamSender.Dequeue();
-                            _SensorParams_EventArgs = Instance.Queue_AnswerRequestSensorStateArgs.Dequeue();
-
-                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
-                            {
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Answer to request sensor state");
-                            }
-
-                            Instance.OnAnswerRequestSensorState_Send(_Sender, _SensorParams_EventArgs);
-                        }
-
-                        // Only the newest last-values message of a pass is raised. With three
-                        // queued, the first two are dequeued and thrown away and only the third
-                        // reaches subscribers, so a later post supersedes an earlier one that is
-                        // still waiting.
-                        while (Instance.Queue_SendLastValuesParamSender.Count > 0)
-                        {
-                            _Sender = Instance.Queue_SendLastValuesParamSender.Dequeue();
-                            _LastValue_EventArgs = Instance.Queue_SendLastValuesArgs.Dequeue();
-
-                            // True only for the final item in the queue. Earlier items fall
-                            // through and are neither logged nor delivered.
-                            if (Instance.Queue_SendLastValuesParamSender.Count == 0)
-                            {
+                                _Sender = Instance.Queue_ChangeSelectedSensorSender.Dequeue();
+                                _SensorSerial_EventArgs = Instance.Queue_ChangeSelectedSensorArgs.Dequeue();
+
+                                // Entries are written when the configured level is at or below Logging
+                                // in the enumeration's numeric order.
                                 if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
                                 {
-                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Send last values");
+                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Change serial; New serial: " + _SensorSerial_EventArgs.Serial.ToString());
                                 }
 
-                                Instance.OnSendLastValue_Send(_Sender, _LastValue_EventArgs);
+                                Instance.OnChangeSelectedSensor_Send(_Sender, _SensorSerial_EventArgs);
                             }
-                        }
+
+                            while (Instance.Queue_SelectedSensorIsChangedSender.Count > 0)
+                            {
+                                _Sender = Instance.Queue_SelectedSensorIsChangedSender.Dequeue();
+                                _SensorSerial_EventArgs = Instance.Queue_SelectedSensorIsChangedArgs.Dequeue();
+
+                                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
+                                {
+                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Serial is changed; serial: " + _SensorSerial_EventArgs.Serial.ToString());
+                                }
+
+                                Instance.OnSelectedSensorIsChanged_Send(_Sender, _SensorSerial_EventArgs);
+                            }
+
+                            while (Instance.Queue_SensorListIsChangedSender.Count > 0)
+                            {
+                                _Sender = Instance.Queue_SensorListIsChangedSender.Dequeue();
+                                _SensorSerial_EventArgs = Instance.Queue_SensorListIsChangedArgs.Dequeue();
+
+                                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
+                                {
+                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Sensor list is changed");
+                                }
+
+                                Instance.OnSensorListIsChanged_Send(_Sender, _SensorSerial_EventArgs);
+                            }
+
+                            // State changes are drained here, ahead of the job queues that are
+                            // declared before them.
+                            while (Instance.Queue_SensorStateIsChangedSender.Count > 0)
+                            {
+                                _Sender = Instance.Queue_SensorStateIsChangedSender.Dequeue();
+                                _SensorParams_EventArgs = Instance.Queue_SensorStateIsChangedArgs.Dequeue();
+
+                                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
+                                {
+                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: New sensor state: " + _SensorParams_EventArgs.StringParam);
+                                }
+                
+                                Instance.OnSensorStateIsChanged_Send(_Sender, _SensorParams_EventArgs);
+                            }
+
+                            while (Instance.Queue_ChangeCurrentJobSender.Count > 0)
+                            {
+                                _Sender = Instance.Queue_ChangeCurrentJobSender.Dequeue();
+                                _SensorParams_EventArgs = Instance.Queue_ChangeCurrentJobArgs.Dequeue();
+
+                                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
+                                {
+                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Change job; new job: " + _SensorParams_EventArgs.StringParam);
+                                }
+
+                                Instance.OnChangeCurrentJob_Send(_Sender, _SensorParams_EventArgs);
+                            }
+
+                            while (Instance.Queue_CurrentJobIsChangedSender.Count > 0)
+                            {
+                                _Sender = Instance.Queue_CurrentJobIsChangedSender.Dequeue();
+                                _SensorParams_EventArgs = Instance.Queue_CurrentJobIsChangedArgs.Dequeue();
+
+                                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
+                                {
+                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Job is changed; new job: " + _SensorParams_EventArgs.StringParam);
+                                }
+
+                                Instance.OnCurrentJobIsChanged_Send(_Sender, _SensorParams_EventArgs);
+                            }
+
+                            while (Instance.Queue_StartSensorSender.Count > 0)
+                            {
+                                _Sender = Instance.Queue_StartSensorSender.Dequeue();
+                                _SensorSerial_EventArgs = Instance.Queue_StartSensorArgs.Dequeue();
+
+                                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
+                                {
+                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Start sensor");
+                                }
+
+                                Instance.OnStartSensor_Send(_Sender, _SensorSerial_EventArgs);
+                            }
+
+                            while (Instance.Queue_SensorIsStartedSender.Count > 0)
+                            {
+                                _Sender = Instance.Queue_SensorIsStartedSender.Dequeue();
+                                _SensorSerial_EventArgs = Instance.Queue_SensorIsStartedArgs.Dequeue();
+
+                                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
+                                {
+                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Sensor is started");
+                                }
+
+                                Instance.OnSensorIsStarted_Send(_Sender, _SensorSerial_EventArgs);
+                            }
+
+
+                            while (Instance.Queue_StopSensorSender.Count > 0)
+                            {
+                                _Sender = Instance.Queue_StopSensorSender.Dequeue();
+                                _SensorSerial_EventArgs = Instance.Queue_StopSensorArgs.Dequeue();
+
+                                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
+                                {
+                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Stop sensor");
+                                }
+
+                                Instance.OnStopSensor_Send(_Sender, _SensorSerial_EventArgs);
+                            }
+
+                            while (Instance.Queue_SensorIsStoppedSender.Count > 0)
+                            {
+                                _Sender = Instance.Queue_SensorIsStoppedSender.Dequeue();
+                                _SensorSerial_EventArgs = Instance.Queue_SensorIsStoppedArgs.Dequeue();
+
+                                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
+                                {
+                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Sensor is stopped");
+                                }
+
+                                Instance.OnSensorIsStopped_Send(_Sender, _SensorSerial_EventArgs);
+                            }
+
+                            while (Instance.Queue_StartSnapshotSender.Count > 0)
+                            {
+                                _Sender = Instance.Queue_StartSnapshotSender.Dequeue();
+                                _SensorSerial_EventArgs = Instance.Queue_StartSnapshotArgs.Dequeue();
+
+                                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
+                                {
+                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Start snapshot");
+                                }
+
+                                Instance.OnStartSnapshot_Send(_Sender, _SensorSerial_EventArgs);
+                            }
+
+                            while (Instance.Queue_SnapshotIsFinishedSender.Count > 0)
+                            {
+                                _Sender = Instance.Queue_SnapshotIsFinishedSender.Dequeue();
+                                _SensorSerial_EventArgs = Instance.Queue_SnapshotIsFinishedArgs.Dequeue();
+
+                                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
+                                {
+                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Snapshot is finished");
+                                }
+
+                                Instance.OnSnapshotIsFinished_Send(_Sender, _SensorSerial_EventArgs);
+                            }
+
+                            while (Instance.Queue_AlignSender.Count > 0)
+                            {
+                                _Sender = Instance.Queue_AlignSender.Dequeue();
+                                _SensorSerial_EventArgs = Instance.Queue_AlignArgs.Dequeue();
+
+                                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
+                                {
+                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Start alignment");
+                                }
+
+                                Instance.OnAlignmentStart_Send(_Sender, _SensorSerial_EventArgs);
+                            }
+
+                            while (Instance.Queue_AlignIsFinishedSender.Count > 0)
+                            {
+                                _Sender = Instance.Queue_AlignIsFinishedSender.Dequeue();
+                                _SensorSerial_EventArgs = Instance.Queue_AlignIsFinishedArgs.Dequeue();
+
+                                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
+                                {
+                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Alignment is finished");
+                                }
+
+                                Instance.OnAlignmentIsFinished_Send(_Sender, _SensorSerial_EventArgs);
+                            }
+
+                            while (Instance.Queue_ClearAlignmentSender.Count > 0)
+                            {
+                                _Sender = Instance.Queue_ClearAlignmentSender.Dequeue();
+                                _SensorSerial_EventArgs = Instance.Queue_ClearAlignmentArgs.Dequeue();
+
+                                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
+                                {
+                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Clear alignment");
+                                }
+
+                                Instance.OnClearAlignment_Send(_Sender, _SensorSerial_EventArgs);
+                            }
+
+                            // A handler here may answer by calling OnAnswerRequestedSensorFlag_Receive
+                            // on this same thread. That call re-enters the lock this thread already
+                            // owns, so the answer is queued at once and delivered later in this same
+                            // pass. An answer to a type drained earlier would wait for the next pass.
+                            while (Instance.Queue_RequestBoolParamSender.Count > 0)
+                            {
+                                _Sender = Instance.Queue_RequestBoolParamSender.Dequeue();
+                                _SensorParams_EventArgs = Instance.Queue_RequestBoolArgs.Dequeue();
+
+                                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
+                                {
+                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Request sensor flag: " + _SensorParams_EventArgs.What.ToString());
+                                }
+
+                                Instance.OnRequestSensorFlag_Send(_Sender, _SensorParams_EventArgs);
+                            }
+
+                            while (Instance.Queue_AnswerRequestBoolParamSender.Count > 0)
+                            {
+                                _Sender = Instance.Queue_AnswerRequestBoolParamSender.Dequeue();
+                                _SensorParams_EventArgs = Instance.Queue_AnswerRequestBoolParamArgs.Dequeue();
+
+                                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
+                                {
+                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Answer to request sensor flag: " + _SensorParams_EventArgs.What.ToString());
+                                }
+
+                                Instance.OnAnswerRequestedSensorFlag_Send(_Sender, _SensorParams_EventArgs);
+                            }
+
+                            while (Instance.Queue_RequestSensorListParamSender.Count > 0)
+                            {
+                                _Sender = Instance.Queue_RequestSensorListParamSender.Dequeue();
+                                _SensorListParams_EventArgs = Instance.Queue_RequestSensorListArgs.Dequeue();
+
+                                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
+                                {
+                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Request sensor list");
+                                }
+
+                                Instance.OnRequestSensorList_Send(_Sender, _SensorListParams_EventArgs);
+                            }
+
+                            while (Instance.Queue_AnswerRequestSensorListParamSender.Count > 0)
+                            {
+                                _Sender = Instance.Queue_AnswerRequestSensorListParamSender.Dequeue();
+                                _SensorListParams_EventArgs = Instance.Queue_AnswerRequestSensorListArgs.Dequeue();
+
+                                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
+                                {
+                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Answer to request sensor list");
+                                }
+
+                                Instance.OnAnswerRequestedSensorList_Send(_Sender, _SensorListParams_EventArgs);
+                            }
+
+                            while (Instance.Queue_RequestJobListParamSender.Count > 0)
+                            {
+                                _Sender = Instance.Queue_RequestJobListParamSender.Dequeue();
+                                _SensorListParams_EventArgs = Instance.Queue_RequestJobListArgs.Dequeue();
+
+                                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
+                                {
+                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Request job list");
+                                }
+
+                                Instance.OnRequestJobList_Send(_Sender, _SensorListParams_EventArgs);
+                            }
+
+                            while (Instance.Queue_AnswerRequestJobListParamSender.Count > 0)
+                            {
+                                _Sender = Instance.Queue_AnswerRequestJobListParamSender.Dequeue();
+                                _SensorListParams_EventArgs = Instance.Queue_AnswerRequestJobListArgs.Dequeue();
+
+                                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
+                                {
+                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Answer to request job list");
+                                }
+
+                                Instance.OnAnswerRequestedJobList_Send(_Sender, _SensorListParams_EventArgs);
+                            }
+
+                            while (Instance.Queue_RequestSensorTypeParamSender.Count > 0)
+                            {
+                                _Sender = Instance.Queue_RequestSensorTypeParamSender.Dequeue();
+                                _SensorParams_EventArgs = Instance.Queue_RequestSensorTypeArgs.Dequeue();
+
+                                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
+                                {
+                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Request sensor type");
+                                }
+
+                                Instance.OnRequestSensorType_Send(_Sender, _SensorParams_EventArgs);
+                            }
+
+                            while (Instance.Queue_AnswerRequestSensorTypeParamSender.Count > 0)
+                            {
+                                _Sender = Instance.Queue_AnswerRequestSensorTypeParamSender.Dequeue();
+                                _SensorParams_EventArgs = Instance.Queue_AnswerRequestSensorTypeArgs.Dequeue();
+
+                                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
+                                {
+                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Answer to request sensor type");
+                                }
+                            
+                                Instance.OnAnswerRequestSensorType_Send(_Sender, _SensorParams_EventArgs);
+                            }
+
+                            while (Instance.Queue_RequestSensorExposureParamSender.Count > 0)
+                            {
+                                _Sender = Instance.Queue_RequestSensorExposureParamSender.Dequeue();
+                                _SensorParams_EventArgs = Instance.Queue_RequestSensorExposureArgs.Dequeue();
+
+                                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
+                                {
+                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Request sensor exposure");
+                                }
+                            
+                                Instance.OnRequestSensorExposure_Send(_Sender, _SensorParams_EventArgs);
+                            }
+
+                            // Get is drained before Set. When both are queued in one pass, the Get
+                            // answer reaches subscribers first.
+                            while (Instance.Queue_GetSensorExposureParamSender.Count > 0)
+                            {
+                                _Sender = Instance.Queue_GetSensorExposureParamSender.Dequeue();
+                                _SensorExposure_EventArgs = Instance.Queue_GetSensorExposureArgs.Dequeue();
+
+                                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
+                                {
+                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Answer to request sensor exposure");
+                                }
+
+                                Instance.OnGetSensorExposure_Send(_Sender, _SensorExposure_EventArgs);
+                            }
+
+                            while (Instance.Queue_SetSensorExposureParamSender.Count > 0)
+                            {
+                                _Sender = Instance.Queue_SetSensorExposureParamSender.Dequeue();
+                                _SensorExposure_EventArgs = Instance.Queue_SetSensorExposureArgs.Dequeue();
+
+                                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
+                                {
+                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Set sensor exposure");
+                                }
+
+                                Instance.OnSetSensorExposure_Send(_Sender, _SensorExposure_EventArgs);
+                            }
+
+                            while (Instance.Queue_RequestSensorActiveAreaParamSender.Count > 0)
+                            {
+                                _Sender = Instance.Queue_RequestSensorActiveAreaParamSender.Dequeue();
+                                _SensorParams_EventArgs = Instance.Queue_RequestSensorActiveAreaArgs.Dequeue();
+
+                                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
+                                {
+                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Request sensor active area");
+                                }
+
+                                Instance.OnRequestSensorActiveArea_Send(_Sender, _SensorParams_EventArgs);
+                            }
+
+                            while (Instance.Queue_AnswerRequestSensorActiveAreaParamSender.Count > 0)
+                            {
+                                _Sender = Instance.Queue_AnswerRequestSensorActiveAreaParamSender.Dequeue();
+                                _DoubleList_EventArgs = Instance.Queue_AnswerRequestSensorActiveAreaArgs.Dequeue();
+
+                                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
+                                {
+                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Answer to request sensor active area");
+                                }
+
+                                Instance.OnGetSensorActiveArea_Send(_Sender, _DoubleList_EventArgs);
+                            }
+
+                            while (Instance.Queue_RequestSensorDecisionLimitsParamSender.Count > 0)
+                            {
+                                _Sender = Instance.Queue_RequestSensorDecisionLimitsParamSender.Dequeue();
+                                _SensorParams_EventArgs = Instance.Queue_RequestSensorDecisionLimitsArgs.Dequeue();
+
+                                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
+                                {
+                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Request sensor decision limits to a measurement");
+                                }
+
+                                Instance.OnRequestSensorDecisionLimits_Send(_Sender, _SensorParams_EventArgs);
+                            }
+
+                            while (Instance.Queue_AnswerRequestSensorDecisionLimitsParamSender.Count > 0)
+                            {
+                                _Sender = Instance.Queue_AnswerRequestSensorDecisionLimitsParamSender.Dequeue();
+                                _SensorParams_EventArgs = Instance.Queue_AnswerRequestSensorDecisionLimitsArgs.Dequeue();
+
+                                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
+                                {
+                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Answer to request sensor decision limits to a measurement");
+                                }
+
+                                Instance.OnAnswerRequestSensorDecisionLimits_Send(_Sender, _SensorParams_EventArgs);
+                            }
+
+                            while (Instance.Queue_RequestSensorSerialParamSender.Count > 0)
+                            {
+                                _Sender = Instance.Queue_RequestSensorSerialParamSender.Dequeue();
+                                _SensorParams_EventArgs = Instance.Queue_RequestSensorSerialArgs.Dequeue();
+
+                                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
+                                {
+                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Request sensor serial");
+                                }
+
+                                Instance.OnRequestSensorSerial_Send(_Sender, _SensorParams_EventArgs);
+                            }
+
+                            while (Instance.Queue_AnswerRequestSensorSerialParamSender.Count > 0)
+                            {
+                                _Sender = Instance.Queue_AnswerRequestSensorSerialParamSender.Dequeue();
+                                _SensorParams_EventArgs = Instance.Queue_AnswerRequestSensorSerialArgs.Dequeue();
+
+                                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
+                                {
+                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Answer to request sensor serial");
+                                }
+
+                                Instance.OnAnswerRequestSensorSerial_Send(_Sender, _SensorParams_EventArgs);
+                            }
+
+                            while (Instance.Queue_RequestSensorJobNameParamSender.Count > 0)
+                            {
+                                _Sender = Instance.Queue_RequestSensorJobNameParamSender.Dequeue();
+                                _SensorParams_EventArgs = Instance.Queue_RequestSensorJobNameArgs.Dequeue();
+
+                                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
+                                {
+                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Request sensor job name");
+                                }
+
+                                Instance.OnRequestSensorJobName_Send(_Sender, _SensorParams_EventArgs);
+                            }
+
+                            while (Instance.Queue_AnswerRequestSensorJobNameParamSender.Count > 0)
+                            {
+                                _Sender = Instance.Queue_AnswerRequestSensorJobNameParamSender.Dequeue();
+                                _SensorParams_EventArgs = Instance.Queue_AnswerRequestSensorJobNameArgs.Dequeue();
+
+                                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
+                                {
+                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Answer to request sensor job name");
+                                }
+
+                                Instance.OnAnswerRequestSensorJobName_Send(_Sender, _SensorParams_EventArgs);
+                            }
+
+                            while (Instance.Queue_RequestSensorStateParamSender.Count > 0)
+                            {
+                                _Sender = Instance.Queue_RequestSensorStateParamSender.Dequeue();
+                                _SensorParams_EventArgs = Instance.Queue_RequestSensorStateArgs.Dequeue();
+
+                                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
+                                {
+                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Request sensor state");
+                                }
+
+                                Instance.OnRequestSensorState_Send(_Sender, _SensorParams_EventArgs);
+                            }
+
+                            while (Instance.Queue_AnswerRequestSensorStateParamSender.Count > 0)
+                            {
+                                _Sender = Instance.Queue_AnswerRequestSensorStateParamSender.Dequeue();
+                                _SensorParams_EventArgs = Instance.Queue_AnswerRequestSensorStateArgs.Dequeue();
+
+                                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
+                                {
+                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Answer to request sensor state");
+                                }
+
+                                Instance.OnAnswerRequestSensorState_Send(_Sender, _SensorParams_EventArgs);
+                            }
+
+                            // Only the newest last-values message of a pass is raised. With three
+                            // queued, the first two are dequeued and thrown away and only the third
+                            // reaches subscribers, so a later post supersedes an earlier one that is
+                            // still waiting.
+                            while (Instance.Queue_SendLastValuesParamSender.Count > 0)
+                            {
+                                _Sender = Instance.Queue_SendLastValuesParamSender.Dequeue();
+                                _LastValue_EventArgs = Instance.Queue_SendLastValuesArgs.Dequeue();
+
+                                // True only for the final item in the queue. Earlier items fall
+                                // through and are neither logged nor delivered.
+                                if (Instance.Queue_SendLastValuesParamSender.Count == 0)
+                                {
+                                    if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
+                                    {
+                                        Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnMessage: Send last values");
+                                    }
+
+                                    Instance.OnSendLastValue_Send(_Sender, _LastValue_EventArgs);
+                                }
+                            }
  
-                        #endregion SimpleMessages
-                        // Released only after every handler of the pass has returned. A slow
-                        // handler therefore holds up every poster of a simple type, each of whom
-                        // waits at most 2000 ms before its message is dropped.
-                        Monitor.Exit(this._lockSimpleEvents);
-                        _Locked = false;
+                            #endregion SimpleMessages
+                            // Released only after every handler of the pass has returned. A slow
+                            // handler therefore holds up every poster of a simple type, each of whom
+                            // waits at most 2000 ms before its message is dropped.
+                            Monitor.Exit(this._lockSimpleEvents);
+                            _Locked = false;
+                        }
+                        #endregion Events
                     }
-                    #endregion Events
-                }
-            } 
-            catch (Exception e)
-            {
-                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Error)
+                } 
+                catch (Exception e)
                 {
-                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Error, System.DateTime.Now, "MessageHandlerThread: OnMessage: Exception: " + e.Message + " || " + e.ToString());
+                    if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Error)
+                    {
+                        Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Error, System.DateTime.Now, "MessageHandlerThread: OnMessage: Exception: " + e.Message + " || " + e.ToString());
+                    }
                 }
-            }
-            finally
-            {
-                // Releases the lock if an exception struck in the middle of a pass, so that
-                // posters still get the lock while the loop starts over.
-                if (_Locked == true)
-                { Monitor.Exit(this._lockSimpleEvents); _Locked = false; }
-            }
+                finally
+                {
+                    // Releases the lock if an exception struck in the middle of a pass, so that
+                    // posters still get the lock while the loop starts over.
+                    if (_Locked == true)
+                    { Monitor.Exit(this._lockSimpleEvents); _Locked = false; }
+                }
             }
         }
 
@@ -3064,54 +3064,54 @@ namespace GoHMI
 
             while (this.OnData_Finished == false)
             {
-            try
-            {
-                while (this.OnData_Finished == false)
+                try
                 {
-                    #region slow down
-                    Thread.Sleep(5);
-                    #endregion slow down
-
-                    #region Events
-                    // If the lock is not free within 500 ms, the loop retries on the next pass.
-                    Monitor.TryEnter(this._lockOnData, 500, ref _Locked);
-                    if (_Locked == true)
+                    while (this.OnData_Finished == false)
                     {
-                        while (Instance.Queue_OnDataSender.Count > 0)
-                        {
-                            _Sender = Instance.Queue_OnDataSender.Dequeue();
-                            _FrameData_EventArgs = Instance.Queue_OnDataArgs.Dequeue();
+                        #region slow down
+                        Thread.Sleep(5);
+                        #endregion slow down
 
-                            if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
+                        #region Events
+                        // If the lock is not free within 500 ms, the loop retries on the next pass.
+                        Monitor.TryEnter(this._lockOnData, 500, ref _Locked);
+                        if (_Locked == true)
+                        {
+                            while (Instance.Queue_OnDataSender.Count > 0)
                             {
-                                // Logged before OnOnData_Send logs the same frame again. Data must
-                                // be non-null at this level.
-                                Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnData: Send FrameIndex: " + _FrameData_EventArgs.Data.GetStamp().FrameIndex.ToString());
-                            }
+                                _Sender = Instance.Queue_OnDataSender.Dequeue();
+                                _FrameData_EventArgs = Instance.Queue_OnDataArgs.Dequeue();
+
+                                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Debug)
+                                {
+                                    // Logged before OnOnData_Send logs the same frame again. Data must
+                                    // be non-null at this level.
+                                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, System.DateTime.Now, "MessageHandlerThread: OnData: Send FrameIndex: " + _FrameData_EventArgs.Data.GetStamp().FrameIndex.ToString());
+                                }
                 
-                            Instance.OnOnData_Send(_Sender, _FrameData_EventArgs);
+                                Instance.OnOnData_Send(_Sender, _FrameData_EventArgs);
+                            }
+                            // Released after all queued frames have been handed to subscribers. Frame
+                            // posters wait for the whole batch.
+                            Monitor.Exit(this._lockOnData);
+                            _Locked = false;
                         }
-                        // Released after all queued frames have been handed to subscribers. Frame
-                        // posters wait for the whole batch.
-                        Monitor.Exit(this._lockOnData);
-                        _Locked = false;
+                        #endregion Events
                     }
-                    #endregion Events
-                }
-            } 
-            catch (Exception e)
-            {
-                if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Error)
+                } 
+                catch (Exception e)
                 {
-                    Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Error, System.DateTime.Now, "MessageHandlerThread: OnData: Exception: " + e.Message + " || " + e.ToString());
+                    if ((int)Constants.MyLogLevel <= (int)Types.LogLevel.Error)
+                    {
+                        Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Error, System.DateTime.Now, "MessageHandlerThread: OnData: Exception: " + e.Message + " || " + e.ToString());
+                    }
                 }
-            }
-            finally 
-            {
-                // Releases _lockOnData if the exception struck while frames were being delivered.
-                if (_Locked == true)
-                { Monitor.Exit(this._lockOnData); _Locked = false; }
-            }
+                finally 
+                {
+                    // Releases _lockOnData if the exception struck while frames were being delivered.
+                    if (_Locked == true)
+                    { Monitor.Exit(this._lockOnData); _Locked = false; }
+                }
             }
         }
         #endregion ThreadProc
