@@ -12,16 +12,16 @@ namespace PatternEditor
         /// <summary>
         /// Firstly, 计算要加载的函数的地址 
         /// </summary>
-        private static Delegate GetFunctionAddress(int dllModule, string functionName, Type t)
+        private static Delegate GetFunctionAddress(IntPtr dllModule, string functionName, Type t)
         {
             // Zero from GetProcAddress means the export was not found. The caller turns the null
             // into an error message.
-            int functionAddress = Kernel32Helper.GetProcAddress(dllModule, functionName);
-            if (functionAddress == 0)
+            IntPtr functionAddress = Kernel32Helper.GetProcAddress(dllModule, functionName);
+            if (functionAddress == IntPtr.Zero)
             {
                 return null;
             }
-            return Marshal.GetDelegateForFunctionPointer(new IntPtr(functionAddress), t);
+            return Marshal.GetDelegateForFunctionPointer(functionAddress, t);
         }
 
         /// <summary>
@@ -36,12 +36,12 @@ namespace PatternEditor
             // msg stays empty on success, so a null return with an empty msg came from the
             // function itself.
             msg = "";
-            int dllModule = 0;
+            IntPtr dllModule = IntPtr.Zero;
             try
             {
                 //Firstly, 加载dll文件  
                 dllModule = Kernel32Helper.LoadLibrary(dllPath);
-                if (dllModule == 0)
+                if (dllModule == IntPtr.Zero)
                 {
                     msg = "Failed to load dll, dll path:" + dllPath;
                     return null;
@@ -62,7 +62,7 @@ namespace PatternEditor
             }
             catch (Exception ex)
             {
-                if (dllModule != 0)
+                if (dllModule != IntPtr.Zero)
                 {
                     Kernel32Helper.FreeLibrary(dllModule);
                 }

@@ -16,12 +16,12 @@ namespace PatternEditor
         /// </summary>
         //加载 dll
         [DllImport("kernel32", EntryPoint = "LoadLibrary")]
-        public static extern int LoadLibrary(string funcName);
+        public static extern System.IntPtr LoadLibrary(string funcName);
         //GetProcAddress
         [DllImport("kernel32", EntryPoint = "GetProcAddress")]
-        public static extern int GetProcAddress(int handle, string funcName);
+        public static extern System.IntPtr GetProcAddress(System.IntPtr handle, string funcName);
         //调用FreeLibrary,卸载dll
         [DllImport("kernel32", EntryPoint = "FreeLibrary")]
-        public static extern int FreeLibrary(int handle);
+        public static extern int FreeLibrary(System.IntPtr handle);
     }
 }
