@@ -2398,6 +2398,12 @@ namespace GoHMI
                     if (currentCount > _maxValueCount)
                     {
                         int diff = currentCount - _maxValueCount;
+                        // The graph index moves down with the trimmed frames, as in the
+                        // calculation thread.
+                        if (indexDataSendToGraph > 0)
+                        {
+                            indexDataSendToGraph -= diff;
+                        }
                         _frameIndezes.RemoveRange(0, diff);
                         _stampTimes.RemoveRange(0, diff);
                     }

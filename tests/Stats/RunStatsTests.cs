@@ -144,7 +144,16 @@ namespace Tests
 
             _label.StatType = Types.StatsLabelType.slt_FailCount;
             Post(0.5);
-            WaitFor(() => _label.LastValue == 2.0);
+            WaitFor(() => _label.LastValue == 2.0 && GraphPoints("Values").Count == 4);
+
+            // a lower cap on the stored frames: the graph goes on with the next frame
+            int min = Constants.Min_MaxValueCount;
+            Constants.Min_MaxValueCount = 1;
+            try { Assert.True(_stats.SetMaxValueCount(2)); }
+            finally { Constants.Min_MaxValueCount = min; }
+            Post(4.0);
+            WaitFor(() => GraphPoints("Values").Count == 5);
+            Assert.Equal(4.0, GraphPoints("Values")[4].YValues[0]);
         }
 
         [Fact]
