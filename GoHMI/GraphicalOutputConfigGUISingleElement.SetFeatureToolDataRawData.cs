@@ -452,8 +452,8 @@ namespace GoHMI {
                             }
                             break;
                         case Types.ElementDefinitionMethod.edm_Line2D_P1MeasP2Feat:
-                            // Only row 1 takes a feature here, and it feeds Point2.
-                            if (RowIndex == 1) {
+                            // Only row 2 takes a feature here, and it feeds Point2.
+                            if (RowIndex == 2) {
                                 if (feat.DataType == 0
                                     && elementLine2D.DataSource_Point2FeatureID != feat.ID) {
                                     elementLine2D.DataSource_Point2FeatureID = feat.ID;

@@ -173,6 +173,13 @@ namespace Tests
                 setMeasurement.Invoke(point, new object[] { 1, new Measurement("Min Z", 11, 1, true, true, 10.0, 10.3) });
                 var bound = (ElementPoint2D)config.GetElement(1);
                 Assert.Equal((10, 11), (bound.DataSource_XMeasID, bound.DataSource_ZMeasID));
+                // a 2D line from a measured point 1 and a feature point 2: the feature goes on the point-2 row
+                GraphicalOutputConfigGUISingleElement line = editors[2];
+                Click(line.ContextMenuStrip, "Line from a point with 2 measurements and a feature point");
+                DataGridViewRow featureRow = Row(line, Types.GocatorDataSourceType.gds_Feature_Point);
+                line.GetType().GetMethod("SetNewFeatureID", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(line, new object[] { featureRow.Index, new Feature("Top point", 3, 0, "Point", true, true) });
+                Assert.Equal(3, ((ElementLine2D)config.GetElement(2)).DataSource_Point2FeatureID);
 
                 // the colour row opens the colour dialog on a double-click; the user picks red and confirms
                 var dialog = Field<ColorDialog>(point, "colorDialog1");
