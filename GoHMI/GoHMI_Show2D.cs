@@ -1268,7 +1268,8 @@ namespace GoHMI
                         App_State = AppState.AS_WaitForOutputConfig;
                         timer_RunState.Enabled = true;
                     }
-                    else
+                    // During start-up the coming WaitForOutputConfig step takes the copy.
+                    else if (App_State != AppState.AS_OnInit && App_State != AppState.AS_AddWindow)
                     {
                         AppStateQueue.Enqueue(AppState.AS_WaitForOutputConfig);
                     }
@@ -1295,7 +1296,8 @@ namespace GoHMI
                     App_State = AppState.AS_WaitForOutputConfig;
                     timer_RunState.Enabled = true;
                 }
-                else
+                // During start-up the coming WaitForOutputConfig step takes the copy.
+                else if (App_State != AppState.AS_OnInit && App_State != AppState.AS_AddWindow)
                 {
                     AppStateQueue.Enqueue(AppState.AS_WaitForOutputConfig);
                 }
@@ -2068,12 +2070,20 @@ namespace GoHMI
         /// </summary>
         private void ProcessFrameData(FrameData_MessageInfo _frame)
         {
+            // A frame that is not drawn ends the long.MaxValue hold of ProcessFrameDataExternal
+            // here, so the next frame is sent at once.
             if (_outputConfig == null)
+            {
+                _lastTimeFrameProcessed = 0;
                 return;
+            }
 
             // Be sure we looking for the right data
             if (_outputConfig.Serial != _frame.Serial)
+            {
+                _lastTimeFrameProcessed = 0;
                 return;
+            }
 
             // Parts of one frame may arrive in several calls. Values are only reset when the index
             // changes, so parts with the same index add to the values already collected.
@@ -4852,11 +4862,15 @@ namespace GoHMI
                         // Process only the last profile
 
                         // Check if the queue is full - if yes, throw away the oldest...
+                        // Parts of the newest frame stay, to be merged below.
                         int amount = queueBufferedMessage_FrameData.Count;
                         if (amount > 1)
                         {
+                            ulong newestIndex = queueBufferedMessage_FrameData.Last().FrameData.Stamp.FrameIndex;
                             for (int i = 0; i < amount - 1; i++)
                             {
+                                if (queueBufferedMessage_FrameData.Peek().FrameData.Stamp.FrameIndex == newestIndex)
+                                    break;
                                 FrameData_MessageInfo helpFrame = queueBufferedMessage_FrameData.Dequeue();
                                 if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                                     Loggers.Instance.GeneralLogInstance.AddMessageToLogView(Types.LogLevel.Debug, DateTime.Now, "Show2DThread: OnData: Queue full; Throw FrameIndex: " + helpFrame.FrameData.GetStamp().FrameIndex);

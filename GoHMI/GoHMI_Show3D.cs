@@ -1097,6 +1097,8 @@ namespace GoHMI
         case AppState3D.AS_OnChangeAdditionalVisualization:
           break;
         case AppState3D.AS_OnClearVisualizer:
+          State_ClearVisualizer ();
+          App_State = AppState3D.AS_Idle;
           break;
       }
 
@@ -1193,9 +1195,14 @@ namespace GoHMI
       Import_GoVis.GoVis_Window_ScalarBar_Remove (_visualizerWinID);
     }
 
+    /// <summary>
+    /// The elements are created again by the next frame.
+    /// </summary>
     void State_ClearVisualizer ()
     {
       Import_GoVis.GoVis_Element_RemoveAll (_visualizerWinID);
+      for (int i = 0; i < _elemVTK_IDs.Count; i++)
+        _elemVTK_IDs[i] = -1;
     }
 
     /// <summary>
@@ -1312,7 +1319,8 @@ namespace GoHMI
               App_State = AppState3D.AS_WaitForOutputConfig;
               this.timer_RunState.Enabled = true;
             }
-            else
+            // During start-up the coming AS_WaitForOutputConfig step takes the configuration.
+            else if (App_State != AppState3D.AS_OnInit && App_State != AppState3D.AS_AddWindow)
             {
               AppStateQueue.Enqueue(AppState3D.AS_WaitForOutputConfig);
             }
@@ -1342,7 +1350,8 @@ namespace GoHMI
             App_State = AppState3D.AS_WaitForOutputConfig;
             this.timer_RunState.Enabled = true;
           }
-          else
+          // During start-up the coming AS_WaitForOutputConfig step takes the configuration.
+          else if (App_State != AppState3D.AS_OnInit && App_State != AppState3D.AS_AddWindow)
           {
             AppStateQueue.Enqueue(AppState3D.AS_WaitForOutputConfig);
           }
@@ -2151,8 +2160,8 @@ namespace GoHMI
 
     /// <summary>
     /// Sets the pacing time to long.MaxValue before the work is posted, so the worker thread does
-    /// not send another frame until ProcessFrameData stores the real time at its end. With
-    /// MaxValue, now - lastTime is negative and therefore below the limit.
+    /// not send another frame until ProcessFrameData ends the hold. With MaxValue, now - lastTime
+    /// is negative and therefore below the limit.
     /// </summary>
     private void ProcessFrameDataExternal (FrameData_MessageInfo _frame)
     {
@@ -2178,10 +2187,18 @@ namespace GoHMI
     /// </summary>
     private void ProcessFrameData (FrameData_MessageInfo _frame)
     {
+      // A frame that is not drawn ends the long.MaxValue hold here, so the next frame is sent at
+      // once.
       if (_outputConfig == null)
+      {
+        _lastTimeFrameProcessed = 0;
         return;
+      }
       if (_outputConfig.Serial != _frame.Serial)
+      {
+        _lastTimeFrameProcessed = 0;
         return;
+      }
 
       _currFrameIndex = (long)_frame.FrameData.GetStamp ().FrameIndex;
       // FrameIndex is shown counting from 1.
@@ -3862,13 +3879,16 @@ namespace GoHMI
 
               // Keep only the newest frame if too many are queued
               int frameCount = queueBufferedMessage_FrameData.Count;
-              // With more than two frames waiting, all but the newest are dropped. For example, 5
-              // queued leaves 1. Two queued frames are both kept so their parts can still be
-              // merged.
+              // With more than two frames waiting, all but the newest frame are dropped. For
+              // example, 5 queued frames leave 1, with all its parts. Two queued frames are both
+              // kept so their parts can still be merged.
               if (frameCount > 2)
               {
+                ulong newestIndex = queueBufferedMessage_FrameData.Last().FrameData.Stamp.FrameIndex;
                 for (int i = 0; i < frameCount - 1; i++)
                 {
+                  if (queueBufferedMessage_FrameData.Peek().FrameData.Stamp.FrameIndex == newestIndex)
+                    break;
                   FrameData_MessageInfo dropped = queueBufferedMessage_FrameData.Dequeue();
                   if (Constants.MyLogLevel <= Types.LogLevel.Debug)
                     Loggers.Instance.GeneralLogInstance.AddMessageToLogView (Types.LogLevel.Debug, DateTime.Now, "Show3DThread: OnData: Queue full; Throw FrameIndex: " + dropped.FrameData.GetStamp ().FrameIndex.ToString ());

@@ -74,16 +74,27 @@ namespace Tests
                 form.Show();
                 Assert.True(ViewTools.PumpUntil(() => view.OutputConfig != null));
 
+                // a frame of another sensor is not drawn and holds back no later frame
+                var other = new FrameData();
+                other.SetStamp(new FrameStampData(0, 40, 0, 0, 0));
+                ViewTools.SendFrame(4712, other);
+                DateTime settled = DateTime.Now.AddMilliseconds(500);
+                ViewTools.PumpUntil(() => DateTime.Now > settled);
+
+                // the frame comes in two parts, as the sensor sends its data sets
                 var frame = new FrameData();
                 frame.SetStamp(new FrameStampData(0, 41, 0, 0, 0));
                 frame.AttachUniformProfile(new FrameUniformProfileData(0, -1, 3, 0.5, 0.1, -1.0, 2.0, new short[] { 10, 20, 30 }));
                 frame.AttachPointFeature(new FramePointFeatureData(5, 1.5, 0, 2.5));
                 frame.AttachLineFeature(new FrameLineFeatureData(6, 0, 0, 1, 1, 0, 1));
                 frame.AttachCircleFeature(new FrameCircleFeatureData(7, 2, 3, 0, 4, 0, 1, 0));
-                frame.AttachMeasurement(new FrameMeasurementData(10, 7.0, true, 0));
-                frame.AttachMeasurement(new FrameMeasurementData(11, 8.0, true, 0));
-                frame.AttachMeasurement(new FrameMeasurementData(12, 45.0, true, 0));
+                var rest = new FrameData();
+                rest.SetStamp(new FrameStampData(0, 41, 0, 0, 0));
+                rest.AttachMeasurement(new FrameMeasurementData(10, 7.0, true, 0));
+                rest.AttachMeasurement(new FrameMeasurementData(11, 8.0, true, 0));
+                rest.AttachMeasurement(new FrameMeasurementData(12, 45.0, true, 0));
                 ViewTools.SendFrame(4711, frame);
+                ViewTools.SendFrame(4711, rest);
 
                 StatusStrip status = ViewTools.Find<StatusStrip>(view);
                 Assert.True(ViewTools.PumpUntil(() => status.Items[0].Text == "Frame: 42"), status.Items[0].Text);
@@ -108,6 +119,22 @@ namespace Tests
                 view.AutoScale(Types.Show2DResetView.NoXY1To1_Data);
                 double[] xs = chart.Series.Where(s => s.Name != "dummySeries").SelectMany(s => s.Points).Select(p => p.XValue).ToArray();
                 Assert.Equal((xs.Min() - 1, xs.Max() + 1), (x.Minimum, x.Maximum));
+                view.Dispose();
+            }
+        }
+
+        [Fact]
+        public void ConfigSetRightAfterTheDefaultConstructorStays()
+        {
+            using (var form = new Form())
+            {
+                var view = new GoHMI_Show2D { Parent = form, Dock = DockStyle.Fill };
+                view.SetOutputConfig(new GraphicalOutputConfig { Name = "2D", Serial = 4711, VisualizerType = Types.VisType.vis_2D });
+                form.Show();
+                Assert.True(ViewTools.PumpUntil(() => view.OutputConfig != null));
+                DateTime settled = DateTime.Now.AddMilliseconds(500);
+                ViewTools.PumpUntil(() => DateTime.Now > settled);
+                Assert.NotNull(view.OutputConfig);
                 view.Dispose();
             }
         }

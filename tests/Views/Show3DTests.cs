@@ -41,6 +41,13 @@ namespace Tests
                 Assert.Equal(windowsBefore + 1, windows);
                 Import_GoVis.GoVis_Window_GetIDFromIndex(windows - 1, out int win);
 
+                // a frame of another sensor is not drawn and holds back no later frame
+                var other = new FrameData();
+                other.SetStamp(new FrameStampData(0, 6, 0, 0, 0));
+                ViewTools.SendFrame(4711, other);
+                DateTime settled = DateTime.Now.AddMilliseconds(1000);
+                ViewTools.PumpUntil(() => DateTime.Now > settled);
+
                 var frame = new FrameData();
                 frame.SetStamp(new FrameStampData(0, 7, 0, 0, 0));
                 frame.AttachUniformSurface(new FrameUniformSurfaceData(0, -1, 2, 2, 1, 1, 0.1, 0, 0, 0, new short[] { 1, 2, 3, 4 }));
@@ -80,6 +87,30 @@ namespace Tests
                 click("Extended surface representation");
                 Import_GoVis.GoVis_Element_SurfaceUniform_GetRepresentationMode(win, ids[0], out byte standard);
                 Assert.Equal(0, standard);
+
+                // Clear empties the viewer; the next frame draws the elements again
+                Func<int> elements = () => { Import_GoVis.GoVis_Element_GetCount(win, out int n); return n; };
+                view.Clear();
+                Assert.True(ViewTools.PumpUntil(() => elements() == 0));
+                frame.SetStamp(new FrameStampData(0, 8, 0, 0, 0));
+                ViewTools.SendFrame(4712, frame);
+                Assert.True(ViewTools.PumpUntil(() => elements() == 7), elements().ToString());
+                view.Dispose();
+            }
+        }
+
+        [Fact]
+        public void ConfigSetRightAfterTheDefaultConstructorStays()
+        {
+            using (var form = new Form { Size = new Size(640, 480) })
+            {
+                var view = new GoHMI_Show3D { Parent = form, Dock = DockStyle.Fill };
+                view.SetOutputConfig(new GraphicalOutputConfig { Name = "3D", Serial = 4712, VisualizerType = Types.VisType.vis_3D });
+                form.Show();
+                Assert.True(ViewTools.PumpUntil(() => view.OutputConfig != null));
+                DateTime settled = DateTime.Now.AddMilliseconds(500);
+                ViewTools.PumpUntil(() => DateTime.Now > settled);
+                Assert.NotNull(view.OutputConfig);
                 view.Dispose();
             }
         }
