@@ -23,6 +23,13 @@ namespace Tests
             return done();
         }
 
+        /// <summary>Runs the UI message loop for the given time, so that queued work settles.</summary>
+        public static void PumpFor(int milliseconds)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            PumpUntil(() => DateTime.Now > end);
+        }
+
         public static T Find<T>(Control c) where T : Control =>
             c as T ?? c.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(x => x != null);
 
@@ -78,8 +85,7 @@ namespace Tests
                 var other = new FrameData();
                 other.SetStamp(new FrameStampData(0, 40, 0, 0, 0));
                 ViewTools.SendFrame(4712, other);
-                DateTime settled = DateTime.Now.AddMilliseconds(500);
-                ViewTools.PumpUntil(() => DateTime.Now > settled);
+                ViewTools.PumpFor(500);
 
                 // the frame comes in two parts, as the sensor sends its data sets
                 var frame = new FrameData();
@@ -132,8 +138,7 @@ namespace Tests
                 view.SetOutputConfig(new GraphicalOutputConfig { Name = "2D", Serial = 4711, VisualizerType = Types.VisType.vis_2D });
                 form.Show();
                 Assert.True(ViewTools.PumpUntil(() => view.OutputConfig != null));
-                DateTime settled = DateTime.Now.AddMilliseconds(500);
-                ViewTools.PumpUntil(() => DateTime.Now > settled);
+                ViewTools.PumpFor(500);
                 Assert.NotNull(view.OutputConfig);
                 view.Dispose();
             }

@@ -45,8 +45,7 @@ namespace Tests
                 var other = new FrameData();
                 other.SetStamp(new FrameStampData(0, 6, 0, 0, 0));
                 ViewTools.SendFrame(4711, other);
-                DateTime settled = DateTime.Now.AddMilliseconds(1000);
-                ViewTools.PumpUntil(() => DateTime.Now > settled);
+                ViewTools.PumpFor(1000);
 
                 var frame = new FrameData();
                 frame.SetStamp(new FrameStampData(0, 7, 0, 0, 0));
@@ -108,8 +107,7 @@ namespace Tests
                 view.SetOutputConfig(new GraphicalOutputConfig { Name = "3D", Serial = 4712, VisualizerType = Types.VisType.vis_3D });
                 form.Show();
                 Assert.True(ViewTools.PumpUntil(() => view.OutputConfig != null));
-                DateTime settled = DateTime.Now.AddMilliseconds(500);
-                ViewTools.PumpUntil(() => DateTime.Now > settled);
+                ViewTools.PumpFor(500);
                 Assert.NotNull(view.OutputConfig);
                 view.Dispose();
             }
